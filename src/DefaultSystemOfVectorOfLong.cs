@@ -1,0 +1,4 @@
+public class DefaultSystemOfVectorOfLong<T> : ABS_SystemOfVectorOfLongT<T>
+{
+
+}

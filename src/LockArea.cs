@@ -1,0 +1,6 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LockArea: MonoBehaviour {
+    public Rect rect;
+}

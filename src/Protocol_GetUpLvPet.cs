@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Protocol_GetUpLvPet : BaseProtocolContent {
+     
+	public int data;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Protocol_MatchOffLineTime : BaseProtocolContent {
+    public int data ;
+
+    
+}

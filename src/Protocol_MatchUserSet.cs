@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Protocol_MatchUserSet : BaseProtocolContent {
+    public string data ;
+    
+}

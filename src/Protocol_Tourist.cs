@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Protocol_Tourist : BaseProtocolContent {
+    public Protocol_Data_Login data;  
+}

@@ -1,0 +1,120 @@
+/*
+ * Keeps up to five shop offers for the highest buyable animal levels and picks the best value.
+ * Each offer's price is weighted by 2 to the power of its index, and checkOrder records the
+ * cheapest weighted one in bestItem, which getBestLv reads.
+ */
+using UnityEngine;
+
+public class ShopVarData : ABS_SystemOfVectorOfLongT<ShopVarItem>
+{
+    public ShopVarItem bestItem;
+
+    /// <summary>
+    /// Item 0 is the baseline at weight 1; each later item's price times its weight replaces the
+    /// running best only when strictly smaller. Example: 200 at index 0 and 90 at index 1 compare
+    /// 200 with 180, so index 1 wins.
+    /// </summary>
+    public void checkOrder()
+    {
+        ShopVarItem itemOfIndex = this.getItemOfIndex(0);
+        string text = itemOfIndex.value;
+        StringBuffer stringBuffer = new StringBuffer();
+        stringBuffer.append("计算最优项");
+        stringBuffer.append("共有" + this.size() + "个值");
+        stringBuffer.append("以最大等级的值 为基数" + text);
+        itemOfIndex.setMultip(1f);
+        stringBuffer.append(string.Concat(new object[]
+        {
+            "第",
+            0,
+            "个的值是",
+            text,
+            "相当于最大值的100%"
+        }));
+        this.bestItem = itemOfIndex;
+        for (int i = 1; i < this.size(); i++)
+        {
+            ShopVarItem itemOfIndex2 = this.getItemOfIndex(i);
+            string text2 = StringMath.Multiply(itemOfIndex2.value, itemOfIndex2.default_mutip_value.ToString());
+            stringBuffer.append(string.Concat(new object[]
+            {
+                "第",
+                i,
+                "个的值是",
+                itemOfIndex2.value,
+                "应该乘以",
+                itemOfIndex2.default_mutip_value,
+                "值为",
+                text2,
+                "进行比较"
+            }));
+            if (StringMath.isBigger(text, text2))
+            {
+                text = text2;
+                this.bestItem = itemOfIndex2;
+                stringBuffer.append("新的为最优" + itemOfIndex2.lv);
+            }
+        }
+    }
+
+    public string getMessage()
+    {
+        return this.getBaseMessage();
+    }
+
+    public void buyBest()
+    {
+        Debug.LogError("买最优的");
+        ShopVarItem shopVarItem = this.getAllDataOfOrderBy()[0];
+        // Raises the price by 17%, truncating: 100 becomes 117.
+        shopVarItem.value = ((long)((float)long.Parse(shopVarItem.value) * 1.17f)).ToString();
+    }
+
+    public void buy(int index)
+    {
+        Debug.LogError("买第" + index + "个");
+        ShopVarItem itemOfIndex = this.getItemOfIndex(index);
+        itemOfIndex.value = ((long)((float)long.Parse(itemOfIndex.value) * 1.17f)).ToString();
+    }
+
+    /// <summary>
+    /// Builds offers from getCanBuyMaxLv downward and stops at level 0; a max of 3 gives levels 3,
+    /// 2, 1 with weights 1, 2, 4. Prices come from each animal's current coin price, then the best
+    /// is recomputed.
+    /// </summary>
+    public void createDataOfCurStageAni()
+    {
+        this.clear();
+        int canBuyMaxLv = Singleton<GameTempData>.Instance.getCurStageTempItem().getCanBuyMaxLv();
+        for (int i = 0; i < 5; i++)
+        {
+            ShopVarItem shopVarItem = new ShopVarItem();
+            shopVarItem.lv = canBuyMaxLv - i;
+            if (shopVarItem.lv <= 0)
+            {
+                break;
+            }
+            shopVarItem.value = AnimalVarManager.Instance().getCurStageAniamlVarSystem().getAnimalOfID(shopVarItem.lv).getCurBuyCoinCurrency();
+            shopVarItem.setIndex(i);
+            this.putData(shopVarItem);
+        }
+        this.checkOrder();
+    }
+
+    /// <summary>
+    /// Refreshes prices in place; bestItem is not recomputed until checkOrder runs.
+    /// </summary>
+    public void updateDataOfBuy()
+    {
+        for (int i = 0; i < this.size(); i++)
+        {
+            ShopVarItem itemOfIndex = this.getItemOfIndex(i);
+            itemOfIndex.value = AnimalVarManager.Instance().getCurStageAniamlVarSystem().getAnimalOfID(itemOfIndex.lv).getCurBuyCoinCurrency();
+        }
+    }
+
+    public int getBestLv()
+    {
+        return this.bestItem.lv;
+    }
+}
