@@ -96,7 +96,7 @@ public class ABS_UIManager : MonoBehaviour
     }
 
 
-    public void closeUI(ABS_UI ui, bool setViewClickEnable = true, bool runReShow = true)//关闭ui后要重新刷新最后一个UI,广告点击时才设置这个false 为了防止，关闭当前UI时已经设置其他UI为点击
+    public void closeUI(ABS_UI ui = null, bool setViewClickEnable = true, bool runReShow = true)//关闭ui后要重新刷新最后一个UI,广告点击时才设置这个false 为了防止，关闭当前UI时已经设置其他UI为点击
     {
         if (ui == null)
         {

@@ -42,4 +42,7 @@ public class BattleConstant
     public static float attack_multiple_time = 0.15f;
     public const int NOT_ID = -1;
 
+    //上阵角色数量
+    public const int BATTLE_ROLE_COUNT = BattleModeVarRoleSystem.MAX_ROLE;
+
 }

@@ -68,7 +68,7 @@ public class MixImageAndQRCode : SingletonMono<MixImageAndQRCode>
         mix_Tex.Apply();
         return mix_Tex;
     }
-    public void runMixLogic(int width, int height)
+    public void runMixLogic(int width = 0, int height = 0)
     {
         if (width == 0)
         {

@@ -236,7 +236,7 @@ public class TimeTools
     public static string getString_MMSS_OfSec(long client_time)
     {
         
-        DateTime dt = new DateTime(client_time* 1000 * DateTime.TicksPerMillisecond);
+        DateTime dt = new DateTime(client_time* 1000 * TimeSpan.TicksPerMillisecond);
         return dt.ToString("mm:ss");
     }
     /// <summary>
@@ -277,7 +277,7 @@ public class TimeTools
 
         DateTime dt_now = DateTime.Now;
 
-        long cur_day_time = (dt_now.Hour * 60 * 60 + dt_now.Minute * 60 + dt_now.Second)*1000* DateTime.TicksPerMillisecond;
+        long cur_day_time = (dt_now.Hour * 60 * 60 + dt_now.Minute * 60 + dt_now.Second)*1000* TimeSpan.TicksPerMillisecond;
 
         return TimeSpan.TicksPerDay - cur_day_time;
 
@@ -329,7 +329,7 @@ public class TimeTools
 
     public static int getTimeOfSec(long clientTime)
     {
-        clientTime /= DateTime.TicksPerMillisecond;
+        clientTime /= TimeSpan.TicksPerMillisecond;
         return (int)(clientTime / 1000);
     }
     /// <summary>
@@ -340,7 +340,7 @@ public class TimeTools
     {
         DateTime dt = DateTime.Now;
         long cur_day_time = dt.Hour * 60 * 60 + dt.Minute * 60 + dt.Second ;
-        return dt.Ticks - cur_day_time * (long)1000 * DateTime.TicksPerMillisecond + add_sec*1000* DateTime.TicksPerMillisecond;
+        return dt.Ticks - cur_day_time * (long)1000 * TimeSpan.TicksPerMillisecond + add_sec*1000* TimeSpan.TicksPerMillisecond;
     }
     /// <summary>
     /// 日期时间戳

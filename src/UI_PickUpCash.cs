@@ -15,7 +15,8 @@ public enum PickUpShowType
 public enum PickType
 {
     PT_DEFAULT,
-    PT_SHARE_RED
+    PT_SHARE_RED,
+    PT_TURN = PT_SHARE_RED//转盘分红提现 (同分红)
 }
 
 public class UI_PickUpCash : ABS_UI, ButtonInterface, GzEventInterface,ABS_AD_UI

@@ -38,13 +38,13 @@ public class UI_PickUpLogItem : MonoBehaviour
             {
                 total_num = "+"+(_item.change_num / 100f).ToString("0.00");
 
-                text_total_money.color = GzTools.GzUnityTools.GetColorOfString("#00EE26");
+                text_total_money.color = GzUnityTools.GetColorOfString("#00EE26");
             }
             else
             {
                 total_num = (_item.change_num / 100f).ToString("0.00");
 
-                text_total_money.color = GzTools.GzUnityTools.GetColorOfString("#dd501f");
+                text_total_money.color = GzUnityTools.GetColorOfString("#dd501f");
             }
             text_total_money.text = total_num;
 

@@ -226,7 +226,7 @@ public class UI_Quick : ABS_UI, ABS_AD_UI, GzEventInterface
 
     public void refreshTimeOfImage()
     {
-        long t = Singleton<QuickVarData>.Instance.surplusQuickTime;
+        long t = (long)Singleton<QuickVarData>.Instance.surplusQuickTime;
         int count = 0;
         if (t > 3600 * 3)
         {

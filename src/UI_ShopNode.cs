@@ -53,7 +53,7 @@ public class UI_ShopNode : MonoBehaviour
     public void initAll()
     {
         destroyAll();
-        StageMode s_mode = StageTempSystem.Instance().getCurStageModeType();
+        StageModeType s_mode = StageTempSystem.Instance().getCurStageModeType();
         List<AnimalVarItem> tvar = AnimalVarManager.Instance().getCurStageAniamlVarSystem().getAllShowDataOfStageMode();
         // 每3个 放置一个
         UIShopItemCombo tmpCombo = null;

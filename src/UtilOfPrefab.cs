@@ -193,6 +193,9 @@ public class UtilOfPrefab
         return GetSprite(path);
     }
 
+    //图标尺寸 (GetCurrencySpriteOf 的 size)
+    public static class IconSizeType { public const int Small = 0; public const int Big = 3; }
+
     public static Sprite GetCurrencySpriteOf(CurrencyType ct, int size = 0)
     {
         string[] arr = null;

@@ -123,7 +123,7 @@ public class ViewColumnPosition : UGUI_Drag {
         icon.gameObject.SetActive(true);
         this.mainAniNode.SetActive(true);
     }
-    public void refresh(GzEventParam param) {
+    public void refresh(GzEventParam param = null) {
         if (cpi == null) {
             hideContent();
         } else {

@@ -1,0 +1,170 @@
+// The host's part of the engine: it starts the game-server stand-in (unless an address is given),
+// points the client's HTTP stand-ins at it, creates the scene's root objects, steps frames and runs
+// the typed lines that stand for taps and inspector edits. The host program and the tests share it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+public sealed class GameBoot : IDisposable
+{
+    /// The components that the game's scene holds as root objects: MainProcess (which reaches
+    /// UIManager, GameSta, LoadingLogic and ExamineLogic through its fields) and the components that
+    /// the code finds with FindObjectOfType or that set a static instance in Awake, or that nothing
+    /// else creates and that do the scene's work (AppSta: focus and quit; GzTimer: the second timer).
+    public static readonly Type[] SceneRoots =
+    {
+        typeof(MainProcess), typeof(AppSta), typeof(GzTimer), typeof(ViewColumnSystem), typeof(imgGuide),
+        typeof(TestBattleAni), typeof(GzNodeOfUGUI), typeof(GzNodeOfUGUIInstantiate), typeof(GzSound),
+        typeof(CameraUtil), typeof(SaveFile),
+    };
+
+    public GameServer.Server Server { get; private set; }
+    public string ServerUrl { get; private set; }
+    public string DataDir { get; }
+
+    /// dataDir holds the phone's data (PlayerPrefs, saved files) and the server stand-in's data file.
+    /// serverUrl: an existing server to use instead of starting the stand-in.
+    public GameBoot(string dataDir, string serverUrl = null)
+    {
+        DataDir = Path.GetFullPath(dataDir);
+        ServerUrl = serverUrl;
+    }
+
+    public void Start()
+    {
+        Directory.CreateDirectory(DataDir);
+        Application.persistentDataPath = DataDir;
+        if (string.IsNullOrEmpty(ServerUrl))
+        {
+            Server = new GameServer.Server(DataDir);
+            Server.Start(0);
+            ServerUrl = Server.BaseUrl;
+        }
+        UnityEngine.Networking.HostMap.PointAllAt(ServerUrl);
+        foreach (var t in SceneRoots) EngineLoop.SceneObject(t.Name, t);
+    }
+
+    public void Step(float dt) => EngineLoop.Step(dt);
+
+    public void Dispose() { Server?.Stop(); Server = null; }
+
+    // ------------------------------------------------------------------ typed input
+
+    static readonly Dictionary<string, Type> types = typeof(MainProcess).Assembly.GetTypes()
+        .Where(t => !t.IsNested && !t.IsGenericTypeDefinition).GroupBy(t => t.Name).ToDictionary(g => g.Key, g => g.First());
+
+    /// The live components of a type in the order they were made (index as in `Type#index`).
+    public static List<MonoBehaviour> Live(Type t) =>
+        EngineLoop.Behaviours.Where(b => t.IsInstanceOfType(b)).OrderBy(b => b.order).ToList();
+
+    /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`, `screen`.
+    /// Returns what to print.
+    public string Execute(string line)
+    {
+        line = line.Trim();
+        if (line.Length == 0 || line.StartsWith("#")) return null;
+        var words = Split(line);
+        if (words[0] == "screen") return Screen();
+        var target = words[0];
+        int dot = target.LastIndexOf('.');
+        if (dot < 0) return "unknown command: " + line;
+        var typePart = target.Substring(0, dot);
+        var member = target.Substring(dot + 1);
+        int index = -1;
+        int hash = typePart.IndexOf('#');
+        if (hash >= 0) { index = int.Parse(typePart.Substring(hash + 1)); typePart = typePart.Substring(0, hash); }
+        if (!types.TryGetValue(typePart, out var type)) return "unknown type: " + typePart;
+        var args = words.Skip(1).ToArray();
+
+        object obj = null;
+        var live = Live(type);
+        if (index >= 0)
+        {
+            if (index >= live.Count) return "no " + typePart + "#" + index + " (" + live.Count + " live)";
+            obj = live[index];
+        }
+        else obj = live.FirstOrDefault(b => b.isActiveAndEnabled) ?? live.FirstOrDefault();
+
+        const BindingFlags all = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+        var method = type.GetMethods(all).Where(m => m.Name == member)
+            .FirstOrDefault(m => m.GetParameters().Length >= args.Length && m.GetParameters().Skip(args.Length).All(p => p.IsOptional));
+        if (method != null)
+        {
+            if (!method.IsStatic && obj == null) return "no live " + typePart;
+            var ps = method.GetParameters();
+            var values = ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
+            var r = method.Invoke(method.IsStatic ? null : obj, values);
+            return method.ReturnType == typeof(void) ? "ok " + target : target + " = " + Show(r);
+        }
+        var field = type.GetField(member, all);
+        var prop = field == null ? type.GetProperty(member, all) : null;
+        if (field == null && prop == null) return "unknown member: " + target;
+        var owner = (field?.IsStatic ?? prop.GetMethod.IsStatic) ? null : obj;
+        if (owner == null && !(field?.IsStatic ?? prop.GetMethod.IsStatic)) return "no live " + typePart;
+        if (args.Length == 0) return target + " = " + Show(field != null ? field.GetValue(owner) : prop.GetValue(owner));
+        var ft = field?.FieldType ?? prop.PropertyType;
+        if (field != null) field.SetValue(owner, Convert(args[0], ft)); else prop.SetValue(owner, Convert(args[0], ft));
+        return target + " = " + args[0];
+    }
+
+    static string[] Split(string line)
+    {
+        var list = new List<string>();
+        var cur = new StringBuilder();
+        bool quoted = false, any = false;
+        foreach (var ch in line)
+        {
+            if (ch == '"') { quoted = !quoted; any = true; }
+            else if (char.IsWhiteSpace(ch) && !quoted) { if (any) list.Add(cur.ToString()); cur.Clear(); any = false; }
+            else { cur.Append(ch); any = true; }
+        }
+        if (any) list.Add(cur.ToString());
+        return list.ToArray();
+    }
+
+    static object Convert(string s, Type t)
+    {
+        if (t == typeof(string)) return s;
+        if (t.IsEnum) return int.TryParse(s, out int n) ? Enum.ToObject(t, n) : Enum.Parse(t, s);
+        if (t == typeof(bool)) return s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase);
+        if (typeof(UnityEngine.Object).IsAssignableFrom(t) || t.IsInterface)
+        {
+            if (s == "null") return null;
+            int hash = s.IndexOf('#');
+            var live = Live(types[hash < 0 ? s : s.Substring(0, hash)]);
+            var c = hash < 0 ? live.FirstOrDefault() : live[int.Parse(s.Substring(hash + 1))];
+            return t == typeof(GameObject) ? c.gameObject : c;
+        }
+        return System.Convert.ChangeType(s, t, System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    static string Show(object o) => o == null ? "null" : o is UnityEngine.Object u ? u.name + " (" + o.GetType().Name + ")" : o.ToString();
+
+    /// The open UIs (the UI stack first, then the other shown UIs) and the texts that they show.
+    public string Screen()
+    {
+        var sb = new StringBuilder();
+        var shown = EngineLoop.Behaviours.OfType<ABS_UI>().Where(u => u.gameObject.activeInHierarchy).OrderBy(u => u.order).ToList();
+        var stack = UIManager.Instance != null ? UIManager.Instance.uiList.Where(u => u != null).ToList() : new List<ABS_UI>();
+        sb.AppendLine("UI stack: " + string.Join(" > ", stack.Select(u => u.GetType().Name)));
+        foreach (var ui in shown)
+        {
+            sb.AppendLine("[" + ui.GetType().Name + "]");
+            foreach (var text in ui.GetComponentsInChildren<Text>())
+                if (!string.IsNullOrEmpty(text.text)) sb.AppendLine("  " + PathOf(text.transform, ui.transform) + ": " + text.text.Replace("\n", " / "));
+        }
+        return sb.ToString().TrimEnd();
+    }
+
+    static string PathOf(Transform t, Transform top)
+    {
+        var parts = new List<string>();
+        for (var k = t; k != null && k != top; k = k.parent) parts.Insert(0, k.name);
+        return string.Join("/", parts);
+    }
+}

@@ -1,0 +1,18 @@
+/// <summary>
+/// 每 5 秒检查一次广告位 (GzTimer)，IOS 下重新加载未加载或加载失败的广告
+/// </summary>
+public static class AD_Update_Logic
+{
+    public static void updateLogic()
+    {
+        if (!SYRODOR_SDK.IsIOS(false))
+        {
+            return;
+        }
+        MaoMaoAD_Manager manager = MaoMaoAD_Manager.Instance();
+        for (int i = 0; i < manager.size(); i++)
+        {
+            manager.handleADSystem(manager.getItemOfIndex(i));
+        }
+    }
+}

@@ -1,0 +1,55 @@
+// Stand-in for Unity's animation: Animator, RuntimeAnimatorController, AnimationClip and AnimationCurve.
+// Nothing is animated: an Animator keeps the state last played, its speed and its bool parameters; a
+// controller is a blank placeholder with no clips, and a clip a blank placeholder with a plain length.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public sealed class Animator : Behaviour
+    {
+        Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        /// The state last played ("#hash" when played by hash) and where in it.
+        internal string state;
+        internal float normalizedTime;
+
+        public RuntimeAnimatorController runtimeAnimatorController { get; set; } = new RuntimeAnimatorController();
+        public float speed { get; set; } = 1f;
+
+        public void Play(string stateName) => Play(stateName, -1, 0f);
+        public void Play(int stateNameHash) => Play("#" + stateNameHash, -1, 0f);
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            state = stateName;
+            this.normalizedTime = normalizedTime;
+        }
+
+        public void SetBool(string name, bool value) { bools[name] = value; }
+
+        public void StopPlayback() { }
+        public void StopRecording() { }
+
+        /// A copy keeps its own parameters.
+        internal override void AfterClone() { bools = new Dictionary<string, bool>(bools); }
+    }
+
+    public class RuntimeAnimatorController : Object
+    {
+        internal AnimationClip[] clips = new AnimationClip[0];
+
+        internal RuntimeAnimatorController() { }
+
+        public AnimationClip[] animationClips => (AnimationClip[])clips.Clone();
+    }
+
+    public sealed class AnimationClip : Object
+    {
+        AnimationClip() { }
+
+        /// In seconds; a blank clip lasts one second.
+        public float length { get; set; } = 1f;
+    }
+
+    public class AnimationCurve
+    {
+    }
+}

@@ -1,0 +1,31 @@
+// Stand-in for Unity's UnityEngine.Events: the UnityAction delegates and UnityEvent (a list of listeners
+// that Invoke calls in the order they were added), as a Button's onClick uses them.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    [Serializable]
+    public class UnityEvent
+    {
+        readonly List<UnityAction> calls = new List<UnityAction>();
+
+        public void AddListener(UnityAction call)
+        {
+            if (call != null) calls.Add(call);
+        }
+
+        public void RemoveListener(UnityAction call) => calls.Remove(call);
+
+        public void RemoveAllListeners() => calls.Clear();
+
+        /// Calls every listener; one added or removed by a listener takes effect from the next Invoke.
+        public void Invoke()
+        {
+            foreach (var call in calls.ToArray()) call();
+        }
+    }
+}
