@@ -12,15 +12,17 @@ using UnityEngine.UI;
 
 public sealed class GameBoot : IDisposable
 {
-    /// The components that the game's scene holds as root objects: MainProcess (which reaches
-    /// UIManager, GameSta, LoadingLogic and ExamineLogic through its fields) and the components that
-    /// the code finds with FindObjectOfType or that set a static instance in Awake, or that nothing
-    /// else creates and that do the scene's work (AppSta: focus and quit; GzTimer: the second timer).
-    public static readonly Type[] SceneRoots =
+    /// The scene's root objects and their components: MainProcess (which reaches UIManager, GameSta,
+    /// LoadingLogic and ExamineLogic through its fields), the components that the code finds with
+    /// FindObjectOfType or that set a static instance in Awake or OnEnable or build themselves in
+    /// Start, and those that nothing else creates and that do the scene's work (AppSta: focus and quit;
+    /// GzTimer: the second timer). The board (ViewColumnSystem) is reached through UI_ColumnFunction.
+    public static readonly Type[][] SceneRoots =
     {
-        typeof(MainProcess), typeof(AppSta), typeof(GzTimer), typeof(ViewColumnSystem), typeof(imgGuide),
-        typeof(TestBattleAni), typeof(GzNodeOfUGUI), typeof(GzNodeOfUGUIInstantiate), typeof(GzSound),
-        typeof(CameraUtil), typeof(SaveFile),
+        new[] { typeof(MainProcess) }, new[] { typeof(AppSta) }, new[] { typeof(GzTimer) }, new[] { typeof(imgGuide) },
+        new[] { typeof(TestBattleAni) }, new[] { typeof(GzNodeOfUGUIInstantiate), typeof(GzNodeOfUGUI) },
+        new[] { typeof(GzSound) }, new[] { typeof(CameraUtil) }, new[] { typeof(SaveFile) }, new[] { typeof(StaPanel) },
+        new[] { typeof(AndroidGameManager) }, new[] { typeof(ViewBattleManager) }, new[] { typeof(UI_Rect) },
     };
 
     public GameServer.Server Server { get; private set; }
@@ -46,7 +48,7 @@ public sealed class GameBoot : IDisposable
             ServerUrl = Server.BaseUrl;
         }
         UnityEngine.Networking.HostMap.PointAllAt(ServerUrl);
-        foreach (var t in SceneRoots) EngineLoop.SceneObject(t.Name, t);
+        foreach (var r in SceneRoots) EngineLoop.SceneObject(r[r.Length - 1].Name, r);
     }
 
     public void Step(float dt) => EngineLoop.Step(dt);

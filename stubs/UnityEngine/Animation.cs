@@ -1,6 +1,7 @@
 // Stand-in for Unity's animation: Animator, RuntimeAnimatorController, AnimationClip and AnimationCurve.
 // Nothing is animated: an Animator keeps the state last played, its speed and its bool parameters; a
-// controller is a blank placeholder with no clips, and a clip a blank placeholder with a plain length.
+// controller is a blank placeholder whose clips are blank placeholders with a plain length, named as the
+// scene file (Resources/scene.txt, line `RuntimeAnimatorController.animationClips name...`) gives them.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -34,16 +35,21 @@ namespace UnityEngine
 
     public class RuntimeAnimatorController : Object
     {
-        internal AnimationClip[] clips = new AnimationClip[0];
+        internal AnimationClip[] clips;
 
-        internal RuntimeAnimatorController() { }
+        internal RuntimeAnimatorController()
+        {
+            var names = SceneFill.ContentOf(typeof(RuntimeAnimatorController), "animationClips");
+            clips = new AnimationClip[names.Length];
+            for (int i = 0; i < names.Length; i++) clips[i] = new AnimationClip { name = names[i] };
+        }
 
         public AnimationClip[] animationClips => (AnimationClip[])clips.Clone();
     }
 
     public sealed class AnimationClip : Object
     {
-        AnimationClip() { }
+        internal AnimationClip() { }
 
         /// In seconds; a blank clip lasts one second.
         public float length { get; set; } = 1f;

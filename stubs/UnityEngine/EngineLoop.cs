@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 
 namespace UnityEngine
 {
@@ -394,36 +395,40 @@ namespace UnityEngine
         internal static bool IsInvoking(MonoBehaviour mb, string name) => invokes.Any(i => i.owner == mb && i.name == name);
     }
 
-    /// The scene's part: a serialized field of an engine or component type that nothing set gets a blank
-    /// placeholder when its component is added. A field whose type is a singleton or a one-per-scene
+    /// The scene's part: a serialized field of an engine or component type that nothing set, and that the
+    /// game's code does not assign itself, gets a blank placeholder when its component is added. A field whose type is a singleton or a one-per-scene
     /// component gets that one instance; one whose component is on the object or a parent gets that one;
     /// any other gets a child placeholder holding it. Array and list fields get the length that the scene
-    /// file (Resources/scene.txt, one `Type.field count` a line) gives them.
+    /// file (Resources/scene.txt, one `Type.field count` or `Type.field name name...` a line) gives them.
     static class SceneFill
     {
         const int MaxDepth = 12;
-        static Dictionary<string, int> counts;
+        static Dictionary<string, string[]> content;
 
         internal static bool IsSerialized(FieldInfo f) =>
-            !f.IsStatic && !f.IsInitOnly && !f.IsLiteral && !f.IsNotSerialized &&
+            !f.IsStatic && !f.IsInitOnly && !f.IsLiteral && (f.Attributes & FieldAttributes.NotSerialized) == 0 &&
             (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
 
-        static int CountOf(Type t, string field)
+        /// The names of an array or list field's elements as the scene gives them: `Type.field 3` gives
+        /// "0", "1", "2"; `Type.field stand run` gives elements named so (e.g. an Animator's clips).
+        internal static string[] ContentOf(Type t, string field)
         {
-            if (counts == null)
+            if (content == null)
             {
-                counts = new Dictionary<string, int>();
+                content = new Dictionary<string, string[]>();
                 var path = Path.Combine(AppContext.BaseDirectory, "Resources", "scene.txt");
                 if (File.Exists(path))
                     foreach (var line in File.ReadAllLines(path))
                     {
                         var p = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                        if (p.Length == 2 && !line.StartsWith("#") && int.TryParse(p[1], out int n)) counts[p[0]] = n;
+                        if (p.Length < 2 || line.StartsWith("#")) continue;
+                        content[p[0]] = p.Length == 2 && int.TryParse(p[1], out int n)
+                            ? Enumerable.Range(0, n).Select(i => i.ToString()).ToArray() : p.Skip(1).ToArray();
                     }
             }
             for (var k = t; k != null; k = k.BaseType)
-                if (counts.TryGetValue(k.Name + "." + field, out int n)) return n;
-            return 0;
+                if (content.TryGetValue(k.Name + "." + field, out var names)) return names;
+            return new string[0];
         }
 
         [ThreadStatic] static int depth;
@@ -445,24 +450,70 @@ namespace UnityEngine
                     var cur = f.GetValue(c);
                     if (ft.IsArray && IsSceneType(ft.GetElementType()))
                     {
-                        if (cur is Array a && a.Length > 0) continue;
-                        int n = CountOf(t, f.Name);
-                        var arr = Array.CreateInstance(ft.GetElementType(), n);
-                        for (int i = 0; i < n; i++) arr.SetValue(Make(ft.GetElementType(), f.Name + i, c, false), i);
+                        var arr = cur as Array;
+                        var names = ContentOf(t, f.Name);
+                        if (arr == null || arr.Length == 0) arr = Array.CreateInstance(ft.GetElementType(), names.Length);
+                        for (int i = 0; i < arr.Length; i++)
+                            if (arr.GetValue(i) == null) arr.SetValue(Make(ft.GetElementType(), i < names.Length ? names[i] : i.ToString(), c, false), i);
                         f.SetValue(c, arr);
                     }
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsSceneType(ft.GetGenericArguments()[0]))
                     {
                         var list = cur as IList ?? (IList)Activator.CreateInstance(ft);
                         if (list.Count == 0)
-                            for (int i = 0, n = CountOf(t, f.Name); i < n; i++) list.Add(Make(ft.GetGenericArguments()[0], f.Name + i, c, false));
+                            foreach (var name in ContentOf(t, f.Name)) list.Add(Make(ft.GetGenericArguments()[0], name, c, false));
                         f.SetValue(c, list);
                     }
-                    else if (IsSceneType(ft) && (cur == null || (cur is Object o && o == null)))
+                    else if (IsSceneType(ft) && (cur == null || (cur is Object o && o == null)) && !SetByCode(f))
                         f.SetValue(c, Make(ft, f.Name, c, true));
                     else if (cur == null && typeof(UnityEngine.Events.UnityEvent).IsAssignableFrom(ft))
                         f.SetValue(c, Activator.CreateInstance(ft));
                 }
+        }
+
+        static HashSet<FieldInfo> stored;
+        /// A field that the game's code itself assigns (outside constructors) is runtime state, which a
+        /// scene leaves empty: found by reading the stores (stfld) in the game's method bodies.
+        static bool SetByCode(FieldInfo f)
+        {
+            if (stored == null)
+            {
+                stored = new HashSet<FieldInfo>();
+                var sizes = new Dictionary<short, OperandType>();
+                foreach (var fi in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static))
+                {
+                    var op = (OpCode)fi.GetValue(null);
+                    sizes[op.Value] = op.OperandType;
+                }
+                const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+                foreach (var t in f.Module.GetTypes())
+                {
+                    if (t.Namespace != null) continue;
+                    foreach (var m in t.GetMethods(all))
+                    {
+                        var il = m.GetMethodBody()?.GetILAsByteArray();
+                        for (int i = 0; il != null && i < il.Length;)
+                        {
+                            short code = il[i] == 0xFE ? (short)(0xFE00 | il[i + 1]) : il[i];
+                            i += il[i] == 0xFE ? 2 : 1;
+                            if (!sizes.TryGetValue(unchecked((short)code), out var ot)) break;
+                            if (code == 0x7D)
+                                try { stored.Add(f.Module.ResolveField(BitConverter.ToInt32(il, i), t.IsGenericType ? t.GetGenericArguments() : null, null)); }
+                                catch (ArgumentException) { }
+                            i += ot switch
+                            {
+                                OperandType.InlineNone => 0,
+                                OperandType.ShortInlineBrTarget or OperandType.ShortInlineI or OperandType.ShortInlineVar => 1,
+                                OperandType.InlineVar => 2,
+                                OperandType.InlineI8 or OperandType.InlineR => 8,
+                                OperandType.InlineSwitch => 4 + 4 * BitConverter.ToInt32(il, i),
+                                _ => 4,
+                            };
+                        }
+                    }
+                }
+            }
+            return stored.Contains(f);
         }
 
         static bool IsSceneType(Type t) => typeof(Object).IsAssignableFrom(t) && !t.IsAbstract || typeof(Component).IsAssignableFrom(t);
@@ -472,7 +523,7 @@ namespace UnityEngine
             if (ft == typeof(GameObject)) return EngineLoop.NewPlaceholder(name, owner.transform);
             if (!typeof(Component).IsAssignableFrom(ft))
             {
-                try { return ft.IsAbstract ? null : Activator.CreateInstance(ft, true); }
+                try { var asset = ft.IsAbstract ? null : (Object)Activator.CreateInstance(ft, true); if (asset != null) asset.name = name; return asset; }
                 catch (MissingMethodException) { return null; }
             }
             if (ft == typeof(Transform) || ft == typeof(RectTransform)) return EngineLoop.NewPlaceholder(name, owner.transform).transform;
