@@ -38,7 +38,7 @@ namespace UnityEngine.Networking
             foreach (var h in GameHosts) Set(h, baseUrl);
         }
 
-        /// Requests on their way (sent, reply not yet handed to the game).
+        /// Requests on their way (sent, not yet answered).
         public static int InFlight => HttpTransport.inFlight;
 
         /// Forgets what the host program set.

@@ -25,7 +25,7 @@ namespace UnityEngine.Networking
 
     internal static class HttpTransport
     {
-        /// Requests sent and not yet handed back (the host waits for none before its next typed line).
+        /// Requests sent and not yet answered (the host and the tests wait for none before going on).
         internal static int inFlight;
 
         static readonly HttpClient client = new HttpClient(new SocketsHttpHandler
@@ -75,7 +75,9 @@ namespace UnityEngine.Networking
                     outcome.body = Array.Empty<byte>();
                     outcome.error = Describe(e);
                 }
-                EngineLoop.Post(() => { Interlocked.Decrement(ref inFlight); done(outcome); });
+                if (Environment.GetEnvironmentVariable("HTTP_TRACE") != null) Console.WriteLine("[http] " + method + " " + target + " -> " + outcome.status + " " + outcome.error + " at " + DateTime.Now.ToString("HH:mm:ss.fff"));
+                Interlocked.Decrement(ref inFlight);
+                EngineLoop.Post(() => done(outcome));
             });
         }
 

@@ -224,6 +224,7 @@ namespace AnyThinkAds.Api
             if (!hooked)
             {
                 hooked = true;
+                EngineLoop.OnReset += timed.Clear;
                 EngineLoop.AddUpdater(Tick);
             }
             timed.Add((Time.time + seconds, a));

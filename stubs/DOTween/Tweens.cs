@@ -282,7 +282,7 @@ namespace DG.Tweening.Core
 
         internal static T Add<T>(T t) where T : Tween
         {
-            if (!registered) { registered = true; EngineLoop.AddUpdater(Update); }
+            if (!registered) { registered = true; EngineLoop.AddUpdater(Update); EngineLoop.OnReset += live.Clear; }
             live.Add(t);
             return t;
         }

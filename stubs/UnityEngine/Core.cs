@@ -18,6 +18,7 @@ namespace UnityEngine
         public static float realtimeSinceStartup => (float)(DateTime.UtcNow - start).TotalSeconds;
         static readonly DateTime start = DateTime.UtcNow;
         internal static void Advance(float dt) { deltaTime = dt; time += dt; frameCount++; }
+        internal static void Reset() { deltaTime = time = 0; frameCount = 0; }
     }
 
     public interface ILogger
@@ -102,6 +103,7 @@ namespace UnityEngine
         /// Set when the game calls Quit(); the host ends its loop on it.
         public static bool quitRequested { get; private set; }
         public static void Quit() { quitRequested = true; }
+        internal static void Reset() { wantsToQuit = null; quitRequested = false; }
         internal static bool AskQuit()
         {
             if (wantsToQuit == null) return true;
@@ -202,7 +204,7 @@ namespace UnityEngine
         public static Object Load(string path, Type type)
         {
             var key = type.Name + ":" + path;
-            if (loaded.TryGetValue(key, out var o) && o == o) return o;
+            if (loaded.TryGetValue(key, out var o) && !o.destroyed) return o;
             if (type == typeof(TextAsset))
             {
                 var f = Path.Combine(Root, path + ".txt");
@@ -218,7 +220,7 @@ namespace UnityEngine
             if (o != null) loaded[key] = o;
             return o;
         }
-        public static void UnloadUnusedAssets() { }
+        internal static void Reset() => loaded.Clear();
     }
 
     public class YieldInstruction { }

@@ -87,6 +87,20 @@ namespace UnityEngine
             return go;
         }
 
+        /// Other stand-ins clear what they keep for the scene here.
+        public static event Action OnReset;
+
+        /// Forgets the whole scene and the clock, so that a test can start a fresh game in the same process.
+        public static void Reset()
+        {
+            objects.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear(); toDestroy.Clear();
+            lock (posted) posted.Clear();
+            Time.Reset();
+            Application.Reset();
+            Resources.Reset();
+            OnReset?.Invoke();
+        }
+
         public static IEnumerable<MonoBehaviour> Behaviours => behaviours.Where(b => !b.destroyed);
 
         internal static void Register(GameObject go) { go.sceneOrder = ++order; objects.Add(go); }
