@@ -16,13 +16,15 @@ public sealed class GameBoot : IDisposable
     /// LoadingLogic and ExamineLogic through its fields), the components that the code finds with
     /// FindObjectOfType or that set a static instance in Awake or OnEnable or build themselves in
     /// Start, and those that nothing else creates and that do the scene's work (AppSta: focus and quit;
-    /// GzTimer: the second timer). The board (ViewColumnSystem) is reached through UI_ColumnFunction.
+    /// GzTimer: the second timer; LookRewardTime: the ad cooldowns). The board (ViewColumnSystem) is
+    /// reached through UI_ColumnFunction.
     public static readonly Type[][] SceneRoots =
     {
         new[] { typeof(MainProcess) }, new[] { typeof(AppSta) }, new[] { typeof(GzTimer) }, new[] { typeof(imgGuide) },
         new[] { typeof(TestBattleAni) }, new[] { typeof(GzNodeOfUGUIInstantiate), typeof(GzNodeOfUGUI) },
         new[] { typeof(GzSound) }, new[] { typeof(CameraUtil) }, new[] { typeof(SaveFile) }, new[] { typeof(StaPanel) },
         new[] { typeof(AndroidGameManager) }, new[] { typeof(ViewBattleManager) }, new[] { typeof(UI_Rect) },
+        new[] { typeof(LookRewardTime) },
     };
 
     public GameServer.Server Server { get; private set; }
@@ -64,14 +66,15 @@ public sealed class GameBoot : IDisposable
     public static List<MonoBehaviour> Live(Type t) =>
         EngineLoop.Behaviours.Where(b => t.IsInstanceOfType(b)).OrderBy(b => b.order).ToList();
 
-    /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`, `screen`.
-    /// Returns what to print.
+    /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`, `screen`,
+    /// `drag A B`. Returns what to print.
     public string Execute(string line)
     {
         line = line.Trim();
         if (line.Length == 0 || line.StartsWith("#")) return null;
         var words = Split(line);
         if (words[0] == "screen") return Screen();
+        if (words[0] == "drag" && words.Length == 3) return Drag(words[1], words[2]);
         var target = words[0];
         int dot = target.LastIndexOf('.');
         if (dot < 0) return "unknown command: " + line;
@@ -112,6 +115,20 @@ public sealed class GameBoot : IDisposable
         var ft = field?.FieldType ?? prop.PropertyType;
         if (field != null) field.SetValue(owner, Convert(args[0], ft)); else prop.SetValue(owner, Convert(args[0], ft));
         return target + " = " + args[0];
+    }
+
+    /// The drag that the EventSystem delivers: the pointer goes down on A's drag handlers, moves to B's
+    /// position and goes up there (screen positions are the objects' world positions).
+    string Drag(string a, string b)
+    {
+        var from = ((Component)Convert(a, typeof(Component))).gameObject;
+        var to = ((Component)Convert(b, typeof(Component))).transform.position;
+        var down = new UnityEngine.EventSystems.PointerEventData { position = from.transform.position };
+        var move = new UnityEngine.EventSystems.PointerEventData { position = to };
+        foreach (var h in from.GetComponents<UnityEngine.EventSystems.IPointerDownHandler>()) h.OnPointerDown(down);
+        foreach (var h in from.GetComponents<UnityEngine.EventSystems.IDragHandler>()) h.OnDrag(move);
+        foreach (var h in from.GetComponents<UnityEngine.EventSystems.IPointerUpHandler>()) h.OnPointerUp(move);
+        return "ok drag " + a + " " + b;
     }
 
     static string[] Split(string line)

@@ -3,7 +3,7 @@
 //   dotnet run --project host -- [--data DIR] [--server URL] [--fps N]
 // --server (or GAME_SERVER_URL) uses that server instead of starting the stand-in; --data (or
 // GAME_DATA_DIR) is the phone's data folder (default ./run). Lines: `Type.method args`,
-// `Type#index.method args`, `Type.field value`, `screen`, `wait SECONDS`, `quit`. Each line waits until
+// `Type#index.method args`, `Type.field value`, `screen`, `drag A B`, `wait SECONDS`, `quit`. Each line waits until
 // the game has settled (no request in flight) after the previous one; the host ends on `quit` or at
 // the end of the input.
 using System;

@@ -413,7 +413,8 @@ namespace UnityEngine
     /// game's code does not assign itself, gets a blank placeholder when its component is added. A field whose type is a singleton or a one-per-scene
     /// component gets that one instance; one whose component is on the object or a parent gets that one;
     /// any other gets a child placeholder holding it. Array and list fields get the length that the scene
-    /// file (Resources/scene.txt, one `Type.field count` or `Type.field name name...` a line) gives them.
+    /// file (Resources/scene.txt, one `Type.field count` or `Type.field name name...` a line) gives them;
+    /// `Type.field.localPosition x y` places a field's object where the scene's layout has it.
     static class SceneFill
     {
         const int MaxDepth = 12;
@@ -479,7 +480,12 @@ namespace UnityEngine
                         f.SetValue(c, list);
                     }
                     else if (IsSceneType(ft) && (cur == null || (cur is Object o && o == null)) && !SetByCode(f))
+                    {
                         f.SetValue(c, Make(ft, f.Name, c, true));
+                        var at = ContentOf(t, f.Name + ".localPosition").Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                        if (at.Length == 2 && f.GetValue(c) is Object placed)
+                            ((placed as GameObject)?.transform ?? ((Component)placed).transform).localPosition = new Vector3(at[0], at[1], 0);
+                    }
                     else if (cur == null && typeof(UnityEngine.Events.UnityEvent).IsAssignableFrom(ft))
                         f.SetValue(c, Activator.CreateInstance(ft));
                 }
