@@ -154,7 +154,7 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
     /// rolls a lucky merge, then, only if that missed, keep-original; each has its own limit of 6
     /// checked in GameCountData. Test flags can force either outcome. With no special outcome there
     /// is a 70 in 100 roll to place an egg on the clicked slot, which also applies to ineligible
-    /// IDs. Task progress and the guide step run in every case.
+    /// IDs. The guide step runs in every case (the merge task is counted once, in upLvLogic).
     /// </summary>
     public static void ComboDefaultOfBuffLogic(ViewColumnPosition viewTarget, ViewColumnPosition viewClick)
     {
@@ -251,7 +251,6 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
             gzEventParam = GzEventParam.GetParam(viewClick.position_index, null);
             Singleton<GameLogic>.Instance.addEggLogic(gzEventParam, false);
         }
-        Singleton<GameLogic>.Instance.triggerTaskLogic(TaskSubType.TST_COMBO_ANIMAL);
         if (GuideLogic.IsGuide())
         {
             GuideLogic.NextGuide();

@@ -243,6 +243,7 @@ public class UI_ColumnNewAni : MonoBehaviour {
 	public void playAni() {
 		img_ani.gameObject.SetActive(false);
 		this.gameObject.SetActive(true);
+		lightAni.init();
 
 		StartCoroutine(startAniLogic());
 	}
