@@ -147,7 +147,7 @@ public sealed class GameBoot : IDisposable
 
     static string Show(object o) => o == null ? "null" : o is UnityEngine.Object u ? u.name + " (" + o.GetType().Name + ")" : o.ToString();
 
-    /// The open UIs (the UI stack first, then the other shown UIs) and the texts that they show.
+    /// The open UIs (the UI stack first, then the other shown UIs), the texts that they show, and the tips on screen.
     public string Screen()
     {
         var sb = new StringBuilder();
@@ -160,6 +160,8 @@ public sealed class GameBoot : IDisposable
             foreach (var text in ui.GetComponentsInChildren<Text>())
                 if (!string.IsNullOrEmpty(text.text)) sb.AppendLine("  " + PathOf(text.transform, ui.transform) + ": " + text.text.Replace("\n", " / "));
         }
+        var tips = EngineLoop.Behaviours.OfType<UI_TipsItem>().Where(t => t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.txt?.text)).Select(t => t.txt.text).ToList();
+        if (tips.Count > 0) sb.AppendLine("[tips] " + string.Join(" | ", tips));
         return sb.ToString().TrimEnd();
     }
 

@@ -1188,7 +1188,7 @@ public class NetManagerSubLogic : NetBaseManager
         }
         sb.append("协议成功");
         Protocol_ShareRedInfo p_sri = LitJson.JsonMapper.ToObject<Protocol_ShareRedInfo>(param.receiveContent);
-        GameSelfShareRedData.day_share_red_value =(int) p_sri.data.hamsterIncome* 100;//要返回的数据必须*100才是对的 
+        GameSelfShareRedData.day_share_red_value =(int) (p_sri.data.hamsterIncome* 100);//要返回的数据必须*100才是对的 
         sb.append("每只分红鼠转盘的 日产单位为"+ GameSelfShareRedData.day_share_red_value);
         sb.append(LitJson.JsonMapper.ToJson(p_sri));
         Singleton<GameShareRedData>.Instance.shareRedInfo = p_sri.data;

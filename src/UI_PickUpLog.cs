@@ -52,6 +52,7 @@ public class UI_PickUpLog : ABS_UI, GzEventInterface
 
     public void gzEventListener(int key, GzEventParam eventParam = null)
     {
+        maxPage = getMaxPage();
         refresh();
     }
 

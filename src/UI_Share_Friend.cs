@@ -176,7 +176,7 @@ public class UI_Share_Friend : ABS_UI
         
         saveMixPng(selectIndex);
         Debug.LogError("分享微信好友");
-        SYRODOR_SDK.WX_ShareImage(getSaveFileName(selectIndex), true);
+        SYRODOR_SDK.WX_ShareImage(getFilePath(getSaveFileName(selectIndex)), true);
     }
 
     //微信朋友圈
@@ -185,7 +185,7 @@ public class UI_Share_Friend : ABS_UI
         
         saveMixPng(selectIndex);
         Debug.LogError("分享微信朋友圈");
-        SYRODOR_SDK.WX_ShareImage(getSaveFileName(selectIndex), false);
+        SYRODOR_SDK.WX_ShareImage(getFilePath(getSaveFileName(selectIndex)), false);
     }
 
     public void ShareLogic2()

@@ -12,8 +12,8 @@ namespace GameServer
     {
         // ---- share red
 
-        /// <summary>Fen a day per dividend hamster, truncated as the client does ((int)hamsterIncome*100).</summary>
-        int ShareDayValue => (int)data.Settings.HamsterIncome * 100;
+        /// <summary>Fen a day per dividend hamster, as the client counts it ((int)(hamsterIncome*100)).</summary>
+        int ShareDayValue => (int)(data.Settings.HamsterIncome * 100);
         int ShareMinuteValue => ShareDayValue / 24 / 60;
 
         int EffectiveInvites(UserData u) => u.Invites.Count(i => i.Effective);

@@ -414,6 +414,8 @@ namespace UnityEngine
     /// component gets that one instance; one whose component is on the object or a parent gets that one;
     /// any other gets a child placeholder holding it. Array and list fields get the length that the scene
     /// file (Resources/scene.txt, one `Type.field count` or `Type.field name name...` a line) gives them.
+    /// The scene file also wires a field to what a field of the scene's one Other holds (`Type.field =
+    /// Other.field`) and gives the RawImages of a field a picture of a size (`Type.field.texture WxH`).
     static class SceneFill
     {
         const int MaxDepth = 12;
@@ -468,18 +470,18 @@ namespace UnityEngine
                         var names = ContentOf(t, f.Name);
                         if (arr == null || arr.Length == 0) arr = Array.CreateInstance(ft.GetElementType(), names.Length);
                         for (int i = 0; i < arr.Length; i++)
-                            if (arr.GetValue(i) == null) arr.SetValue(Make(ft.GetElementType(), i < names.Length ? names[i] : i.ToString(), c, false), i);
+                            if (arr.GetValue(i) == null) arr.SetValue(Picture(t, f.Name, Make(ft.GetElementType(), i < names.Length ? names[i] : i.ToString(), c, false)), i);
                         f.SetValue(c, arr);
                     }
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsSceneType(ft.GetGenericArguments()[0]))
                     {
                         var list = cur as IList ?? (IList)Activator.CreateInstance(ft);
                         if (list.Count == 0)
-                            foreach (var name in ContentOf(t, f.Name)) list.Add(Make(ft.GetGenericArguments()[0], name, c, false));
+                            foreach (var name in ContentOf(t, f.Name)) list.Add(Picture(t, f.Name, Make(ft.GetGenericArguments()[0], name, c, false)));
                         f.SetValue(c, list);
                     }
                     else if (IsSceneType(ft) && (cur == null || (cur is Object o && o == null)) && !SetByCode(f))
-                        f.SetValue(c, Make(ft, f.Name, c, true));
+                        f.SetValue(c, SameAs(t, f) ?? Picture(t, f.Name, Make(ft, f.Name, c, true)));
                     else if (cur == null && typeof(UnityEngine.Events.UnityEvent).IsAssignableFrom(ft))
                         f.SetValue(c, Activator.CreateInstance(ft));
                 }
@@ -528,6 +530,30 @@ namespace UnityEngine
                 }
             }
             return stored.Contains(f);
+        }
+
+        /// `Type.field = Other.field`: the object that field of the scene's one Other holds.
+        static object SameAs(Type t, FieldInfo f)
+        {
+            var p = ContentOf(t, f.Name);
+            if (p.Length != 2 || p[0] != "=") return null;
+            int dot = p[1].LastIndexOf('.');
+            var other = f.Module.GetTypes().First(k => k.Namespace == null && k.Name == p[1].Substring(0, dot));
+            var owner = Object.FindObjectOfType(other) ?? EngineLoop.NewPlaceholder(other.Name, null).AddComponent(other);
+            var v = other.GetField(p[1].Substring(dot + 1)).GetValue(owner);
+            return f.FieldType.IsInstanceOfType(v) ? v : null;
+        }
+
+        /// `Type.field.texture WxH`: a RawImage of that field shows a picture of that size (the scene's image, blank white).
+        static object Picture(Type t, string field, object made)
+        {
+            var p = ContentOf(t, field + ".texture");
+            if (p.Length != 1 || !(made is UI.RawImage image) || image.texture != null) return made;
+            var size = p[0].Split('x');
+            var tex = new Texture2D(int.Parse(size[0]), int.Parse(size[1]));
+            tex.Fill(new Color32(255, 255, 255, 255));
+            image.texture = tex;
+            return made;
         }
 
         static bool IsSceneType(Type t) => typeof(Object).IsAssignableFrom(t) && !t.IsAbstract || typeof(Component).IsAssignableFrom(t);
