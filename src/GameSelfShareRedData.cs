@@ -37,7 +37,7 @@ public class GameSelfShareRedData {
     public void addLastTimeOfSec(int sec) {
         // Non-positive second counts are ignored.
         if (sec > 0) {
-            addLastTime(sec * 1000 * 10000);
+            addLastTime(sec * 1000L * 10000);
         }
     }
     /// <summary>

@@ -137,8 +137,8 @@ public class CashTests
     }
 
     /// D6, D7: with three friends joined the normal dividend wheel spins (after an ad) to the sector the
-    /// server drew and adds its minutes of dividend hamster; a spin the server refuses shows its message;
-    /// once those minutes have run the dividend balance pays a 1元 withdrawal.
+    /// server drew and adds its minutes of dividend hamster (kept over a restart); a spin the server
+    /// refuses shows its message; once those minutes have run the dividend balance pays a 1元 withdrawal.
     [Fact]
     public void DividendWheelAndItsWithdrawal()
     {
@@ -164,19 +164,27 @@ public class CashTests
         g.Until(() => LastTip() == "今日有效邀请人数不足");
         Assert.False(ui.mask_waitProtocol.activeSelf);
 
-        g.Server.Clock = () => System.DateTime.Now.AddHours(2);
-        g.Do("UI_Share_Red.btn_PickUpCash");
+        g.Dispose();                                             // the dividend time left survives a restart
+        using var g2 = new Game(g.DataDir);
+        g2.Until(() => SingletonMono<GameSta>.Instance.loadSta == LoadSta.LS_HIDE_LOADING);
+        mine = Singleton<GameShareRedData>.Instance.selfShareRedData;
+        Assert.InRange(mine.getLastTime(), minutes * 60 - 10, minutes * 60);
+        Assert.InRange(mine.getCurShowGetAllShareRed(), 0, 3);
+
+        g2.Server.Clock = () => System.DateTime.Now.AddHours(2);
+        g2.Do("UI_ColumnFunction.btnBottomFun1");
+        g2.Do("UI_Share_Red.btn_PickUpCash");
         var pc = UI.uiPickupCash;
         Assert.Equal(new[] { "1元", "10元" }, pc.defaultCashList.Where(i => i.gameObject.activeSelf).Select(i => i.txt_rmb.text));
-        g.Do("UI_PickUpCash.BangDingWXLogic");
+        g2.Do("UI_PickUpCash.BangDingWXLogic");
         pc.defaultCashList[1].btnClick();
-        g.Do("UI_PickUpCash.btn_pickUpCash");
+        g2.Do("UI_PickUpCash.btn_pickUpCash");
         Assert.Equal("红包余额不足", LastTip());
         pc.defaultCashList[0].btnClick();
-        g.Do("UI_PickUpCash.btn_pickUpCash");
-        g.Until(() => LastTip() == "提现成功");
+        g2.Do("UI_PickUpCash.btn_pickUpCash");
+        g2.Until(() => LastTip() == "提现成功");
         Assert.Equal(minutes * 12 - 100, mine.self_share_red_value);
-        Assert.Equal(minutes * 12 - 100, (int)ServerUser(g)["Bonus"]);
+        Assert.Equal(minutes * 12 - 100, (int)ServerUser(g2)["Bonus"]);
     }
 
     /// D8: the invitation log lists the friends who joined, ten a page.
