@@ -66,8 +66,7 @@ public class CreateHttpParam
     //是否需要对返回值进行检查
     public bool needCheckHandle = true;
     /// <summary>
-    /// reSend replaces this with a fresh instance, and GzHttps calls setError on it when a request
-    /// fails.
+    /// GzHttps calls setError on it when a request fails; a resent copy gets its own fresh one.
     /// </summary>
     public HttpErrorCode errorCode = new HttpErrorCode();
 
@@ -243,9 +242,8 @@ public class CreateHttpParam
     {
         // Counting before copying makes the copy carry the new count, so the limit holds across
         // the whole chain of copies. The copy gets its own fresh HttpErrorCode from the
-        // constructor.
+        // constructor; this one keeps its error for the handler that still has to see it.
         reSendCount++;
-        errorCode = new HttpErrorCode();
         CreateHttpParam httpParam = getCopyCreateHttpParamDataOfError();
         Singleton<NetManager>.Instance.reSend(httpParam);
     }
@@ -275,7 +273,7 @@ public class CreateHttpParam
     {
         // The default constructor gives dest its own channelid and User-Agent headers before src's
         // headers are appended. paramContent and add_paramContent are shared by reference.
-        // force_http_path, sub_http_path, receiveContent and isSuccess keep their defaults.
+        // receiveContent and isSuccess keep their defaults.
         CreateHttpParam dest = new CreateHttpParam();
         dest.canReSendFlag = src.canReSendFlag;
         dest.reSendCount = src.reSendCount;
@@ -286,6 +284,8 @@ public class CreateHttpParam
         dest.add_paramContent = src.add_paramContent;
         dest.testAD = src.testAD;
         dest.isPathProtocolKey = src.isPathProtocolKey;
+        dest.force_http_path = src.force_http_path;
+        dest.sub_http_path = src.sub_http_path;
 
         for (int i = 0; i < src.headList.size(); i++)
         {

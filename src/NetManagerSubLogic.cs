@@ -332,6 +332,7 @@ public class NetManagerSubLogic : NetBaseManager
         CurrencySystem.Instance().setValueOfType(CurrencyType.Diamonds, data.data.diamond);
         CurrencySystem.Instance().setValueOfType(CurrencyType.Score, data.data.matchCoin);
         CurrencySystem.Instance().setValueOfType(CurrencyType.RedPacket, data.data.redpacket);
+        GzEventManager.Instance().triggerEvent(IxrerenMessageType.UI_UPADTE_REDPACK);
     }
 
     public void handleOfShopGet(CreateHttpParam param)
@@ -1617,7 +1618,7 @@ public class NetManagerSubLogic : NetBaseManager
             sb.append(param.getFullPath());
             Debug.LogError("热更文件下载出错" + param.getFullPath());
             Debug.LogError(sb.getMessage());
-            SingletonMono<MainProcess>.Instance.examineLogic.setExamineError();
+            if (param.canReSend()) param.reSend();
 
             Singleton<StaPanel>.Instance.checkAll();
 
