@@ -42,6 +42,7 @@ namespace UnityEngine.Networking
             string contentType, TimeSpan timeout, Action<HttpOutcome> done)
         {
             string target = HostMap.Rewrite(url);
+            int generation = EngineLoop.Generation;
             Interlocked.Increment(ref inFlight);
             Task.Run(async () =>
             {
@@ -77,7 +78,7 @@ namespace UnityEngine.Networking
                 }
                 if (Environment.GetEnvironmentVariable("HTTP_TRACE") != null) Console.WriteLine("[http] " + method + " " + target + " -> " + outcome.status + " " + outcome.error + " at " + DateTime.Now.ToString("HH:mm:ss.fff"));
                 Interlocked.Decrement(ref inFlight);
-                EngineLoop.Post(() => done(outcome));
+                EngineLoop.Post(() => { if (generation == EngineLoop.Generation) done(outcome); });
             });
         }
 

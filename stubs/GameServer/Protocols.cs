@@ -125,11 +125,16 @@ namespace GameServer
             return Env(null);
         }
 
-        JsonNode Column(UserData u) => Env(u.ColumnJson == null ? null : new JsonObject
+        JsonNode Column(UserData u) => Env(new JsonObject
         {
-            ["user_content"] = u.ColumnJson,
+            ["user_content"] = u.ColumnJson ?? FirstBoard,
             ["maxlev"] = u.MaxLv,
         });
+
+        // A new player's board: one level-1 animal in slot 0, the state the guide starts from (its second
+        // step merges it with the one bought in the first; GzTest.FORCE_GUIDE sets the same board).
+        static readonly string FirstBoard = "{\"datas\":[" + string.Join(",", Enumerable.Range(0, 12).Select(i =>
+            "{\"animal_id\":" + (i == 0 ? 1 : -1) + ",\"p_index\":" + i + ",\"isColumnBox\":false}")) + "]}";
 
         JsonNode SetColumn(Req r, UserData u)
         {

@@ -82,7 +82,7 @@ namespace GameServer
             var l = listener;
             if (l == null) return;
             listener = null;
-            try { l.Stop(); l.Close(); } catch (ObjectDisposedException) { }
+            try { l.Stop(); l.Close(); } catch (Exception) { }   // the managed listener may throw on close (ArgumentNullException)
             try { loop?.Wait(2000); } catch (AggregateException) { }
             lock (gate) data.Save(dataFile);
         }

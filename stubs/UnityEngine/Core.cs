@@ -131,13 +131,14 @@ namespace UnityEngine
         public static string deviceName { get; set; } = "standin";
         public static string operatingSystem { get; set; } = "Android OS 10 / API-29";
         public static DeviceType deviceType => DeviceType.Handheld;
-        static string id;
+        static string id, idFolder;
         /// A stable id for this data folder, as a phone keeps one.
         public static string deviceUniqueIdentifier
         {
             get
             {
-                if (id != null) return id;
+                if (id != null && idFolder == Application.persistentDataPath) return id;
+                idFolder = Application.persistentDataPath;
                 var f = Path.Combine(Application.persistentDataPath, "device_id.txt");
                 if (File.Exists(f)) return id = File.ReadAllText(f).Trim();
                 id = Guid.NewGuid().ToString("N");

@@ -90,9 +90,13 @@ namespace UnityEngine
         /// Other stand-ins clear what they keep for the scene here.
         public static event Action OnReset;
 
+        /// Counts the resets: work from an earlier game (a late HTTP reply) is not run in a later one.
+        public static int Generation { get; private set; }
+
         /// Forgets the whole scene and the clock, so that a test can start a fresh game in the same process.
         public static void Reset()
         {
+            Generation++;
             objects.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear(); toDestroy.Clear();
             lock (posted) posted.Clear();
             Time.Reset();
