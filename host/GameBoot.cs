@@ -53,6 +53,18 @@ public sealed class GameBoot : IDisposable
 
     public void Step(float dt) => EngineLoop.Step(dt);
 
+    /// The game has not settled: a request is on its way, the version check runs, or the loading runs.
+    public static bool Busy
+    {
+        get
+        {
+            var examine = UnityEngine.Object.FindObjectOfType<ExamineLogic>();
+            var sta = UnityEngine.Object.FindObjectOfType<GameSta>();
+            return UnityEngine.Networking.HostMap.InFlight > 0 || (examine != null && examine.enabled)
+                || (sta != null && sta.loadSta > LoadSta.LS_NULL && sta.loadSta < LoadSta.LS_HIDE_LOADING);
+        }
+    }
+
     public void Dispose() { Server?.Stop(); Server = null; }
 
     // ------------------------------------------------------------------ typed input
@@ -151,7 +163,7 @@ public sealed class GameBoot : IDisposable
     public string Screen()
     {
         var sb = new StringBuilder();
-        var shown = EngineLoop.Behaviours.OfType<ABS_UI>().Where(u => u.gameObject.activeInHierarchy).OrderBy(u => u.order).ToList();
+        var shown = EngineLoop.Behaviours.OfType<ABS_UI>().Where(u => u.gameObject.activeInHierarchy && !MainNodeHidden(u.transform)).OrderBy(u => u.order).ToList();
         var stack = UIManager.Instance != null ? UIManager.Instance.uiList.Where(u => u != null).ToList() : new List<ABS_UI>();
         sb.AppendLine("UI stack: " + string.Join(" > ", stack.Select(u => u.GetType().Name)));
         foreach (var ui in shown)
@@ -160,8 +172,14 @@ public sealed class GameBoot : IDisposable
             foreach (var text in ui.GetComponentsInChildren<Text>())
                 if (!string.IsNullOrEmpty(text.text)) sb.AppendLine("  " + PathOf(text.transform, ui.transform) + ": " + text.text.Replace("\n", " / "));
         }
+        foreach (var tip in EngineLoop.Behaviours.OfType<UI_TipsItem>().Where(t => t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.txt?.text)))
+            sb.AppendLine("[tip] " + tip.txt.text);
         return sb.ToString().TrimEnd();
     }
+
+    /// A UI that hides its main node (UI_Loading, UI_ColumnFunction...) keeps its own object active.
+    static bool MainNodeHidden(Transform t) =>
+        t != null && (t.GetComponents<ABS_UI>().Any(u => u.GetType().GetField("mainNode")?.GetValue(u) is GameObject m && !m.activeSelf) || MainNodeHidden(t.parent));
 
     static string PathOf(Transform t, Transform top)
     {

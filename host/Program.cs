@@ -1,11 +1,12 @@
 // The start: runs the game in real time, as the phone's engine would, and reads typed lines that stand
 // for taps and inspector edits. Usage:
-//   dotnet run --project host -- [--data DIR] [--server URL] [--fps N]
+//   dotnet run --project host -- [--data DIR] [--server URL] [--fps N] [--channel NAME]
 // --server (or GAME_SERVER_URL) uses that server instead of starting the stand-in; --data (or
-// GAME_DATA_DIR) is the phone's data folder (default ./run). Lines: `Type.method args`,
+// GAME_DATA_DIR) is the phone's data folder (default ./run); --channel (or GAME_CHANNEL) is the channel
+// the phone's package reports (default unity; yyb asks for the privacy terms). Lines: `Type.method args`,
 // `Type#index.method args`, `Type.field value`, `screen`, `wait SECONDS`, `quit`. Each line waits until
-// the game has settled (no request in flight) after the previous one; the host ends on `quit` or at
-// the end of the input.
+// the game has settled (no request in flight, no version check or loading running; at most 30 s) after
+// the previous one; the host ends on `quit` or at the end of the input.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -18,12 +19,14 @@ static class Program
     {
         string data = Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? "run";
         string server = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+        AndroidJavaObject.channel = Environment.GetEnvironmentVariable("GAME_CHANNEL") ?? AndroidJavaObject.channel;
         int fps = 30;
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--data") data = args[i + 1];
             else if (args[i] == "--server") server = args[i + 1];
             else if (args[i] == "--fps") fps = int.Parse(args[i + 1]);
+            else if (args[i] == "--channel") AndroidJavaObject.channel = args[i + 1];
         }
         using var boot = new GameBoot(data, server);
         boot.Start();
@@ -39,14 +42,14 @@ static class Program
         reader.Start();
 
         var clock = Stopwatch.StartNew();
-        double last = 0, frame = 1.0 / fps, idleSince = 0, waitUntil = 1.0;
+        double last = 0, frame = 1.0 / fps, idleSince = 0, waitUntil = 1.0, lineAt = 0;
         while (!Application.quitRequested)
         {
             double now = clock.Elapsed.TotalSeconds;
             boot.Step((float)Math.Min(now - last, 0.25));
             last = now;
-            if (UnityEngine.Networking.HostMap.InFlight > 0) idleSince = now;
-            bool settled = now >= waitUntil && now - idleSince >= 0.5;
+            if (GameBoot.Busy) idleSince = now;
+            bool settled = now >= waitUntil && (now - idleSince >= 0.5 || now - lineAt >= 30);
             if (settled)
             {
                 if (lines.TryTake(out var line))
@@ -60,6 +63,7 @@ static class Program
                         try { var r = boot.Execute(line); if (r != null) Console.WriteLine(r); }
                         catch (Exception e) { Console.WriteLine("[host] " + (e.InnerException ?? e).Message); }
                         waitUntil = now + 0.5;
+                        lineAt = now;
                     }
                 }
                 else if (lines.IsCompleted) break;
