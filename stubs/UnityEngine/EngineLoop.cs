@@ -3,7 +3,9 @@
 // Update while enabled and active, OnDisable, OnDestroy), coroutines, Invoke/InvokeRepeating, the
 // per-frame updaters of other stand-ins (tweens), work posted from other threads (HTTP replies), and
 // plays the scene's part: serialized fields that nothing set get placeholders when a component is
-// added (an event field an empty event), and array fields get the length that src/Resources/scene.txt gives.
+// added (an event field an empty event), and array fields get the length that src/Resources/scene.txt gives
+// (an enum field on an object of a given name: the value that it gives, `Type.field@object VALUE`; a
+// single field: the path of its placeholder under its owner, `Type.field parent/name`).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -462,7 +464,9 @@ namespace UnityEngine
                     if (!IsSerialized(f)) continue;
                     var ft = f.FieldType;
                     var cur = f.GetValue(c);
-                    if (ft.IsArray && IsSceneType(ft.GetElementType()))
+                    if (ft.IsEnum && ContentOf(t, f.Name + "@" + c.gameObject.name) is { Length: 1 } value)
+                        f.SetValue(c, Enum.Parse(ft, value[0]));
+                    else if (ft.IsArray && IsSceneType(ft.GetElementType()))
                     {
                         var arr = cur as Array;
                         var names = ContentOf(t, f.Name);
@@ -479,7 +483,7 @@ namespace UnityEngine
                         f.SetValue(c, list);
                     }
                     else if (IsSceneType(ft) && (cur == null || (cur is Object o && o == null)) && !SetByCode(f))
-                        f.SetValue(c, Make(ft, f.Name, c, true));
+                        f.SetValue(c, ContentOf(t, f.Name) is { Length: 1 } at && at[0].Contains('/') ? AtPath(ft, at[0], c) : Make(ft, f.Name, c, true));
                     else if (cur == null && typeof(UnityEngine.Events.UnityEvent).IsAssignableFrom(ft))
                         f.SetValue(c, Activator.CreateInstance(ft));
                 }
@@ -528,6 +532,13 @@ namespace UnityEngine
                 }
             }
             return stored.Contains(f);
+        }
+
+        /// A placeholder at a path under its owner, as the scene gives it (`Type.field parent/name`).
+        static object AtPath(Type ft, string path, Component owner)
+        {
+            var go = owner.transform.Find(path).gameObject;
+            return ft == typeof(GameObject) ? go : typeof(Transform).IsAssignableFrom(ft) ? go.transform : go.GetComponent(ft);
         }
 
         static bool IsSceneType(Type t) => typeof(Object).IsAssignableFrom(t) && !t.IsAbstract || typeof(Component).IsAssignableFrom(t);
