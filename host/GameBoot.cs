@@ -23,6 +23,7 @@ public sealed class GameBoot : IDisposable
         new[] { typeof(TestBattleAni) }, new[] { typeof(GzNodeOfUGUIInstantiate), typeof(GzNodeOfUGUI) },
         new[] { typeof(GzSound) }, new[] { typeof(CameraUtil) }, new[] { typeof(SaveFile) }, new[] { typeof(StaPanel) },
         new[] { typeof(AndroidGameManager) }, new[] { typeof(ViewBattleManager) }, new[] { typeof(UI_Rect) },
+        new[] { typeof(GzSoundBtn) }, new[] { typeof(LookRewardTime) },   // a button that clicks with a sound; the ad cooldown timer
     };
 
     public GameServer.Server Server { get; private set; }
@@ -160,6 +161,8 @@ public sealed class GameBoot : IDisposable
             foreach (var text in ui.GetComponentsInChildren<Text>())
                 if (!string.IsNullOrEmpty(text.text)) sb.AppendLine("  " + PathOf(text.transform, ui.transform) + ": " + text.text.Replace("\n", " / "));
         }
+        var tips = EngineLoop.Behaviours.OfType<UI_TipsItem>().Where(t => t.txt != null && !string.IsNullOrEmpty(t.txt.text)).Select(t => t.txt.text).ToList();
+        if (tips.Count > 0) sb.AppendLine("tips: " + string.Join(" | ", tips));
         return sb.ToString().TrimEnd();
     }
 

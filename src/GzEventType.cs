@@ -10,6 +10,6 @@ public static class GzEventType
     public const int BattleADBossStart = GzEventConstant.E_LOGIC_BATTLE_SHOW_AD_BUFF;//广告加成开始
     public const int BattleADSpeedOver = GzEventConstant.E_LOGIC_BATTLE_HIDE_AD_BUFF;//广告加成结束
     public const int BattleInNewStageBegin = GzEventConstant.E_INIT_MAP;//新战斗场景创建后 初始化地图
-    public const int BattleInNewStageMode = GzEventConstant.E_CHANGE_MAP;//切换模式后 更换地图
+    public const int BattleInNewStageMode = GzEventConstant.E_LOGIC_CHANGE_STAGE_MODE;//切换模式后 刷新栏位、货币、按钮和商店
     public const int RefreshCardMenu = 40108;//刷新卡牌
 }

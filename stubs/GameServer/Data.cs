@@ -174,6 +174,7 @@ namespace GameServer
         public List<Order> Orders = new List<Order>();
 
         public string AdTransId;
+        public long AdMs;          // the last ad watched (1401/0): a research level right after it is its reward (501)
     }
 
     public sealed class Invite

@@ -257,7 +257,8 @@ namespace GameServer
             return Env(o);
         }
 
-        // 501 .../<BuffType+1>: one level up (capped at the research price table's last level).
+        // 501 .../<BuffType+1>: one level up (capped at the research price table's last level), paid with
+        // the level's diamondValue, or free when it is the reward of the ad just reported (1401/0).
         JsonNode SetResearch(Req r, UserData u)
         {
             int i = ArgInt(r, 0) - 1;
@@ -265,6 +266,11 @@ namespace GameServer
             var levels = tables.Rows("research_price_config");
             int max = levels.Count == 0 ? int.MaxValue : levels.Max(x => Tables.Int(x, 0));
             if (u.Research[i] >= max) return Env(null, 1, "已满级");
+            var level = levels.FirstOrDefault(x => Tables.Int(x, 0) == u.Research[i] + 1);
+            int cost = level == null || NowMs - u.AdMs < 30000 ? 0 : Tables.Int(level, 1);
+            if (u.Diamond < cost) return Env(null, 1, "钻石不足");
+            u.Diamond -= cost;
+            u.AdMs = 0;
             u.Research[i]++;
             return Env(null);
         }
@@ -536,13 +542,13 @@ namespace GameServer
 
         JsonNode FrontRank() => Env(RankList(PreviousMatchId(), data.Settings.FrontRankSize));
 
-        // 1204: everyone by default-mode progress (stage*100+sub).
+        // 1204: the merge ranking, everyone by the highest animal level (num: the animal id that UI_RankItem shows).
         JsonNode ComboRank()
         {
             var list = new JsonArray();
-            var users = data.Users.Values.OrderByDescending(u => u.StageLevel * 100 + u.StageProgress).ThenBy(u => u.CreatedMs).ThenBy(u => u.Id, StringComparer.Ordinal).ToList();
+            var users = data.Users.Values.OrderByDescending(u => u.MaxLv).ThenBy(u => u.CreatedMs).ThenBy(u => u.Id, StringComparer.Ordinal).ToList();
             for (int i = 0; i < users.Count && i < data.Settings.RankSize; i++)
-                list.Add(RankItem(users[i].Id, users[i].StageLevel * 100 + users[i].StageProgress, i + 1));
+                list.Add(RankItem(users[i].Id, users[i].MaxLv, i + 1));
             return Env(list);
         }
 
@@ -647,6 +653,7 @@ namespace GameServer
                 u.TurnCount += data.Settings.TurnsPerAd;
             }
             else u.Day.AdCount++;
+            if (type == 0) u.AdMs = NowMs;
             u.Day.AdTypes.TryGetValue(key, out int n);
             u.Day.AdTypes[key] = n + 1;
             return Env(new JsonObject { ["adCount"] = u.Day.AdCount, ["type"] = type, ["typeCount"] = n + 1 });
@@ -692,7 +699,7 @@ namespace GameServer
             }
             long now = NowMs;
             bool running = u.HasQuick && u.QuickExpireMs > now;
-            u.QuickMultiple = running ? Math.Min(u.QuickMultiple + 1, s.QuickMaxMultiple) : 1;
+            u.QuickMultiple = Math.Min(u.QuickMultiple + 1, s.QuickMaxMultiple);   // as QuickVarData.addQuickLogic: the level stays after a boost ends
             u.QuickExpireMs = Math.Min((running ? u.QuickExpireMs : now) + s.QuickSeconds * 1000L, now + s.QuickMaxSeconds * 1000L);
             u.HasQuick = true;
             return Env(null);

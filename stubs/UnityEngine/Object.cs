@@ -229,7 +229,12 @@ namespace UnityEngine
         }
         public Transform root => parentT == null ? this : parentT.root;
         public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
+        /// On a scene placeholder a missing child (by index) is made, as the prefab would have held it.
+        public Transform GetChild(int index)
+        {
+            while (gameObject.placeholder && index >= children.Count) EngineLoop.NewPlaceholder(children.Count.ToString(), this);
+            return children[index];
+        }
         public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
         public void SetSiblingIndex(int index)
         {
