@@ -29,9 +29,9 @@ public class GameBoxData : Singleton<GameBoxData>
 
     public void SaveDayData()
     {
-        Singleton<GameCountData>.Instance.setCount(CountType.CT_LUCKY_TIME, getSaveCurBeginTime());
-        Singleton<GameCountData>.Instance.setCount(CountType.CT_LUCKY_CUR_COUNT, boxCanOpenCount);
-        Singleton<GameCountData>.Instance.setCount(CountType.CT_LUCKY_VALUE, rewardIndex);
+        Singleton<GameCountData>.Instance.setCount(CountType.CT_LUCKY_TIME, getSaveCurBeginTime(), true);
+        Singleton<GameCountData>.Instance.setCount(CountType.CT_LUCKY_CUR_COUNT, boxCanOpenCount, true);
+        Singleton<GameCountData>.Instance.setCount(CountType.CT_LUCKY_VALUE, rewardIndex, true);
     }
     //检查数据
     public void checkData()

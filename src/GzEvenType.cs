@@ -4,5 +4,5 @@
 public static class GzEvenType
 {
     public const int ADDailyTask = 54001;//看完一次广告
-    public const int AFTER_INIT_GAME_DATA = 10031;//比赛广告次数增加
+    public const int AFTER_INIT_GAME_DATA = GzEventConstant.E_REFRESH_TURN_COUNT;//比赛广告次数增加 刷新比赛转盘次数
 }
