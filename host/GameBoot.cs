@@ -16,15 +16,15 @@ public sealed class GameBoot : IDisposable
     /// LoadingLogic and ExamineLogic through its fields), the components that the code finds with
     /// FindObjectOfType or that set a static instance in Awake or OnEnable or build themselves in
     /// Start, and those that nothing else creates and that do the scene's work (AppSta: focus and quit;
-    /// GzTimer: the second timer; LookRewardTime: the ad cooldowns). The board (ViewColumnSystem) is
-    /// reached through UI_ColumnFunction.
+    /// GzTimer: the second timer; LookRewardTime: the ad cooldowns; GzSoundBtn: a button that clicks
+    /// with a sound). The board (ViewColumnSystem) is reached through UI_ColumnFunction.
     public static readonly Type[][] SceneRoots =
     {
         new[] { typeof(MainProcess) }, new[] { typeof(AppSta) }, new[] { typeof(GzTimer) }, new[] { typeof(imgGuide) },
         new[] { typeof(TestBattleAni) }, new[] { typeof(GzNodeOfUGUIInstantiate), typeof(GzNodeOfUGUI) },
         new[] { typeof(GzSound) }, new[] { typeof(CameraUtil) }, new[] { typeof(SaveFile) }, new[] { typeof(StaPanel) },
         new[] { typeof(AndroidGameManager) }, new[] { typeof(ViewBattleManager) }, new[] { typeof(UI_Rect) },
-        new[] { typeof(LookRewardTime) },
+        new[] { typeof(GzSoundBtn) }, new[] { typeof(LookRewardTime) },
     };
 
     public GameServer.Server Server { get; private set; }
