@@ -22,7 +22,7 @@ public sealed class GameBoot : IDisposable
         new[] { typeof(MainProcess) }, new[] { typeof(AppSta) }, new[] { typeof(GzTimer) }, new[] { typeof(imgGuide) },
         new[] { typeof(TestBattleAni) }, new[] { typeof(GzNodeOfUGUIInstantiate), typeof(GzNodeOfUGUI) },
         new[] { typeof(GzSound) }, new[] { typeof(CameraUtil) }, new[] { typeof(SaveFile) }, new[] { typeof(StaPanel) },
-        new[] { typeof(AndroidGameManager) }, new[] { typeof(ViewBattleManager) }, new[] { typeof(UI_Rect) },
+        new[] { typeof(AndroidGameManager) }, new[] { typeof(ViewBattleManager) }, new[] { typeof(UI_Rect) }, new[] { typeof(GzIOSCallBack) },
     };
 
     public GameServer.Server Server { get; private set; }
@@ -73,10 +73,10 @@ public sealed class GameBoot : IDisposable
         var words = Split(line);
         if (words[0] == "screen") return Screen();
         var target = words[0];
-        int dot = target.LastIndexOf('.');
-        if (dot < 0) return "unknown command: " + line;
-        var typePart = target.Substring(0, dot);
-        var member = target.Substring(dot + 1);
+        var path = target.Split('.');
+        if (path.Length < 2) return "unknown command: " + line;
+        var typePart = path[0];
+        var member = path[path.Length - 1];
         int index = -1;
         int hash = typePart.IndexOf('#');
         if (hash >= 0) { index = int.Parse(typePart.Substring(hash + 1)); typePart = typePart.Substring(0, hash); }
@@ -91,6 +91,15 @@ public sealed class GameBoot : IDisposable
             obj = live[index];
         }
         else obj = live.FirstOrDefault(b => b.isActiveAndEnabled) ?? live.FirstOrDefault();
+        if (obj == null && (path.Length > 2 || type.GetMember(member, BindingFlags.Public | BindingFlags.Instance).Length > 0)) obj = Create(type);
+        // `Type.field.member`: a member of an object that the component holds (as the inspector shows it)
+        for (int i = 1; i < path.Length - 1 && obj != null; i++)
+        {
+            var holder = obj.GetType().GetField(path[i], BindingFlags.Public | BindingFlags.Instance);
+            if (holder == null) return "unknown member: " + typePart + "." + path[i];
+            obj = holder.GetValue(obj);
+            type = obj?.GetType() ?? holder.FieldType;
+        }
 
         const BindingFlags all = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
         var method = type.GetMethods(all).Where(m => m.Name == member)
@@ -114,6 +123,30 @@ public sealed class GameBoot : IDisposable
         return target + " = " + args[0];
     }
 
+    /// The developers' test components (inspector switches) that the scene holds on objects of their own;
+    /// the host adds one when a typed line first names it.
+    public static readonly Type[] TestObjects =
+    {
+        typeof(TestProtocol), typeof(TestRankProtocol), typeof(TestAD), typeof(TestAnimal), typeof(TestShopVar), typeof(TestJson),
+        typeof(TestTime), typeof(TestMatchTime), typeof(TestDestroy), typeof(TestGzSound), typeof(Test_GzEvent), typeof(TesgGzLogic),
+        typeof(StringMathTools),
+    };
+
+    /// A component that is not live yet: a singleton through its Instance (the first access creates it,
+    /// as the game's own code does), a test component on its own new root object.
+    static object Create(Type type)
+    {
+        var instance = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy);
+        if (typeof(MonoBehaviour).IsAssignableFrom(type) && instance != null && instance.PropertyType == type) return instance.GetValue(null);
+        if (!TestObjects.Contains(type)) return null;
+        var c = EngineLoop.SceneObject(type.Name, type).GetComponent(type);
+        // as the scene loads it: its string and list fields are empty, not null
+        foreach (var f in type.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(c) == null))
+            if (f.FieldType == typeof(string) || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+                f.SetValue(c, f.FieldType == typeof(string) ? "" : Activator.CreateInstance(f.FieldType));
+        return c;
+    }
+
     static string[] Split(string line)
     {
         var list = new List<string>();
@@ -134,6 +167,10 @@ public sealed class GameBoot : IDisposable
         if (t == typeof(string)) return s;
         if (t.IsEnum) return int.TryParse(s, out int n) ? Enum.ToObject(t, n) : Enum.Parse(t, s);
         if (t == typeof(bool)) return s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase);
+        // an image of that size (`1080x1920`), blank as the stand-in's image assets are
+        if (typeof(Texture).IsAssignableFrom(t) && s.Contains('x')) return new Texture2D(int.Parse(s.Split('x')[0]), int.Parse(s.Split('x')[1]));
+        // a list of names: `a,b,c`
+        if (t == typeof(List<string>)) return s.Split(',', StringSplitOptions.RemoveEmptyEntries).ToList();
         if (typeof(UnityEngine.Object).IsAssignableFrom(t) || t.IsInterface)
         {
             if (s == "null") return null;

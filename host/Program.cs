@@ -1,8 +1,9 @@
 // The start: runs the game in real time, as the phone's engine would, and reads typed lines that stand
 // for taps and inspector edits. Usage:
-//   dotnet run --project host -- [--data DIR] [--server URL] [--fps N]
+//   dotnet run --project host -- [--data DIR] [--server URL] [--fps N] [--test device,user]
 // --server (or GAME_SERVER_URL) uses that server instead of starting the stand-in; --data (or
-// GAME_DATA_DIR) is the phone's data folder (default ./run). Lines: `Type.method args`,
+// GAME_DATA_DIR) is the phone's data folder (default ./run); --test (or GAME_TEST) makes the phone a
+// test device and/or its user a test user (the developers' panel shows). Lines: `Type.method args`,
 // `Type#index.method args`, `Type.field value`, `screen`, `wait SECONDS`, `quit`. Each line waits until
 // the game has settled (no request in flight) after the previous one; the host ends on `quit` or at
 // the end of the input.
@@ -18,13 +19,17 @@ static class Program
     {
         string data = Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? "run";
         string server = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+        string test = Environment.GetEnvironmentVariable("GAME_TEST") ?? "";
         int fps = 30;
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--data") data = args[i + 1];
             else if (args[i] == "--server") server = args[i + 1];
             else if (args[i] == "--fps") fps = int.Parse(args[i + 1]);
+            else if (args[i] == "--test") test = args[i + 1];
         }
+        AndroidJavaObject.isTestDrive = test.Contains("device");
+        AndroidJavaObject.isTestUser = test.Contains("user");
         using var boot = new GameBoot(data, server);
         boot.Start();
         Console.WriteLine("[host] server " + boot.ServerUrl + ", data " + boot.DataDir);

@@ -46,6 +46,7 @@ public class CameraUtil : MonoBehaviour
     void Start()
     {
         instance = this;
+        APP_Path.initDir();
     }
 
     // Update is called once per frame

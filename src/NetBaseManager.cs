@@ -154,7 +154,7 @@ public class NetBaseManager: HttpHandle {
         Debug.Log("接收到的内容是" + param.receiveContent);
         ProtocolOfMap map = JsonMapper.ToObject<ProtocolOfMap>(param.receiveContent);
         Debug.LogError(map.data["token"]);
-        Debug.LogError((map.data["content"] as Dictionary<string,object>)["transId"]);
+        Debug.LogError(JsonMapper.ToObject<Protocol_10>(param.receiveContent).data.content["transId"]);
  
 
     }

@@ -33,6 +33,7 @@ public class NetManagerSubLogic : NetBaseManager
             case 8: handleOfMobileLogin(param); break;
             case 3: handleOfTouristLogin(param); break;
             case 7: handleOfTokenLogin(param); break;
+            case 10: handleOf10(param); break;
             case ProtocolKeyDefine.CURRENCY_GET: handleOfCurrencyGet(param); break;
             case ProtocolKeyDefine.SHOP_GET: handleOfShopGet(param); break;
             case ProtocolKeyDefine.ANIMALCOLUMN_GET: handleOfAnimalColumnGet(param); break;

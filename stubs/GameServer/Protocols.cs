@@ -85,6 +85,7 @@ namespace GameServer
                 case "user/guestLogin": return GuestLogin(r);    // 3
                 case "user/register": return PhoneLogin(r);      // 8
                 case "user/tokenLogin": return TokenLogin(r);    // 7
+                case "miaomiao/operation": return Operation(r);  // 10
             }
             if (!Handlers().TryGetValue(path, out var handler)) return null;
             var u = Auth(r);
@@ -92,6 +93,21 @@ namespace GameServer
             JsonNode env = handler(r, u);
             u.LastActiveMs = NowMs;
             return env;
+        }
+
+        // 10 (NetBaseManager.testSend, a GET with no headers): the operation reply (Protocol_10), key 0 (login),
+        // for the user the request names if any, with a transaction id of its own.
+        JsonNode Operation(Req r)
+        {
+            var u = Auth(r);
+            return Env(new JsonObject
+            {
+                ["token"] = u?.Token ?? "",
+                ["userId"] = u == null ? 0 : int.Parse(u.Id),
+                ["protocolVer"] = 2,
+                ["key"] = 0,
+                ["content"] = new JsonObject { ["transId"] = "op" + NowMs },
+            });
         }
 
         T Pick<T>(IList<T> items, Func<T, double> weight)
