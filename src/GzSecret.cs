@@ -22,7 +22,7 @@ public class GzSecret : Singleton<GzSecret>
 
 			CurrencySystem.Instance().addValueOfIgnoreCurrencyType( ct , value , true);
 
-            SendProtocolLogic.SendProtocol_SetCurrencyData(ct);
+            SendProtocolLogic.SendProtocol_SetCurrencyData(ct, value);
         }
 
 		if(subCurrency){

@@ -9,11 +9,13 @@ using Xunit;
 
 public class ToolsTests
 {
-    static GameServer.UserData User(Game g) =>
-        ((GameServer.ServerData)typeof(GameServer.Server).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g.Server))
-        .Users[Singleton<GameServerData>.Instance.gsLoginData.userId];
+    static GameServer.ServerData Data(Game g) =>
+        (GameServer.ServerData)typeof(GameServer.Server).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g.Server);
+    static GameServer.UserData User(Game g) => Data(g).Users[Singleton<GameServerData>.Instance.gsLoginData.userId];
 
     static string Coin => CurrencySystem.Instance().getCurrencyValueOfProtocol(CurrencyType.Coin);
+    static string LastTip => Singleton<UI_Tips>.Instance.lst.Last().txt.text;
+    static bool Logged(Game g, string text) { lock (g.Log) return g.Log.ToString().Contains(text); }
 
     [Fact]
     public void GmPanelShowsForATestUserAndRunsTheTabFunctions()
@@ -73,5 +75,272 @@ public class ToolsTests
             g.Seconds(1);
             Assert.Equal("0%", UIManager.Instance.uiLoading.txt_progress_value.text);
         }
+    }
+
+    // ---------------------------------------------------------------- inspector switches
+
+    [Fact]
+    public void TestProtocolSetsCurrencyAndStageOnTheServer()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("TestProtocol.currency_value 123456");
+        g.Do("TestProtocol.setCurrency 1");
+        Assert.Equal("123456", User(g).Coin); // 301
+        g.Do("TestProtocol.stage_mode_type SMT_DEFAULT");
+        g.Do("TestProtocol.stage_id 3");
+        g.Do("TestProtocol.setStage 1");
+        Assert.Equal(3, User(g).StageLevel); // 401
+    }
+
+    [Fact]
+    public void TestRankProtocolChangesTheMatchStageAndSendsItsProgress()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("TestRankProtocol.stage_id 3");
+        g.Do("TestRankProtocol.stage_sub_id 2");
+        g.Do("TestRankProtocol.change_stage 1");
+        Assert.Equal(302, StageTempSystem.Instance().getMatchStage().getProtocolProgress());
+        g.Do("TestRankProtocol.sendUpdateMatchRank 1");
+        Assert.Contains(Data(g).Matches.Values, m => m.TryGetValue(User(g).Id, out var e) && e.Progress == 302); // 1203
+    }
+
+    [Fact]
+    public void TestAdChecksTheDailyCapBeforeTheVideo()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("GameADCount.allADCount " + GameConfig.GetOneDayMaxShowRewardCount());
+        g.Do("TestAD.isPrepare 1");
+        Assert.Equal(Singleton<GameWord>.Instance.AD_COUNT_OUT, LastTip);
+        g.Do("TestAD.test_reward_callback 1");
+        Assert.True(Logged(g, "LoadVideoComplete"));
+    }
+
+    [Fact]
+    public void TestAnimalPutsAnAnimalOnTheBoardButNoEggBelowItsLevel()
+    {
+        using var g = Game.LoggedIn();
+        var board = ColumnManager.Instance().getCurColumnSystem();
+        g.Do("TestAnimal.initColumnData 1");
+        Assert.Equal(1, board.getColumnItemOfIndex(0).getAnimalID());
+        g.Do("TestAnimal.testCreateEgg 1"); // the best animal is under level 13: no egg
+        Assert.True(board.notEgg());
+    }
+
+    [Fact]
+    public void TestShopVarPicksTheBestOffer()
+    {
+        using var g = Game.LoggedIn();
+        g.Boot.Execute("TestShopVar.newCreate 1");
+        g.Do("TestShopVar.checkOrder 1");
+        g.Seconds(0.6f);
+        var shop = UnityEngine.Object.FindObjectOfType<TestShopVar>();
+        Assert.Equal(5, shop.best_lv); // 200 at weight 1 beats 180 at weight 2
+        g.Do("TestShopVar.updateToGameData 1"); // the offers of the board's animals
+        g.Seconds(0.6f);
+        Assert.Equal(1, shop.best_lv);
+    }
+
+    [Fact]
+    public void TestJsonBuildsAndReadsTheHotDownManifest()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("TestJson.createEximaneJson 1");
+        Assert.True(Logged(g, "\"hotDownData\":{\"datas\":[{\"file_name\":\"research_price_config\",\"edit\":1},{\"file_name\":\"config_cash\""));
+        g.Do("TestJson.tempData {'ServerEditor':'2.5'}");
+        g.Do("TestJson.reCreate 1");
+        Assert.True(Logged(g, "{\"ServerEditor\":\"2.5\""));
+    }
+
+    [Fact]
+    public void TestTimeFormatsACurrencyValue()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("TestTime.currencyValue 123456789");
+        g.Do("TestTime.printCurrencyValue 1");
+        Assert.True(Logged(g, "1.23亿"));
+    }
+
+    [Fact]
+    public void TestMatchTimeCountsDownToTheMatchEnd()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("TestMatchTime.delayTime 0");
+        g.Seconds(1.1f);
+        long left = (Singleton<GameMatchData>.Instance.clientMatchEndTime - DateTime.Now.Ticks) / 10000000;
+        var shown = long.Parse(g.Do("TestMatchTime.diffTime").Split(' ').Last());
+        Assert.InRange(shown, Math.Max(1, left - 2), left);
+    }
+
+    [Fact]
+    public void TestDestroyRunsItsTweenAndDestroysItself()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("TestDestroy.testDOTween 1");
+        g.Seconds(4.2f);
+        Assert.True(Logged(g, "dotween over"));
+        Assert.Equal(-100, UnityEngine.Object.FindObjectOfType<TestDestroy>().targetGO.transform.localPosition.x, 3);
+        g.Do("TestDestroy.testDestroy 1");
+        Assert.Null(UnityEngine.Object.FindObjectOfType<TestDestroy>());
+    }
+
+    [Fact]
+    public void TestGzSoundPlaysTheBackgroundMusic()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("TestGzSound.test_playBack 1");
+        Assert.True(Logged(g, "(audio) play 'back'"));
+    }
+
+    [Fact]
+    public void TestGzEventPrintsTheEventRegistry()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("Test_GzEvent.test_print 1");
+        Assert.True(Logged(g, "40101"));
+    }
+
+    [Fact]
+    public void TesgGzLogicReportsTheStackTrace()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("TesgGzLogic.initUserDataManager 1");
+        Assert.True(Logged(g, "TKE_LOG_STACK_TRACE"));
+    }
+
+    [Fact]
+    public void StringMathToolsTakesAPercentage()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("StringMathTools.value1 200");
+        g.Do("StringMathTools.value2 2500");
+        g.Do("StringMathTools.test2 1");
+        Assert.True(Logged(g, "[error] 50\n"));
+    }
+
+    [Fact]
+    public void GzSecretAddsDiamondsHereAndOnTheServer()
+    {
+        using var g = Game.LoggedIn();
+        int diamonds = CurrencySystem.Instance().getDiamondValue();
+        g.Do("GzSecret.addCurrency 1");
+        Assert.Equal(diamonds + 100, CurrencySystem.Instance().getDiamondValue());
+        g.Until(() => User(g).Diamond == diamonds + 100); // 301
+        g.Do("GzSecret.subCurrency 1"); // here only
+        Assert.Equal(diamonds, CurrencySystem.Instance().getDiamondValue());
+        Assert.Equal(diamonds + 100, User(g).Diamond);
+    }
+
+    [Fact]
+    public void ReadTextReadsTheTablesAgain()
+    {
+        using var g = Game.LoggedIn();
+        var item = (GameConfigItem)Singleton<GameConfig>.Instance.map.getSystemItemDataOfKey("coin_up");
+        item.value = "9";
+        g.Do("ReadText.testReadAll 1"); // read already: nothing
+        Assert.Equal(9, GameConfig.GetValueOfInt("coin_up"));
+        g.Do("ReadText.isInit 0");
+        g.Do("ReadText.testReadAll 1");
+        Assert.Equal(5, GameConfig.GetValueOfInt("coin_up"));
+    }
+
+    [Fact]
+    public void NetBaseManagerTestSendsKey10AndReadsItsNestedReply()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("NetManager.netManagertLogic.test 1");
+        g.Frames(10);
+        Assert.Matches(@"\[error\] op\d+", g.Log.ToString());
+    }
+
+    [Fact]
+    public void CreateQrCodeDrawsTheCodeOnce()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("CreateQRCode.testCreateQRCode 1");
+        var qr = (Texture2D)SingletonMono<CreateQRCode>.Instance.uitexture.texture;
+        var rgb = new byte[256 * 256 * 3];
+        for (int y = 0; y < 256; y++)
+            for (int x = 0; x < 256; x++)
+                rgb[((255 - y) * 256 + x) * 3] = rgb[((255 - y) * 256 + x) * 3 + 1] = rgb[((255 - y) * 256 + x) * 3 + 2] = (byte)(qr.GetPixel(x, y).r * 255);
+        var read = new ZXing.BarcodeReaderGeneric().Decode(new ZXing.RGBLuminanceSource(rgb, 256, 256, ZXing.RGBLuminanceSource.BitmapFormat.RGB24));
+        Assert.Equal("你的名字我的姓", read.Text);
+        g.Do("CreateQRCode.code_str other");
+        g.Do("CreateQRCode.testCreateQRCode 1"); // made already: kept
+        Assert.Same(qr, SingletonMono<CreateQRCode>.Instance.uitexture.texture);
+    }
+
+    [Fact]
+    public void MixImageAndQrCodePutsTheCodeOnThePictureAndSavesIt()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("CreateQRCode.testCreateQRCode 1");
+        var mix = SingletonMono<MixImageAndQRCode>.Instance;
+        mix.tex_code.texture = SingletonMono<CreateQRCode>.Instance.texture; // the scene shows the code there
+        g.Do("MixImageAndQRCode.tex_base.texture 1080x1920");
+        g.Do("MixImageAndQRCode.runMix 1");
+        var qr = (Texture2D)mix.tex_code.texture;
+        var t = (Texture2D)mix.target.texture;
+        Assert.Equal((1080, 1920), (t.width, t.height));
+        for (int i = 0; i < 256; i += 5) // 100 from the right and the bottom
+            Assert.Equal(qr.GetPixel(i, 255 - i), t.GetPixel(1080 - 100 - 256 + i, 100 + 255 - i));
+        g.Do("MixImageAndQRCode.saveFile 1");
+        var png = new Texture2D(1, 1);
+        Assert.True(png.LoadImage(File.ReadAllBytes(Path.Combine(g.DataDir, "a.png"))));
+        Assert.Equal((1080, 1920), (png.width, png.height));
+    }
+
+    [Fact]
+    public void SaveFileWritesAndReadsItsFile()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("SaveFile.runSave 1");
+        Assert.Equal(Convert.FromBase64String("abcd"), File.ReadAllBytes(Path.Combine(g.DataDir, "temp.txt")));
+        g.Do("SaveFile.runLoad 1");
+        Assert.True(Logged(g, "转成stringabcd"));
+    }
+
+    [Fact]
+    public void CameraUtilSavesAScreenshotAndATexture()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("CameraUtil.beKaDa 1");
+        Assert.True(File.Exists(APP_Path.DataPath + "/ScreenShoot_ScreenCapture.png"));
+        g.Do("CameraUtil.ture 64x32");
+        g.Do("CameraUtil.testSaveTexture 1");
+        var png = new Texture2D(1, 1);
+        Assert.True(png.LoadImage(File.ReadAllBytes(APP_Path.DataPath + "/aa.png")));
+        Assert.Equal((64, 32), (png.width, png.height));
+    }
+
+    [Fact]
+    public void HotDownManagerPrintsTheManifestOfItsFiles()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("HotDownManager.defaultFiles config_cash,task_config");
+        g.Do("HotDownManager.createDefault 1");
+        Assert.True(Logged(g, "{\"datas\":[{\"file_name\":\"config_cash\",\"edit\":1},{\"file_name\":\"task_config\",\"edit\":1}]}"));
+    }
+
+    [Fact]
+    public void TestBattleAniMovesToTheNextStageAndBack()
+    {
+        using var g = Game.LoggedIn();
+        var stage = StageTempSystem.Instance().getDefaultStage();
+        g.Do("TestBattleAni.nextStage 1");
+        g.Until(() => stage.curStageSubID == 2);
+        g.Do("TestBattleAni.initStage 1");
+        Assert.Equal(101, stage.getProtocolProgress());
+    }
+
+    [Fact]
+    public void UiTestSwitchesAddTaskProgressAndATip()
+    {
+        using var g = Game.LoggedIn();
+        g.Do("UI_ColumnRightButtons.btnLogic_TaskLogic");
+        g.Do("UI_Task.taskSubType " + (int)TaskSubType.TST_COMBO_ANIMAL);
+        g.Do("UI_Task.addProgress 1");
+        Assert.Equal(1, User(g).Day.TaskProgress[((int)TaskSubType.TST_COMBO_ANIMAL).ToString()]); // 601
+        g.Do("UI_Tips.test_add 1");
+        Assert.Equal("0这是一条公告", LastTip);
     }
 }
