@@ -64,7 +64,7 @@ public sealed class GameBoot : IDisposable
     public static List<MonoBehaviour> Live(Type t) =>
         EngineLoop.Behaviours.Where(b => t.IsInstanceOfType(b)).OrderBy(b => b.order).ToList();
 
-    /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`, `screen`.
+    /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`, `Type.field.member value`, `screen`.
     /// Returns what to print.
     public string Execute(string line)
     {
