@@ -1,12 +1,13 @@
 // The start: runs the game in real time, as the phone's engine would, and reads typed lines that stand
 // for taps and inspector edits. Usage:
-//   dotnet run --project host -- [--data DIR] [--server URL] [--fps N] [--channel NAME]
+//   dotnet run --project host -- [--data DIR] [--server URL] [--fps N] [--channel NAME] [--test device,user]
 // --server (or GAME_SERVER_URL) uses that server instead of starting the stand-in; --data (or
 // GAME_DATA_DIR) is the phone's data folder (default ./run); --channel (or GAME_CHANNEL) is the channel
-// the phone's package reports (default unity; yyb asks for the privacy terms). Lines: `Type.method args`,
-// `Type#index.method args`, `Type.field value`, `screen`, `drag A B`, `wait SECONDS`, `quit`. Each line
-// waits until the game has settled (no request in flight, no version check or loading running; at most
-// 30 s) after the previous one; the host ends on `quit` or at the end of the input.
+// the phone's package reports (default unity; yyb asks for the privacy terms); --test (or GAME_TEST)
+// makes the phone a test device and/or its user a test user (the developers' panel shows). Lines:
+// `Type.method args`, `Type#index.method args`, `Type.field value`, `screen`, `drag A B`, `wait SECONDS`,
+// `quit`. Each line waits until the game has settled (no request in flight, no version check or loading
+// running; at most 30 s) after the previous one; the host ends on `quit` or at the end of the input.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -20,6 +21,7 @@ static class Program
         string data = Environment.GetEnvironmentVariable("GAME_DATA_DIR") ?? "run";
         string server = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
         AndroidJavaObject.channel = Environment.GetEnvironmentVariable("GAME_CHANNEL") ?? AndroidJavaObject.channel;
+        string test = Environment.GetEnvironmentVariable("GAME_TEST") ?? "";
         int fps = 30;
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
@@ -27,7 +29,10 @@ static class Program
             else if (args[i] == "--server") server = args[i + 1];
             else if (args[i] == "--fps") fps = int.Parse(args[i + 1]);
             else if (args[i] == "--channel") AndroidJavaObject.channel = args[i + 1];
+            else if (args[i] == "--test") test = args[i + 1];
         }
+        AndroidJavaObject.isTestDrive = test.Contains("device");
+        AndroidJavaObject.isTestUser = test.Contains("user");
         using var boot = new GameBoot(data, server);
         boot.Start();
         Console.WriteLine("[host] server " + boot.ServerUrl + ", data " + boot.DataDir);
