@@ -22,7 +22,7 @@ public sealed class GameBoot : IDisposable
         new[] { typeof(MainProcess) }, new[] { typeof(AppSta) }, new[] { typeof(GzTimer) }, new[] { typeof(imgGuide) },
         new[] { typeof(TestBattleAni) }, new[] { typeof(GzNodeOfUGUIInstantiate), typeof(GzNodeOfUGUI) },
         new[] { typeof(GzSound) }, new[] { typeof(CameraUtil) }, new[] { typeof(SaveFile) }, new[] { typeof(StaPanel) },
-        new[] { typeof(AndroidGameManager) }, new[] { typeof(ViewBattleManager) }, new[] { typeof(UI_Rect) },
+        new[] { typeof(AndroidGameManager) }, new[] { typeof(ViewBattleManager) }, new[] { typeof(UI_Rect) }, new[] { typeof(GzIOSCallBack) },
     };
 
     public GameServer.Server Server { get; private set; }
@@ -64,6 +64,22 @@ public sealed class GameBoot : IDisposable
     public static List<MonoBehaviour> Live(Type t) =>
         EngineLoop.Behaviours.Where(b => t.IsInstanceOfType(b)).OrderBy(b => b.order).ToList();
 
+    /// Components that only prefabs hold (no scene object and no code makes them): a typed line that names one
+    /// while none is live makes it on a new object, as a copy of its prefab would hold it, and logs what it holds.
+    public static readonly Type[] PrefabComponents = { typeof(AutoLookAD), typeof(AD_Button) };
+
+    static MonoBehaviour FromPrefab(Type t)
+    {
+        var c = (MonoBehaviour)EngineLoop.SceneObject(t.Name, t).GetComponent(t);
+        var children = c.transform.Cast<Transform>().Select(k => k.name + (k.gameObject.activeSelf ? "" : " (hidden)"));
+        Debug.Log("[host] made " + t.Name + " as its prefab holds it; children: " + string.Join(", ", children));
+        return c;
+    }
+
+    /// A game class that is no component, one instance behind its static Instance() (AD_CSJ, MaoMaoAD_Manager).
+    static object PlainInstance(Type t) =>
+        t.GetMethod("Instance", BindingFlags.Public | BindingFlags.Static, Type.EmptyTypes) is MethodInfo m && m.ReturnType == t ? m.Invoke(null, null) : null;
+
     /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`, `screen`.
     /// Returns what to print.
     public string Execute(string line)
@@ -85,6 +101,7 @@ public sealed class GameBoot : IDisposable
 
         object obj = null;
         var live = Live(type);
+        if (live.Count == 0 && PrefabComponents.Contains(type)) live.Add(FromPrefab(type));
         if (index >= 0)
         {
             if (index >= live.Count) return "no " + typePart + "#" + index + " (" + live.Count + " live)";
@@ -97,6 +114,7 @@ public sealed class GameBoot : IDisposable
             .FirstOrDefault(m => m.GetParameters().Length >= args.Length && m.GetParameters().Skip(args.Length).All(p => p.IsOptional));
         if (method != null)
         {
+            if (!method.IsStatic) obj ??= PlainInstance(type);
             if (!method.IsStatic && obj == null) return "no live " + typePart;
             var ps = method.GetParameters();
             var values = ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
@@ -145,7 +163,7 @@ public sealed class GameBoot : IDisposable
         return System.Convert.ChangeType(s, t, System.Globalization.CultureInfo.InvariantCulture);
     }
 
-    static string Show(object o) => o == null ? "null" : o is UnityEngine.Object u ? u.name + " (" + o.GetType().Name + ")" : o.ToString();
+    static string Show(object o) => o == null ? "null" : o is Text text ? text.name + " (Text): " + text.text : o is UnityEngine.Object u ? u.name + " (" + o.GetType().Name + ")" : o.ToString();
 
     /// The open UIs (the UI stack first, then the other shown UIs) and the texts that they show.
     public string Screen()

@@ -1,5 +1,5 @@
 /// <summary>
-/// 每 5 秒检查一次广告位 (GzTimer)，IOS 下重新加载未加载或加载失败的广告
+/// 每 5 秒检查一次广告位 (GzTimer)，IOS 下由 MaoMaoAD_Manager 重新加载未加载或加载失败的广告
 /// </summary>
 public static class AD_Update_Logic
 {
@@ -9,10 +9,6 @@ public static class AD_Update_Logic
         {
             return;
         }
-        MaoMaoAD_Manager manager = MaoMaoAD_Manager.Instance();
-        for (int i = 0; i < manager.size(); i++)
-        {
-            manager.handleADSystem(manager.getItemOfIndex(i));
-        }
+        MaoMaoAD_Manager.Instance().updateLogic();
     }
 }

@@ -148,7 +148,7 @@ public class AndroidGameManager : Singleton<AndroidGameManager>
         var token = param1[0];
         var operatorType = param1[1];
         var gwAuth = param1[2];
-        SYRODOR_SDK.PhoneMessageSuccess(token, operatorType, gwAuth);
+        SYRODOR_SDK.PhoneMessageSuccess(gwAuth, token, operatorType);
     }
 
     //一键登录失败回调

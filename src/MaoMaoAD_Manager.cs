@@ -26,6 +26,10 @@ public class MaoMaoAD_Manager : AD_Sta_Manager
 
     public void updateLogic()
     {
+        for (int i = 0; i < size(); i++)
+        {
+            handleADSystem(getItemOfIndex(i));
+        }
     }
     //处理自己系统
     public void handleADSystem(AD_Sta_System system)

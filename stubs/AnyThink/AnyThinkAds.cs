@@ -91,6 +91,9 @@ namespace AnyThinkAds.Api
 
         public static ATRewardedVideo Instance { get; } = new ATRewardedVideo();
 
+        // a fresh scene (a test's new game) starts with no video loaded, loading or playing
+        static ATRewardedVideo() { EngineLoop.OnReset += () => { Instance.placements.Clear(); failNextLoad = false; }; }
+
         sealed class Placement
         {
             public bool loading, ready, playing;
@@ -175,6 +178,8 @@ namespace AnyThinkAds.Api
     public class ATBannerAd
     {
         public static ATBannerAd Instance { get; } = new ATBannerAd();
+
+        static ATBannerAd() { EngineLoop.OnReset += () => { Instance.loaded.Clear(); Instance.shown.Clear(); }; }
 
         ATBannerAdListener listener;
         readonly HashSet<string> loaded = new HashSet<string>();

@@ -66,6 +66,7 @@ namespace UnityEngine
                     return "ad_unit_" + Arg(0);
                 case "OpenInfoAdOfCSJ":
                     // no feed ad network here: nothing is shown
+                    Debug.Log("[android] " + className + "." + method + "(" + string.Join(", ", args) + "): no feed ad to show");
                     return false;
                 case "sendAuthRequest":
                     if (TakeLoginFailure()) Send("LoginWeiXinFaild", null);
