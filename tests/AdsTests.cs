@@ -185,6 +185,9 @@ public class AdsTests
         using var g = new Game();
         g.Until(() => UIManager.Instance.uiLogin.isShow() && Game.ExamineDone());
         AndroidJavaObject.failNextLogin = true;
+        g.Do("UI_Login.btnLogic_LoginWX");                   // LoginWeiXinFaild
+        Assert.Contains("微信登录失败", Tips());
+        AndroidJavaObject.failNextLogin = true;
         g.Do("UI_Login.btnLogic_LoginMob");                  // MessageFailed
         Assert.Contains("请关闭wifi,打开手机移动网络权限后再进行手机登录", Tips());
         g.Do("UI_Login.btnLogic_LoginMob");                  // SetMessageSDKParam "token,operatorType,gwAuth"
@@ -202,6 +205,8 @@ public class AdsTests
         Assert.Equal(AndroidJavaObject.channel, Singleton<GzAndroid>.Instance.GetChannel());
         g.Do("GzAndroid.DebugLog sent");
         Assert.True(Logged(g, "[android] sent"));
+        g.Do("AndroidGameManager.GetWxCode wx_1");
+        Assert.Equal("wx_1", Singleton<GameServerData>.Instance.gsLoginData.GetWxCode());
     }
 
     [Fact]
