@@ -78,6 +78,10 @@ public sealed class GameBoot : IDisposable
     public static List<MonoBehaviour> Live(Type t) =>
         EngineLoop.Behaviours.Where(b => t.IsInstanceOfType(b)).OrderBy(b => b.order).ToList();
 
+    /// A game class that is no component, one instance behind its static Instance() (AD_CSJ, MaoMaoAD_Manager).
+    static object PlainInstance(Type t) =>
+        t.GetMethod("Instance", BindingFlags.Public | BindingFlags.Static, Type.EmptyTypes) is MethodInfo m && m.ReturnType == t ? m.Invoke(null, null) : null;
+
     /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`,
     /// `Type.field.member value`, `screen`, `drag A B`. Returns what to print.
     public string Execute(string line)
@@ -121,6 +125,7 @@ public sealed class GameBoot : IDisposable
             .FirstOrDefault(m => m.GetParameters().Length >= args.Length && m.GetParameters().Skip(args.Length).All(p => p.IsOptional));
         if (method != null)
         {
+            if (!method.IsStatic) obj ??= PlainInstance(type);
             if (!method.IsStatic && obj == null) return "no live " + typePart;
             var ps = method.GetParameters();
             var values = ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
@@ -152,27 +157,29 @@ public sealed class GameBoot : IDisposable
         return "ok drag " + a + " " + b;
     }
 
-    /// The developers' test components (inspector switches) that the scene holds on objects of their own;
-    /// the host adds one when a typed line first names it.
-    public static readonly Type[] TestObjects =
+    /// Components that nothing in the code makes: the developers' test components (inspector switches),
+    /// which the scene holds on objects of their own, and those that only prefabs hold (AutoLookAD, AD_Button).
+    public static readonly Type[] OwnObjects =
     {
         typeof(TestProtocol), typeof(TestRankProtocol), typeof(TestAD), typeof(TestAnimal), typeof(TestShopVar), typeof(TestJson),
         typeof(TestTime), typeof(TestMatchTime), typeof(TestDestroy), typeof(TestGzSound), typeof(Test_GzEvent), typeof(TesgGzLogic),
-        typeof(StringMathTools),
+        typeof(StringMathTools), typeof(AutoLookAD), typeof(AD_Button),
     };
 
     /// A component that is not live yet: a singleton through its Instance (the first access creates it,
-    /// as the game's own code does), a test component on its own new root object.
+    /// as the game's own code does), one of OwnObjects on its own new object, as the scene or a copy of its
+    /// prefab holds it (its string and list fields empty, not null), logging what it holds.
     static object Create(Type type)
     {
         var instance = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy);
         if (typeof(MonoBehaviour).IsAssignableFrom(type) && instance != null && instance.PropertyType == type) return instance.GetValue(null);
-        if (!TestObjects.Contains(type)) return null;
+        if (!OwnObjects.Contains(type)) return null;
         var c = EngineLoop.SceneObject(type.Name, type).GetComponent(type);
-        // as the scene loads it: its string and list fields are empty, not null
         foreach (var f in type.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(c) == null))
             if (f.FieldType == typeof(string) || f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
                 f.SetValue(c, f.FieldType == typeof(string) ? "" : Activator.CreateInstance(f.FieldType));
+        var children = c.transform.Cast<Transform>().Select(k => k.name + (k.gameObject.activeSelf ? "" : " (hidden)"));
+        Debug.Log("[host] made " + type.Name + "; children: " + string.Join(", ", children));
         return c;
     }
 
@@ -211,7 +218,7 @@ public sealed class GameBoot : IDisposable
         return System.Convert.ChangeType(s, t, System.Globalization.CultureInfo.InvariantCulture);
     }
 
-    static string Show(object o) => o == null ? "null" : o is UnityEngine.Object u ? u.name + " (" + o.GetType().Name + ")" : o.ToString();
+    static string Show(object o) => o == null ? "null" : o is Text text ? text.name + " (Text): " + text.text : o is UnityEngine.Object u ? u.name + " (" + o.GetType().Name + ")" : o.ToString();
 
     /// The open UIs (the UI stack first, then the other shown UIs), the texts that they show, and the tips on screen.
     public string Screen()
