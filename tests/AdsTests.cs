@@ -41,6 +41,7 @@ public class AdsTests
     public void RewardedAdPaysTheQuickPanelCountsTheViewAndPaysTheAdTime()
     {
         using var g = ReadyToWatch();
+        GzDebug.FLAG_RUN_COLUMN_PRODUCE = false;   // the board's production off: only the ad-time bonus moves the coins
         var quick = Singleton<QuickVarData>.Instance;
         int lv = quick.quickLv;
         var coin = CurrencySystem.Instance().getCurrencyValueOfProtocol(CurrencyType.Coin);

@@ -194,7 +194,7 @@ public class StartTests
         g.Do("UI_Login.btnLogic_LoginMob");
         g.UntilLoaded();
         Assert.Equal(LoginType.LT_MOBILE, Login.loginType);
-        Assert.Equal("phone_" + SystemInfo.deviceUniqueIdentifier, Singleton<GameTempData>.Instance.opToken);
+        Assert.Equal("phone_" + SystemInfo.deviceUniqueIdentifier, Singleton<GameTempData>.Instance.token);
         Assert.Equal((string)ServerFile(g.DataDir)["Users"][Login.userId]["Token"], Login.token);
     }
 
