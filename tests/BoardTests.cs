@@ -44,11 +44,13 @@ public class BoardTests
 
     static int DayCount(Game g, CountType ct) => (int?)User(g)["Day"]["DataMap"][((int)ct).ToString()] ?? 0;
 
-    /// A guest on the main board, the guide skipped with its close button (so it locks no drag area).
+    /// A guest on the main board, the guide skipped with its close button (so it locks no drag area),
+    /// the new player's level-1 animal sold (+50) so that the board starts empty.
     static Game Board0()
     {
         var g = Game.LoggedIn();
         while (GuideLogic.IsGuide()) g.Do("UI_Guide.btn_close_all_Guide");
+        g.Do("drag ViewColumnPosition#1 UI_ColumnBuyBtn");
         return g;
     }
 
@@ -60,13 +62,14 @@ public class BoardTests
     {
         using var g = Board0();
         Assert.Equal("100", Price);
+        var coin = Coin;
         g.Do("UI_ColumnBuyBtn.btnBuyLogic");
         Assert.Equal(1, Slot(0).animal_id);
-        Assert.InRange(Coin, 7900, 7905); // the new animal may have produced once since
+        Assert.InRange(Coin, coin - 100, coin - 95); // the new animal may have produced once since
         Assert.Equal("107", Price); // 100 x buy_coin_formula 107%
         Assert.Equal("107", UIManager.Instance.uiColumnFunction.view_buyBtn.txt_buyCurrencyValue.text);
         var u = User(g);
-        Assert.Equal("7900", (string)u["Coin"]); // 301 carries the new total
+        Assert.Equal((coin - 100).ToString(), (string)u["Coin"]); // 301 carries the new total
         Assert.Equal(1, SavedBoard(u)[0]); // 201
         Assert.Contains("\"animal_id\":1,\"curBuyGameCoin\":\"107\",\"buyCount\":1", (string)u["ShopJson"]); // 101
 
@@ -80,7 +83,7 @@ public class BoardTests
         CurrencySystem.Instance().setValueOfType(CurrencyType.Coin, "8000");
         g.Do("UI_ColumnBuyBtn.btnBuyLogic");
         Assert.True(Tip("栏位满了"));
-        Assert.Equal(8000, Coin);
+        Assert.InRange(Coin, 8000, 8005); // not charged; the bought animal may have produced once
     }
 
     [Fact]
