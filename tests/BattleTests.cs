@@ -51,7 +51,7 @@ public class BattleTests
             Assert.Equal(TeamType.TT_ENEMY, enemy.teamID);
             Assert.Equal(1, enemy.getRoleID());                       // stage 1-1: role 1, blood 40
             Assert.Equal("40", enemy.battleRoleData.maxBlood);
-            Assert.Equal(new[] { 3, 2, -1 }, SelfTeam);
+            Assert.Equal(new[] { 3, 2, 1 }, SelfTeam);                 // with the new player's level-1 animal
             Assert.Equal("80", Role(TeamType.TT_SELF, 0).battleRoleData.maxBlood); // role 3's blood
             Assert.Equal("1-1", Vbm.uiStage.txt_stage_value.text);
             Assert.NotNull(Vbm.uiLost); Assert.NotNull(Vbm.uiBattleWin); Assert.NotNull(Vbm.uiBattleBoss);
@@ -167,14 +167,14 @@ public class BattleTests
         using var g = Battle(12);
         StageTempSystem.Instance().setChangeStageMode(StageModeType.SMT_MATCH);
         Assert.True(StageTempSystem.Instance().isMatchStage());
-        Assert.DoesNotContain("column_role_node0/txt_lv: 12", g.Do("screen"));   // the match board
+        Assert.DoesNotContain("column_role_node1/txt_lv: 12", g.Do("screen"));   // the match board (slot 0: the first animal)
         g.Until(() => Round.curActionTeam == TeamType.TT_ENEMY, 20);
         Assert.True(StageTempSystem.Instance().isMatchStage());                   // still a match day
         Singleton<GameMatchData>.Instance.clientMatchEndTime = DateTime.Now.Ticks; // the clock passes the match end
         g.Until(() => StageTempSystem.Instance().isDefaultStage(), 10);
         Assert.Contains(Singleton<UI_Tips>.Instance.lst, t => t.txt.text == "比赛时间结束");
-        Assert.Contains("column_role_node0/txt_lv: 12", g.Do("screen"));          // 45000 swapped the board back
-        g.Until(() => Round.curActionTeam == TeamType.TT_ENEMY, 20);
+        Assert.Contains("column_role_node1/txt_lv: 12", g.Do("screen"));          // 45000 swapped the board back
+        g.Until(() => Stage.getProtocolProgress() == 102, 20);                    // the default team wins 1-1
         Assert.Equal(12, Role(TeamType.TT_SELF, 0).getRoleID());
     }
 }

@@ -206,13 +206,15 @@ public class MenuTests
     public void TurntableStopsOnTheServersSectorAndPaysThePrize()
     {
         using var g = Board();
+        GzDebug.FLAG_RUN_COLUMN_PRODUCE = false;   // the GM panel's switch: the first animal makes no coins while the wheel turns
+        string paid = StringMath.Add(Coin, "300");
         g.Server.Random = new Picks(0, 1, 3, 6);   // coins (small), 10 diamonds, next x2, an animal
         g.Do(RB + "btnLogic_turnLogic");
         Spin(g);
         var wheel = UI.uiTurntable;
         Assert.Equal(0f, wheel.final_angle);
         Assert.Equal(0f, ((wheel.turnGO.transform.localEulerAngles.z % 360f) + 540f) % 360f - 180f, 1);
-        Assert.Equal(("8300", "300", "4次"), (Coin, wheel.turnReward.txt_reward_currency_value.text, wheel.txt_turn_count.text));
+        Assert.Equal((paid, "300", "4次"), (Coin, wheel.turnReward.txt_reward_currency_value.text, wheel.txt_turn_count.text));
         Spin(g);
         Assert.Equal((45f, 110), (wheel.final_angle, Diamonds));
         Spin(g);   // a multiplier costs no spin
@@ -221,9 +223,9 @@ public class MenuTests
         Spin(g);
         var board = ColumnManager.Instance().getDefaultStageColumnSystem();
         Assert.True(wheel.turnReward.reward_ani_node.activeSelf);
-        Assert.Equal(1, Enumerable.Range(0, 12).Count(i => board.getColumnItemOfIndex(i).hasAnimal()));
+        Assert.Equal(2, Enumerable.Range(0, 12).Count(i => board.getColumnItemOfIndex(i).hasAnimal()));   // the first animal and the prize
         var kept = Kept(g);
-        Assert.Equal((2, 110, "8300"), ((int)kept["TurnCount"], (int)kept["Diamond"], (string)kept["Coin"]));
+        Assert.Equal((2, 110, paid), ((int)kept["TurnCount"], (int)kept["Diamond"], (string)kept["Coin"]));
         Spin(g);
         Spin(g);
         Assert.Equal(0, Turn.default_turn_count);
@@ -430,15 +432,17 @@ public class MenuTests
     public void ScoreShopTradesScoreForCoinsAndDiamonds()
     {
         using var g = Again(Board(), "usercoin/updateusercoin/4/2000");   // 2000 score earned
+        GzDebug.FLAG_RUN_COLUMN_PRODUCE = false;   // the GM panel's switch: the first animal makes no coins meanwhile
+        string paid = StringMath.Add(Coin, "500");
         Tap(g, CF + "btnMidFun1", "UI_Match.btn_showScoreShop");
         var shop = UI.uiMatch.ui_scoreShop;
         Assert.Equal(("2000", "500"), (shop.txt_self_score_value.text, shop.txt_can_get_coin.text));
         Tap(g, "UI_ScoreShop.btn_GetCoin", "UI_ScoreShop.btn_GetDiamond");
-        Assert.Equal(("8500", 200, "0"), (Coin, Diamonds, shop.txt_self_score_value.text));
+        Assert.Equal((paid, 200, "0"), (Coin, Diamonds, shop.txt_self_score_value.text));
         g.Do("UI_ScoreShop.btn_GetCoin");   // no score left
-        Assert.Equal((Singleton<GameWord>.Instance.SCORE_NO_ENOUGH, "8500"), (Tip(), Coin));
+        Assert.Equal((Singleton<GameWord>.Instance.SCORE_NO_ENOUGH, paid), (Tip(), Coin));
         var kept = Kept(g);
-        Assert.Equal((0, 200, "8500"), ((int)kept["Score"], (int)kept["Diamond"], (string)kept["Coin"]));
+        Assert.Equal((0, 200, paid), ((int)kept["Score"], (int)kept["Diamond"], (string)kept["Coin"]));
     }
 
     [Fact]

@@ -12,6 +12,13 @@ public class ToolsTests
     static GameServer.ServerData Data(Game g) =>
         (GameServer.ServerData)typeof(GameServer.Server).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g.Server);
     static GameServer.UserData User(Game g) => Data(g).Users[Singleton<GameServerData>.Instance.gsLoginData.userId];
+    /// The user on the server once every request the game queued has been answered.
+    static GameServer.UserData Kept(Game g)
+    {
+        var net = Singleton<NetManager>.Instance.netManagertLogic;
+        g.Until(() => net.needSend.Count == 0 && net.curSendProtocol == null && net.handleList.Count == 0);
+        return User(g);
+    }
 
     static string Coin => CurrencySystem.Instance().getCurrencyValueOfProtocol(CurrencyType.Coin);
     static string LastTip => Singleton<UI_Tips>.Instance.lst.Last().txt.text;
@@ -39,8 +46,7 @@ public class ToolsTests
             Assert.Equal("加1K", GzNodeOfUGUI.instance.fun2.transform.Find("Label").GetComponent<UnityEngine.UI.Text>().text);
             string coin = Coin;
             g.Do("GzNodeOfUGUI.fun2Click");
-            Assert.Equal(StringMath.Add(coin, "1000"), Coin);
-            Assert.Equal(Coin, User(g).Coin); // 301
+            Assert.Equal(StringMath.Add(coin, "1000"), Kept(g).Coin); // 301 with the new total
 
             g.Do("GzNodeOfUGUI.curPageIndex 2");
             g.Do("GzNodeOfUGUI.funPageFun fun4"); // 研究所
@@ -85,11 +91,11 @@ public class ToolsTests
         using var g = Game.LoggedIn();
         g.Do("TestProtocol.currency_value 123456");
         g.Do("TestProtocol.setCurrency 1");
-        Assert.Equal("123456", User(g).Coin); // 301
+        Assert.Equal("123456", Kept(g).Coin); // 301
         g.Do("TestProtocol.stage_mode_type SMT_DEFAULT");
         g.Do("TestProtocol.stage_id 3");
         g.Do("TestProtocol.setStage 1");
-        Assert.Equal(3, User(g).StageLevel); // 401
+        Assert.Equal(3, Kept(g).StageLevel); // 401
     }
 
     [Fact]
@@ -339,7 +345,7 @@ public class ToolsTests
         g.Do("UI_ColumnRightButtons.btnLogic_TaskLogic");
         g.Do("UI_Task.taskSubType " + (int)TaskSubType.TST_COMBO_ANIMAL);
         g.Do("UI_Task.addProgress 1");
-        Assert.Equal(1, User(g).Day.TaskProgress[((int)TaskSubType.TST_COMBO_ANIMAL).ToString()]); // 601
+        Assert.Equal(1, Kept(g).Day.TaskProgress[((int)TaskSubType.TST_COMBO_ANIMAL).ToString()]); // 601
         g.Do("UI_Tips.test_add 1");
         Assert.Equal("0这是一条公告", LastTip);
     }
