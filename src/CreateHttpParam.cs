@@ -275,8 +275,10 @@ public class CreateHttpParam
     {
         // The default constructor gives dest its own channelid and User-Agent headers before src's
         // headers are appended. paramContent and add_paramContent are shared by reference.
-        // force_http_path, sub_http_path, receiveContent and isSuccess keep their defaults.
+        // receiveContent and isSuccess keep their defaults.
         CreateHttpParam dest = new CreateHttpParam();
+        dest.force_http_path = src.force_http_path;
+        dest.sub_http_path = src.sub_http_path;
         dest.canReSendFlag = src.canReSendFlag;
         dest.reSendCount = src.reSendCount;
         dest.isPost = src.isPost;
