@@ -51,7 +51,10 @@ public sealed class GameBoot : IDisposable
         foreach (var r in SceneRoots) EngineLoop.SceneObject(r[r.Length - 1].Name, r);
     }
 
-    public void Step(float dt) => EngineLoop.Step(dt);
+    /// Set by `focus false`: the app is in the background, where the phone runs no frames until `focus true`.
+    public bool InBackground { get; private set; }
+
+    public void Step(float dt) { if (!InBackground) EngineLoop.Step(dt); }
 
     public void Dispose() { Server?.Stop(); Server = null; }
 
@@ -64,7 +67,8 @@ public sealed class GameBoot : IDisposable
     public static List<MonoBehaviour> Live(Type t) =>
         EngineLoop.Behaviours.Where(b => t.IsInstanceOfType(b)).OrderBy(b => b.order).ToList();
 
-    /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`, `screen`.
+    /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`, `screen`,
+    /// `focus false|true` (the app goes to the background or comes back).
     /// Returns what to print.
     public string Execute(string line)
     {
@@ -72,6 +76,12 @@ public sealed class GameBoot : IDisposable
         if (line.Length == 0 || line.StartsWith("#")) return null;
         var words = Split(line);
         if (words[0] == "screen") return Screen();
+        if (words[0] == "focus" && words.Length == 2)
+        {
+            InBackground = !(bool)Convert(words[1], typeof(bool));
+            EngineLoop.FocusChanged(!InBackground);
+            return "focus " + words[1];
+        }
         var target = words[0];
         int dot = target.LastIndexOf('.');
         if (dot < 0) return "unknown command: " + line;
@@ -90,7 +100,7 @@ public sealed class GameBoot : IDisposable
             if (index >= live.Count) return "no " + typePart + "#" + index + " (" + live.Count + " live)";
             obj = live[index];
         }
-        else obj = live.FirstOrDefault(b => b.isActiveAndEnabled) ?? live.FirstOrDefault();
+        else obj = (object)live.FirstOrDefault(b => b.isActiveAndEnabled) ?? live.FirstOrDefault() ?? Shared(type);
 
         const BindingFlags all = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
         var method = type.GetMethods(all).Where(m => m.Name == member)
@@ -112,6 +122,17 @@ public sealed class GameBoot : IDisposable
         var ft = field?.FieldType ?? prop.PropertyType;
         if (field != null) field.SetValue(owner, Convert(args[0], ft)); else prop.SetValue(owner, Convert(args[0], ft));
         return target + " = " + args[0];
+    }
+
+    /// The one instance of a game class that is no component (a static Instance, Instance() or GetInstance() of its type).
+    static object Shared(Type t)
+    {
+        const BindingFlags st = BindingFlags.Public | BindingFlags.Static;
+        if (typeof(Component).IsAssignableFrom(t)) return null;
+        var p = t.GetProperty("Instance", st);
+        if (p != null && p.PropertyType == t) return p.GetValue(null);
+        var m = t.GetMethods(st).FirstOrDefault(x => (x.Name == "Instance" || x.Name == "GetInstance") && x.GetParameters().Length == 0 && x.ReturnType == t);
+        return m?.Invoke(null, null);
     }
 
     static string[] Split(string line)
@@ -160,6 +181,8 @@ public sealed class GameBoot : IDisposable
             foreach (var text in ui.GetComponentsInChildren<Text>())
                 if (!string.IsNullOrEmpty(text.text)) sb.AppendLine("  " + PathOf(text.transform, ui.transform) + ": " + text.text.Replace("\n", " / "));
         }
+        var dots = EngineLoop.Behaviours.OfType<ViewRedDotItem>().Where(d => d.gameObject.activeInHierarchy).Select(d => d.redDotKey).OrderBy(k => k);
+        if (dots.Any()) sb.AppendLine("red dots shown: " + string.Join(" ", dots));
         return sb.ToString().TrimEnd();
     }
 

@@ -1,9 +1,10 @@
 // The start: runs the game in real time, as the phone's engine would, and reads typed lines that stand
 // for taps and inspector edits. Usage:
-//   dotnet run --project host -- [--data DIR] [--server URL] [--fps N]
+//   dotnet run --project host -- [--data DIR] [--server URL] [--fps N] [--screen WxH]
 // --server (or GAME_SERVER_URL) uses that server instead of starting the stand-in; --data (or
-// GAME_DATA_DIR) is the phone's data folder (default ./run). Lines: `Type.method args`,
-// `Type#index.method args`, `Type.field value`, `screen`, `wait SECONDS`, `quit`. Each line waits until
+// GAME_DATA_DIR) is the phone's data folder (default ./run); --screen the phone's screen size in pixels
+// (default 1080x1920). Lines: `Type.method args`,
+// `Type#index.method args`, `Type.field value`, `screen`, `focus false|true`, `wait SECONDS`, `quit`. Each line waits until
 // the game has settled (no request in flight) after the previous one; the host ends on `quit` or at
 // the end of the input.
 using System;
@@ -24,6 +25,7 @@ static class Program
             if (args[i] == "--data") data = args[i + 1];
             else if (args[i] == "--server") server = args[i + 1];
             else if (args[i] == "--fps") fps = int.Parse(args[i + 1]);
+            else if (args[i] == "--screen") { var wh = args[i + 1].Split('x'); Screen.width = int.Parse(wh[0]); Screen.height = int.Parse(wh[1]); }
         }
         using var boot = new GameBoot(data, server);
         boot.Start();

@@ -2,6 +2,7 @@
 // by code, phone login (8) by the SDK token, token login (7), WeChat binding (4). User ids are numeric
 // strings from 100001; tokens are random. Every login hands out Protocol_Data_Login.
 using System;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text.Json.Nodes;
 
@@ -18,10 +19,22 @@ namespace GameServer
                 Nickname = "玩家" + id,
                 CreatedMs = NowMs,
                 CreatedDay = Today,
+                ColumnJson = StarterBoard(),
             };
             data.Users[id] = u;
             Roll(u);
             return u;
+        }
+
+        /// <summary>A new player's board (200): one level-1 animal in slot 0, as the guide's first merge needs
+        /// (buy one, merge the pair, buy two more: the three that fight).</summary>
+        string StarterBoard()
+        {
+            var first = tables.Rows("tb_z_animal_constant").FirstOrDefault(row => Tables.Int(row, 3) == 1);
+            var datas = new JsonArray();
+            for (int i = 0; i < 12; i++)
+                datas.Add(new JsonObject { ["animal_id"] = i == 0 && first != null ? Tables.Int(first, 1) : -1, ["p_index"] = i, ["isColumnBox"] = false });
+            return new JsonObject { ["column_id"] = 0, ["curSelectAnimalID"] = 1, ["datas"] = datas }.ToJsonString();
         }
 
         static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(16)).ToLowerInvariant();

@@ -36,6 +36,7 @@ namespace GameServer
         public int AnnounceType = 1;              // 2300 announceType of a withdrawal
         public int AnnounceSeconds = 300;         // 2300 lists withdrawals of the last 5 minutes
         public string LogKey = "YOUR_LOG_KEY";    // HZ_Logic.test_key, checked in the log signature
+        public string Notice = "";                // a broadcast: each user's next game reply carries it once (msgFlag true)
     }
 
     public sealed class ServerData
@@ -174,6 +175,7 @@ namespace GameServer
         public List<Order> Orders = new List<Order>();
 
         public string AdTransId;
+        public string NoticeSeen;     // the broadcast (Settings.Notice) this user was last shown
     }
 
     public sealed class Invite

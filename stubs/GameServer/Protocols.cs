@@ -91,6 +91,13 @@ namespace GameServer
             if (u == null) return Env(null, -8, "token无效,请重新登录");
             JsonNode env = handler(r, u);
             u.LastActiveMs = NowMs;
+            string notice = data.Settings.Notice;
+            if (!string.IsNullOrEmpty(notice) && u.NoticeSeen != notice && (string)env["msg"] == "")
+            {
+                env["msgFlag"] = true;
+                env["msg"] = notice;
+                u.NoticeSeen = notice;
+            }
             return env;
         }
 

@@ -117,6 +117,7 @@ namespace UnityEngine
         public static int width { get; set; } = 1080;
         public static int height { get; set; } = 1920;
         public static int sleepTimeout { get; set; }
+        internal static void Reset() { width = 1080; height = 1920; }
     }
 
     public static class SleepTimeout

@@ -97,6 +97,7 @@ namespace UnityEngine
             lock (posted) posted.Clear();
             Time.Reset();
             Application.Reset();
+            Screen.Reset();
             Resources.Reset();
             OnReset?.Invoke();
         }
