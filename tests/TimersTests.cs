@@ -25,8 +25,8 @@ public class TimersTests
         {
             dir = first.DataDir;
             firstSession?.Invoke(first);
-            first.Server.Clock = () => DateTime.Now - away;   // its last request, as the server saw it, was `away` ago
-            first.Do("GameCountData.addCount 2");
+            first.Server.Clock = () => DateTime.Now - away;
+            first.Do("GameCountData.addCount 2");   // the last request, stamped `away` ago by the server's clock
             first.Until(Settled);
         }
         var g = new Game(dir);
@@ -90,7 +90,7 @@ public class TimersTests
         g.Log.Clear();
         Resume(g, TimeSpan.FromMinutes(2));
         Assert.False(OffLine.isShow());
-        Assert.DoesNotContain("getUserOfflineTime", g.Log.ToString());
+        Assert.DoesNotContain("获取离线时间", g.Log.ToString());
     }
 
     [Fact]
@@ -439,7 +439,7 @@ public class TimersTests
         g.Do("focus true");
         Assert.False(Singleton<AppStaData>.Instance.isPause);
         g.Log.Clear();
-        g.Do("focus false");   // back for under 5 s: not reported
+        g.Do("focus false");   // under 5 s played since coming back: not reported
         Assert.DoesNotContain("app duration", g.Log.ToString());
         Assert.True(EngineLoop.Quit());
         Assert.Contains("OnApplicationQuit", g.Log.ToString());
