@@ -84,7 +84,13 @@ public sealed class Game : IDisposable
         lock (Log) return string.Join("\n", Log.ToString().Split('\n').TakeLast(lines));
     }
 
-    public void Dispose() => Boot.Dispose();
+    /// Stops the game once its requests are answered, so that no late reply lands in the next game.
+    public void Dispose()
+    {
+        var sw = Stopwatch.StartNew();
+        while (UnityEngine.Networking.HostMap.InFlight > 0 && sw.ElapsedMilliseconds < 5000) System.Threading.Thread.Sleep(1);
+        Boot.Dispose();
+    }
 
     /// The game keeps its state in statics: each test starts from them as a fresh process would. Their
     /// first values are taken once; later each gets its first value again (a new object where that was one).
