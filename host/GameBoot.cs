@@ -53,7 +53,10 @@ public sealed class GameBoot : IDisposable
         foreach (var r in SceneRoots) EngineLoop.SceneObject(r[r.Length - 1].Name, r);
     }
 
-    public void Step(float dt) => EngineLoop.Step(dt);
+    /// Set by `focus false`: the app is in the background, where the phone runs no frames until `focus true`.
+    public bool InBackground { get; private set; }
+
+    public void Step(float dt) { if (!InBackground) EngineLoop.Step(dt); }
 
     /// The game has not settled: a request is on its way, the version check runs, or the loading runs.
     public static bool Busy
@@ -78,12 +81,20 @@ public sealed class GameBoot : IDisposable
     public static List<MonoBehaviour> Live(Type t) =>
         EngineLoop.Behaviours.Where(b => t.IsInstanceOfType(b)).OrderBy(b => b.order).ToList();
 
-    /// A game class that is no component, one instance behind its static Instance() (AD_CSJ, MaoMaoAD_Manager).
-    static object PlainInstance(Type t) =>
-        t.GetMethod("Instance", BindingFlags.Public | BindingFlags.Static, Type.EmptyTypes) is MethodInfo m && m.ReturnType == t ? m.Invoke(null, null) : null;
+    /// The one instance of a game class that is no component (a static Instance, Instance() or GetInstance() of its type).
+    static object Shared(Type t)
+    {
+        const BindingFlags st = BindingFlags.Public | BindingFlags.Static;
+        if (typeof(Component).IsAssignableFrom(t)) return null;
+        var p = t.GetProperty("Instance", st);
+        if (p != null && p.PropertyType == t) return p.GetValue(null);
+        var m = t.GetMethods(st).FirstOrDefault(x => (x.Name == "Instance" || x.Name == "GetInstance") && x.GetParameters().Length == 0 && x.ReturnType == t);
+        return m?.Invoke(null, null);
+    }
 
     /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`,
-    /// `Type.field.member value`, `screen`, `drag A B`. Returns what to print.
+    /// `Type.field.member value`, `screen`, `drag A B`, `focus false|true` (the app goes to the background
+    /// or comes back). Returns what to print.
     public string Execute(string line)
     {
         line = line.Trim();
@@ -91,6 +102,12 @@ public sealed class GameBoot : IDisposable
         var words = Split(line);
         if (words[0] == "screen") return Screen();
         if (words[0] == "drag" && words.Length == 3) return Drag(words[1], words[2]);
+        if (words[0] == "focus" && words.Length == 2)
+        {
+            InBackground = !(bool)Convert(words[1], typeof(bool));
+            EngineLoop.FocusChanged(!InBackground);
+            return "focus " + words[1];
+        }
         var target = words[0];
         var path = target.Split('.');
         if (path.Length < 2) return "unknown command: " + line;
@@ -109,7 +126,7 @@ public sealed class GameBoot : IDisposable
             if (index >= live.Count) return "no " + typePart + "#" + index + " (" + live.Count + " live)";
             obj = live[index];
         }
-        else obj = live.FirstOrDefault(b => b.isActiveAndEnabled) ?? live.FirstOrDefault();
+        else obj = (object)live.FirstOrDefault(b => b.isActiveAndEnabled) ?? live.FirstOrDefault() ?? Shared(type);
         if (obj == null && (path.Length > 2 || type.GetMember(member, BindingFlags.Public | BindingFlags.Instance).Length > 0)) obj = Create(type);
         // `Type.field.member`: a member of an object that the component holds (as the inspector shows it)
         for (int i = 1; i < path.Length - 1 && obj != null; i++)
@@ -125,7 +142,6 @@ public sealed class GameBoot : IDisposable
             .FirstOrDefault(m => m.GetParameters().Length >= args.Length && m.GetParameters().Skip(args.Length).All(p => p.IsOptional));
         if (method != null)
         {
-            if (!method.IsStatic) obj ??= PlainInstance(type);
             if (!method.IsStatic && obj == null) return "no live " + typePart;
             var ps = method.GetParameters();
             var values = ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
@@ -235,6 +251,8 @@ public sealed class GameBoot : IDisposable
         }
         foreach (var tip in EngineLoop.Behaviours.OfType<UI_TipsItem>().Where(t => t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.txt?.text)))
             sb.AppendLine("[tip] " + tip.txt.text);
+        var dots = EngineLoop.Behaviours.OfType<ViewRedDotItem>().Where(d => d.gameObject.activeInHierarchy).Select(d => d.redDotKey).OrderBy(k => k);
+        if (dots.Any()) sb.AppendLine("red dots shown: " + string.Join(" ", dots));
         return sb.ToString().TrimEnd();
     }
 

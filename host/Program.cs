@@ -1,13 +1,15 @@
 // The start: runs the game in real time, as the phone's engine would, and reads typed lines that stand
 // for taps and inspector edits. Usage:
 //   dotnet run --project host -- [--data DIR] [--server URL] [--fps N] [--channel NAME] [--test device,user]
+//                                 [--screen WxH]
 // --server (or GAME_SERVER_URL) uses that server instead of starting the stand-in; --data (or
 // GAME_DATA_DIR) is the phone's data folder (default ./run); --channel (or GAME_CHANNEL) is the channel
 // the phone's package reports (default unity; yyb asks for the privacy terms); --test (or GAME_TEST)
-// makes the phone a test device and/or its user a test user (the developers' panel shows). Lines:
-// `Type.method args`, `Type#index.method args`, `Type.field value`, `screen`, `drag A B`, `wait SECONDS`,
-// `quit`. Each line waits until the game has settled (no request in flight, no version check or loading
-// running; at most 30 s) after the previous one; the host ends on `quit` or at the end of the input.
+// makes the phone a test device and/or its user a test user (the developers' panel shows); --screen the
+// phone's screen size in pixels (default 1080x1920). Lines: `Type.method args`, `Type#index.method args`,
+// `Type.field value`, `screen`, `drag A B`, `focus false|true`, `wait SECONDS`, `quit`. Each line waits
+// until the game has settled (no request in flight, no version check or loading running; at most 30 s)
+// after the previous one; the host ends on `quit` or at the end of the input.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -30,6 +32,7 @@ static class Program
             else if (args[i] == "--fps") fps = int.Parse(args[i + 1]);
             else if (args[i] == "--channel") AndroidJavaObject.channel = args[i + 1];
             else if (args[i] == "--test") test = args[i + 1];
+            else if (args[i] == "--screen") { var wh = args[i + 1].Split('x'); Screen.width = int.Parse(wh[0]); Screen.height = int.Parse(wh[1]); }
         }
         AndroidJavaObject.isTestDrive = test.Contains("device");
         AndroidJavaObject.isTestUser = test.Contains("user");

@@ -275,6 +275,8 @@ public class CreateHttpParam
         // headers are appended. paramContent and add_paramContent are shared by reference.
         // receiveContent and isSuccess keep their defaults.
         CreateHttpParam dest = new CreateHttpParam();
+        dest.force_http_path = src.force_http_path;
+        dest.sub_http_path = src.sub_http_path;
         dest.canReSendFlag = src.canReSendFlag;
         dest.reSendCount = src.reSendCount;
         dest.isPost = src.isPost;
