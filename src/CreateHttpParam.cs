@@ -286,8 +286,6 @@ public class CreateHttpParam
         dest.add_paramContent = src.add_paramContent;
         dest.testAD = src.testAD;
         dest.isPathProtocolKey = src.isPathProtocolKey;
-        dest.force_http_path = src.force_http_path;
-        dest.sub_http_path = src.sub_http_path;
 
         for (int i = 0; i < src.headList.size(); i++)
         {
