@@ -76,7 +76,6 @@ namespace UnityEngine.Networking
                     outcome.body = Array.Empty<byte>();
                     outcome.error = Describe(e);
                 }
-                if (Environment.GetEnvironmentVariable("HTTP_TRACE") != null) Console.WriteLine("[http] " + method + " " + target + " -> " + outcome.status + " " + outcome.error + " at " + DateTime.Now.ToString("HH:mm:ss.fff"));
                 Interlocked.Decrement(ref inFlight);
                 EngineLoop.Post(() => { if (generation == EngineLoop.Generation) done(outcome); });
             });
