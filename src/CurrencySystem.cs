@@ -233,8 +233,8 @@ public class CurrencySystem : ABS_SystemOfVectorOfLongT<ABS_CurrencyItem>
 
         if (sendProtocol)
         {
-            // Only Coin and Match are sent, as the new total (Match inside the match data); value
-            // is not used for them.
+            // Only Coin and Match are sent, and the amount sent is the added value, not the new
+            // total.
             if (ct == CurrencyType.Coin || ct == CurrencyType.Match)
             {
                 SendProtocolLogic.SendProtocol_SetCurrencyData(ct, value);

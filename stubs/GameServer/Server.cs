@@ -32,11 +32,10 @@ namespace GameServer
 
         /// <summary>e.g. "http://127.0.0.1:51234" (no trailing slash); set by Start.</summary>
         public string BaseUrl { get; private set; }
-        public string DataDir => dataDir;
         /// <summary>Where hot-download files are listed from (999) and served from (998).</summary>
         public string HotDownDir => Path.Combine(dataDir, "hotdown");
         /// <summary>The client's own config tables (copied beside the program); a table in HotDownDir wins.</summary>
-        public string TablesDir { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources", "text");
+        public string TablesDir { get; } = Path.Combine(AppContext.BaseDirectory, "Resources", "text");
         /// <summary>The server's clock (local time, as the client's TimeTools uses); tests may replace it.</summary>
         public Func<DateTime> Clock { get; set; } = () => DateTime.Now;
         /// <summary>Picks spins and draws; tests may seed it.</summary>
@@ -117,7 +116,6 @@ namespace GameServer
         /// <summary>One request as the handlers see it.</summary>
         sealed class Req
         {
-            public string Method;
             public List<string> Args = new List<string>();                       // path segments after the protocol path, raw
             public Dictionary<string, string> Query = new Dictionary<string, string>(); // raw values
             public string UserId;
@@ -159,7 +157,7 @@ namespace GameServer
             int q = rawUrl.IndexOf('?');
             if (q >= 0) { path = rawUrl.Substring(0, q); query = rawUrl.Substring(q + 1); }
             var segs = new List<string>(path.Split('/', StringSplitOptions.RemoveEmptyEntries));
-            var req = new Req { Method = method, UserId = userId, Token = token, HasToken = token != null, Query = ParseQuery(query) };
+            var req = new Req { UserId = userId, Token = token, HasToken = token != null, Query = ParseQuery(query) };
 
             if (segs.Count >= 3 && (segs[0] == "hamsterandroid" || segs[0] == "hamster"))
             {

@@ -14,9 +14,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float time { get; private set; }
         public static int frameCount { get; private set; }
-        public static float timeScale { get; set; } = 1f;
-        public static float realtimeSinceStartup => (float)(DateTime.UtcNow - start).TotalSeconds;
-        static readonly DateTime start = DateTime.UtcNow;
         internal static void Advance(float dt) { deltaTime = dt; time += dt; frameCount++; }
         internal static void Reset() { deltaTime = time = 0; frameCount = 0; }
     }
@@ -45,8 +42,7 @@ namespace UnityEngine
         sealed class Store
         {
             public Dictionary<string, int> ints { get; set; } = new Dictionary<string, int>();
-            public Dictionary<string, float> floats { get; set; } = new Dictionary<string, float>();
-            public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
+                public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
         }
         static Store store;
         static string loadedFrom;
@@ -71,15 +67,11 @@ namespace UnityEngine
             File.WriteAllText(FilePath, JsonSerializer.Serialize(S));
         }
         public static int GetInt(string key, int defaultValue = 0) => S.ints.TryGetValue(key, out var v) ? v : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0) => S.floats.TryGetValue(key, out var v) ? v : defaultValue;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => S.strings.TryGetValue(key, out var v) ? v : defaultValue;
-        public static bool HasKey(string key) => S.ints.ContainsKey(key) || S.floats.ContainsKey(key) || S.strings.ContainsKey(key);
         public static void SetInt(string key, int value) { S.ints[key] = value; Save(); }
-        public static void SetFloat(string key, float value) { S.floats[key] = value; Save(); }
         public static void SetString(string key, string value) { S.strings[key] = value; Save(); }
-        public static void DeleteKey(string key) { S.ints.Remove(key); S.floats.Remove(key); S.strings.Remove(key); Save(); }
-        public static void DeleteAll() { store = new Store(); Save(); }
+        public static void DeleteKey(string key) { S.ints.Remove(key); S.strings.Remove(key); Save(); }
     }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
@@ -88,10 +80,10 @@ namespace UnityEngine
     public static class Application
     {
         static string dataDir;
-        /// The phone's data folder: the host sets it (UNITY_PERSISTENT_DATA_PATH, else ./run/data).
+        /// The phone's data folder: the host sets it (else ./run/data).
         public static string persistentDataPath
         {
-            get => dataDir ??= Path.GetFullPath(Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH") ?? Path.Combine("run", "data"));
+            get => dataDir ??= Path.GetFullPath(Path.Combine("run", "data"));
             set => dataDir = Path.GetFullPath(value);
         }
         public static string temporaryCachePath => Path.Combine(persistentDataPath, "cache");
@@ -123,7 +115,6 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class SystemInfo

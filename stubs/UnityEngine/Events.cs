@@ -18,9 +18,7 @@ namespace UnityEngine.Events
             if (call != null) calls.Add(call);
         }
 
-        public void RemoveListener(UnityAction call) => calls.Remove(call);
 
-        public void RemoveAllListeners() => calls.Clear();
 
         /// Calls every listener; one added or removed by a listener takes effect from the next Invoke.
         public void Invoke()

@@ -54,7 +54,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         Vector3 euler;
-        public static Quaternion identity => new Quaternion();
         public Vector3 eulerAngles { get => euler; set => euler = new Vector3(Mathf.Repeat(value.x, 360), Mathf.Repeat(value.y, 360), Mathf.Repeat(value.z, 360)); }
         public static Quaternion Euler(float x, float y, float z) { var q = new Quaternion(); q.eulerAngles = new Vector3(x, y, z); return q; }
         public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);

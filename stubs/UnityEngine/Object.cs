@@ -24,7 +24,6 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Object u ? this == u : o == null && destroyed;
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name + " (" + GetType().FullName + ")";
-        public int GetInstanceID() => base.GetHashCode();
 
         public static void Destroy(Object obj) { if (!IsNull(obj)) EngineLoop.DestroyLater(obj); }
         public static void Destroy(Object obj, float t) { if (!IsNull(obj)) EngineLoop.DestroyLater(obj); }
@@ -195,7 +194,6 @@ namespace UnityEngine
         }
         public void StopCoroutine(IEnumerator routine) { foreach (var r in routines.ToArray()) if (r.root == routine) r.Stop(); }
         public void StopCoroutine(Coroutine routine) { routine?.routine?.Stop(); }
-        public void StopAllCoroutines() { foreach (var r in routines.ToArray()) r.Stop(); }
 
         public void Invoke(string methodName, float time) => EngineLoop.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.AddInvoke(this, methodName, time, repeatRate);
@@ -227,23 +225,12 @@ namespace UnityEngine
             bool now = gameObject.activeInHierarchy;
             if (was != now) EngineLoop.ActivationChanged(gameObject, now);
         }
-        public Transform root => parentT == null ? this : parentT.root;
-        public int childCount => children.Count;
         /// On a scene placeholder a missing child (by index) is made, as the prefab would have held it.
         public Transform GetChild(int index)
         {
             while (gameObject.placeholder && index >= children.Count) EngineLoop.NewPlaceholder(children.Count.ToString(), this);
             return children[index];
         }
-        public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
-        public void SetSiblingIndex(int index)
-        {
-            if (parentT == null) return;
-            parentT.children.Remove(this);
-            parentT.children.Insert(Math.Max(0, Math.Min(index, parentT.children.Count)), this);
-        }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         /// Finds a child by name or path ("a/b"). On a scene placeholder a missing child is made, as
@@ -263,7 +250,6 @@ namespace UnityEngine
             }
             return cur;
         }
-        public Transform FindChild(string n) => Find(n);
 
         internal virtual void CopyFrom(Transform s) { localPos = s.localPos; localScl = s.localScl; localRot = s.localRot; }
         public Vector3 localPosition { get => localPos; set => localPos = value; }
@@ -284,8 +270,6 @@ namespace UnityEngine
         public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot.eulerAngles = value; }
         public Vector3 eulerAngles { get => localRot.eulerAngles; set => localRot.eulerAngles = value; }
         public void Rotate(Vector3 eulers) => localEulerAngles = localEulerAngles + eulers;
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void Translate(Vector3 d) => localPos = localPos + d;
     }
 
     public sealed class RectTransform : Transform
@@ -295,17 +279,12 @@ namespace UnityEngine
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchoredPosition { get => new Vector2(localPosition.x, localPosition.y); set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
         public Vector2 sizeDelta { get => size; set => size = value; }
-        public Vector2 offsetMin { get => anchoredPosition - size * 0.5f; set { } }
-        public Vector2 offsetMax { get => anchoredPosition + size * 0.5f; set { } }
         internal override void CopyFrom(Transform s)
         {
             base.CopyFrom(s);
             if (s is RectTransform r) { size = r.size; pivot = r.pivot; anchorMin = r.anchorMin; anchorMax = r.anchorMax; }
         }
         public Rect rect => new Rect(-size.x * pivot.x, -size.y * pivot.y, size.x, size.y);
-        public void SetSizeWithCurrentAnchors(RectTransform.Axis axis, float s) { if (axis == Axis.Horizontal) size.x = s; else size.y = s; }
-        public enum Axis { Horizontal, Vertical }
     }
 }

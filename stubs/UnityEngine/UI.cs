@@ -1,5 +1,5 @@
 // Stand-in for Unity's UI system: UnityEngine.UI (Graphic, MaskableGraphic, Text, Image, RawImage,
-// Selectable, Button, InputField, ScrollRect, BaseMeshEffect, VertexHelper), UnityEngine.EventSystems
+// Button, InputField, ScrollRect, BaseMeshEffect, VertexHelper), UnityEngine.EventSystems
 // (UIBehaviour, the pointer handler interfaces and PointerEventData), the UI-side UnityEngine types
 // (Canvas, CanvasGroup, TextAnchor, UIVertex) and the UnityEngine.SceneManagement namespace (only named
 // in `using`). The components are MonoBehaviours that hold their values; nothing is drawn or laid out.
@@ -113,12 +113,7 @@ namespace UnityEngine.UI
         public Texture mainTexture => texture != null ? texture : Texture2D.White;
     }
 
-    public class Selectable : UIBehaviour
-    {
-        public bool interactable { get; set; } = true;
-    }
-
-    public class Button : Selectable
+    public class Button : UIBehaviour
     {
         [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
@@ -129,7 +124,7 @@ namespace UnityEngine.UI
         internal override void AfterClone() { onClick = new ButtonClickedEvent(); }
     }
 
-    public class InputField : Selectable
+    public class InputField : UIBehaviour
     {
         string value = "";
         public string text { get => value; set => this.value = value ?? ""; }
@@ -145,7 +140,6 @@ namespace UnityEngine.UI
         readonly List<UIVertex> verts = new List<UIVertex>();
 
         public int currentVertCount => verts.Count;
-        public void AddVert(UIVertex v) => verts.Add(v);
         public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = verts[i]; }
         public void SetUIVertex(UIVertex vertex, int i) { verts[i] = vertex; }
     }
