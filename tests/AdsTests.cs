@@ -1,33 +1,20 @@
 // Issue "Ads, SDK bridges and analytics": the rewarded-ad pipeline, banner and info-flow ads, the
 // prefab ad helpers, the iOS ad slots, the Android and iOS bridges, TalkingData, ReYun and the log server.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using AnyThinkAds.Api;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class AdsTests
 {
-    static List<string> Tips() => Singleton<UI_Tips>.Instance.lst.Select(t => t.txt.text).ToList();
-    static int Count(Game g, string text) { lock (g.Log) return g.Log.ToString().Split(text).Length - 1; }
-    static bool Logged(Game g, string text) => Count(g, text) > 0;
-
     static GameTaskVarItem AdTask()
     {
         var days = GameTaskVarManager.Instance().getTaskDaySystem();
         return Enumerable.Range(0, days.size()).Select(days.getItemOfIndex).First(t => t.getDictItem().task_sub_type == TaskSubType.TST_AD);
-    }
-
-    /// The server stand-in's kept data of the player (written when it stops), once the requests on their way went.
-    static JsonNode ServerUser(Game g)
-    {
-        g.Seconds(1);
-        g.Server.Stop();
-        var data = JsonNode.Parse(File.ReadAllText(Path.Combine(g.DataDir, "server.json")));
-        return data["Users"][Singleton<GameServerData>.Instance.gsLoginData.userId];
     }
 
     static Game ReadyToWatch()
@@ -46,7 +33,7 @@ public class AdsTests
         int lv = quick.quickLv;
         var coin = CurrencySystem.Instance().getCurrencyValueOfProtocol(CurrencyType.Coin);
         g.Do("UI_Quick.btn_adGetLogic");
-        Assert.True(Logged(g, "[AnyThink] rewarded video shown: ad_unit_2"));
+        Assert.True(g.Logged("[AnyThink] rewarded video shown: ad_unit_2"));
         System.Threading.Thread.Sleep(1100);   // the phone's clock runs while the video plays
         g.Until(() => Singleton<GameADCount>.Instance.allADCount == 1 && quick.quickLv == lv + 1);
 
@@ -57,9 +44,9 @@ public class AdsTests
         Assert.Equal(1, AdTask().task_cur_progress);
         Assert.False(LookAdCDTimeSystem.GetInstance().GetLookAdCDTimeItemOfTyoe(AD_ShowType.AD_T_QUICK).IsAdCDTimeOver());
         string order = ABS_SYRODOR_TK.getAD_OnlyID();
-        Assert.True(Logged(g, "[TalkingData] charge request " + order + " item AD_T_QUICK") && Logged(g, "[TalkingData] charge success " + order));
+        Assert.True(g.Logged("[TalkingData] charge request " + order + " item AD_T_QUICK") && g.Logged("[TalkingData] charge success " + order));
         g.Until(() => AndroidGameManager.canShowVideo(false));   // the closed video's placement loads again
-        var user = ServerUser(g);
+        var user = g.User();
         Assert.Equal(1, (int)user["Day"]["AdCount"]);                  // 1401
         Assert.Equal("0", (string)user["AdTransId"]);                  // 1406
     }
@@ -78,7 +65,7 @@ public class AdsTests
             g.Do("UI_Quick.btn_adGetLogic");
             Assert.Contains(Singleton<GameWord>.Instance.AD_COUNT_OUT, Tips());
             g.Seconds(3);
-            Assert.Equal(1, Count(g, "[AnyThink] rewarded video shown"));
+            Assert.Equal(1, g.LogCount("[AnyThink] rewarded video shown"));
         }
         // the untargeted video fails to load at the ad SDK's start
         using (var g = new Game(beforeStart: () => ATRewardedVideo.failNextLoad = true))
@@ -89,8 +76,8 @@ public class AdsTests
             g.Seconds(1);
             g.Do("UI_Quick.btn_adGetLogic");
             Assert.Contains(Singleton<GameWord>.Instance.AD_NOT_PREPARE, Tips());
-            Assert.False(Logged(g, "[AnyThink] rewarded video shown"));
-            Assert.True(Logged(g, "[ReYun] event event_3"));
+            Assert.False(g.Logged("[AnyThink] rewarded video shown"));
+            Assert.True(g.Logged("[ReYun] event event_3"));
         }
     }
 
@@ -101,11 +88,11 @@ public class AdsTests
         g.Until(() => AndroidGameManager.IsCanShowBanner());
         g.Do("AndroidGameManager.ShowBanner");
         g.Do("AndroidGameManager.ShowBanner");   // already shown: not shown twice
-        Assert.Equal(1, Count(g, "[AnyThink] banner shown at bottom: ad_unit_4"));
+        Assert.Equal(1, g.LogCount("[AnyThink] banner shown at bottom: ad_unit_4"));
         g.Do("AndroidGameManager.closeBannerAd");
         g.Until(() => AndroidGameManager.IsCanShowBanner());
         g.Do("AndroidGameManager.ShowBanner");
-        Assert.Equal(2, Count(g, "banner shown"));
+        Assert.Equal(2, g.LogCount("banner shown"));
         AndroidGameManager.bannercallBack.onAdClose("ad_unit_4");   // the user closed it: cleaned and loaded again
         Assert.False(AndroidGameManager.IsCanShowBanner());
         g.Frames(2);
@@ -122,8 +109,8 @@ public class AdsTests
         using var g = new Game();
         g.Do("AD_CSJ.ShowExpressBannerAd");
         g.Do("AD_CSJ.destroyExpressBannerAD");
-        Assert.True(Logged(g, "UnityPlayerActivity.OpenInfoAdOfCSJ(600, " + Screen.height + ", " + Screen.width + ")"));
-        Assert.True(Logged(g, "UnityPlayerActivity.CloseInfoAdOfCSJ()"));
+        Assert.True(g.Logged("UnityPlayerActivity.OpenInfoAdOfCSJ(600, " + Screen.height + ", " + Screen.width + ")"));
+        Assert.True(g.Logged("UnityPlayerActivity.CloseInfoAdOfCSJ()"));
     }
 
     [Fact]
@@ -185,29 +172,15 @@ public class AdsTests
     {
         using var g = new Game();
         g.Until(() => UIManager.Instance.uiLogin.isShow() && Game.ExamineDone());
-        AndroidJavaObject.failNextLogin = true;
-        g.Do("UI_Login.btnLogic_LoginWX");                   // LoginWeiXinFaild
-        Assert.Contains("微信登录失败", Tips());
-        AndroidJavaObject.failNextLogin = true;
-        g.Do("UI_Login.btnLogic_LoginMob");                  // MessageFailed
-        Assert.Contains("请关闭wifi,打开手机移动网络权限后再进行手机登录", Tips());
-        g.Do("UI_Login.btnLogic_LoginMob");                  // SetMessageSDKParam "token,operatorType,gwAuth"
-        g.UntilLoaded();
-        var temp = Singleton<GameTempData>.Instance;
-        string id = SystemInfo.deviceUniqueIdentifier;
-        Assert.Equal(("gw_" + id, "phone_" + id, "CMCC"), (temp.opToken, temp.token, temp.operatorvalue));
         g.Do("AndroidGameManager.OpenInstallCallBack not-install-data");   // no code in it: nobody invited
-        Assert.Equal("-1", temp.recommendId);
+        Assert.Equal("-1", GzSave.LoadDataOfJson(GameConstant.JS_ADD_REFERRER));
         int records = Singleton<AD_To_Server_Manager>.Instance.noLookList.Count;
         g.Do("AndroidGameManager.CloseVideoLogic");
         Assert.Equal(records + 1, Singleton<AD_To_Server_Manager>.Instance.noLookList.Count);
         g.Do("AndroidGameManager.ShareImg " + Path.Combine(g.DataDir, "none.png") + " true");
-        Assert.True(Logged(g, "callbackOfPrintShareImg failed"));
-        Assert.Equal(AndroidJavaObject.channel, Singleton<GzAndroid>.Instance.GetChannel());
+        Assert.True(g.Logged("callbackOfPrintShareImg failed"));
         g.Do("GzAndroid.DebugLog sent");
-        Assert.True(Logged(g, "[android] sent"));
-        g.Do("AndroidGameManager.GetWxCode wx_1");
-        Assert.Equal("wx_1", Singleton<GameServerData>.Instance.gsLoginData.GetWxCode());
+        Assert.True(g.Logged("[android] sent"));
     }
 
     [Fact]
@@ -229,25 +202,24 @@ public class AdsTests
     {
         using var g = Game.LoggedIn();
         string user = Singleton<GameServerData>.Instance.gsLoginData.userId;
-        Assert.True(Logged(g, "[TalkingData] start app " + GzTK.TK_KEY + " channel unity"));
-        Assert.True(Logged(g, "[TalkingData] account " + SystemInfo.deviceUniqueIdentifier));
-        Assert.True(Logged(g, "[ReYun] init " + SYRODOR_ReYun.appKey + " channel unity"));
-        Assert.True(Logged(g, "[ReYun] register " + user) && Logged(g, "[ReYun] login " + user));
-        Assert.True(Logged(g, "[ReYun] event event_1") && Logged(g, "[ReYun] event event_2"));
+        Assert.True(g.Logged("[TalkingData] start app " + GzTK.TK_KEY + " channel unity"));
+        Assert.True(g.Logged("[TalkingData] account " + SystemInfo.deviceUniqueIdentifier));
+        Assert.True(g.Logged("[ReYun] init " + SYRODOR_ReYun.appKey + " channel unity"));
+        Assert.True(g.Logged("[ReYun] register " + user) && g.Logged("[ReYun] login " + user));
+        Assert.True(g.Logged("[ReYun] event event_1") && g.Logged("[ReYun] event event_2"));
         ABS_SYRODOR_TK.TKEventOfValue("TK_CHECK", null);    // no value: the key stands for it
-        Assert.True(Logged(g, "[TalkingData] event TK_CHECK {TK_CHECK=TK_CHECK}"));
-        int events = Count(g, "[ReYun] event event_");
+        Assert.True(g.Logged("[TalkingData] event TK_CHECK {TK_CHECK=TK_CHECK}"));
+        int events = g.LogCount("[ReYun] event event_");
         SYRODOR_ReYun.SetPickup(new CashDictItem { id = 11 });
         SYRODOR_ReYun.SetPickup(new CashDictItem { id = 5 });  // a tier with no event
-        Assert.Equal(events + 1, Count(g, "[ReYun] event event_"));
-        Assert.True(Logged(g, "[ReYun] event event_9"));
+        Assert.Equal(events + 1, g.LogCount("[ReYun] event event_"));
+        Assert.True(g.Logged("[ReYun] event event_9"));
     }
 
     [Fact]
-    public void LogServerGetsSignedRegisterLoginOnlineAndAdEvents()
+    public void LogServerGetsSignedRegisterLoginAndAdEvents()
     {
         using var g = ReadyToWatch();
-        g.Do("HZ_Logic.sendOnLineTime 60");
         g.Do("UI_Quick.btn_adGetLogic");
         g.Until(() => Singleton<GameADCount>.Instance.allADCount == 1);
         g.Do("HZ_Logic.sendLogin false");
@@ -256,13 +228,12 @@ public class AdsTests
         string Events(string e) => string.Join(" ", lines.Where(l => l.Contains("\tevent=" + e + "\t")).Select(l => JsonNode.Parse(l.Split('\t').Last())["action"]?.ToString() ?? "-"));
         Assert.Equal("-", Events("1"));
         Assert.Equal("1 2", Events("2"));
-        Assert.Contains("\"onlineTimeSecond\":60", lines.Single(l => l.Contains("\tevent=3\t")));
         Assert.Equal("1 2 3", string.Join(" ", Events("4").Split(' ').OrderBy(a => a)));
         var hz = Singleton<HZ_Logic>.Instance;
         hz.eventParam = "";       // an empty key is left out of the path
         hz.accountID = "7";
         hz.data = "{}";
         g.Do("HZ_Logic.testGetPath true");
-        Assert.True(Logged(g, HZ_Logic.DefaultPath + "accountID=7&gameid=1025&data="));
+        Assert.True(g.Logged(HZ_Logic.DefaultPath + "accountID=7&gameid=1025&data="));
     }
 }

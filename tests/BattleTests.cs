@@ -1,9 +1,7 @@
 // Issue "Battle": the auto battle after loading or the guide, its round loop, wins, losses, bosses,
 // the team from the board and the match-day expiry (jobs.md E1-E7).
 using System;
-using System.IO;
 using System.Linq;
-using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -22,14 +20,11 @@ public class BattleTests
         var g = Game.LoggedIn();
         GzTest.TEST_FORCE_NU_SKILL = true;
         foreach (var id in animals) ColumnManager.Instance().getCurColumnSystem().addAnimalOfID(id);
-        for (int i = 0; i < 6; i++) g.Do("UI_Guide.btn_close_all_Guide");
-        return g;
+        return g.SkipGuide();
     }
 
     static ViewBattleOfRole Role(TeamType team, int i) => Vbm.getViewBattleRole(team, i);
     static int[] SelfTeam => Enumerable.Range(0, 3).Select(i => Stage.battleRolePositionSystem.getItemOfIndex(i).role_id).ToArray();
-    static JsonNode User(Game g) =>
-        JsonNode.Parse(File.ReadAllText(Path.Combine(g.DataDir, "server.json")))["Users"].AsObject().First().Value;
 
     [Fact]
     public void E1_BattleStartsWhenTheGuideEndsWithTheStageEnemyAndTheBoardTeam_AndAtOnceOnTheNextStart()
@@ -45,7 +40,7 @@ public class BattleTests
             g.Seconds(2);
             Assert.False(Vbm.beginBattle);
             Assert.Equal(TeamType.TT_SELF, Round.curActionTeam);
-            for (int i = 0; i < 6; i++) g.Do("UI_Guide.btn_close_all_Guide");
+            g.SkipGuide();
             Assert.True(Vbm.beginBattle);
             var enemy = Role(TeamType.TT_ENEMY, 0);
             Assert.Equal(TeamType.TT_ENEMY, enemy.teamID);
@@ -71,7 +66,7 @@ public class BattleTests
         using var g = Game.LoggedIn();
         Singleton<BattleResearchVarData>.Instance.upLv(BuffType.BT_BLOOD);   // research: +5 % blood
         GzTest.TEST_FORCE_CRIT = true; GzTest.TEST_FORCE_NU_SKILL = true;    // the game's switches (reset by the fixture)
-        for (int i = 0; i < 6; i++) g.Do("UI_Guide.btn_close_all_Guide");
+        g.SkipGuide();
         var self = Role(TeamType.TT_SELF, 0);                 // empty board: a level-1 role (blood 20, attack 5)
         var enemy = Role(TeamType.TT_ENEMY, 0);               // stage 1-1: blood 40, attack 5
         Assert.Equal("21", self.battleRoleData.maxBlood);
@@ -95,7 +90,7 @@ public class BattleTests
         GzEventManager.Instance().triggerEvent(40105, GzEventParam.GetParam(RewardItem.GetRewardItem(RewardType.RT_CURRENCY, CurrencyType.RedPacket, 30)));
         Assert.False(Vbm.uiBattleWin.gameObject.activeSelf);
         g.Until(() => UIManager.Instance.uiStageReward.isShow(), 40);   // the boss 1-3 won: rank screen
-        g.Until(() => (int)User(g)["StageLevel"] == 2, 5);               // 401
+        g.Until(() => (int)g.User(false)["StageLevel"] == 2, 5);               // 401
         g.Do("UI_Stage_Reward.btn_close");
         Assert.True(UIManager.Instance.uiOpenRed.isShow());
         g.Do("UI_OpenRed.btn_closeOfTipsLogic");

@@ -1,9 +1,9 @@
 // Issue "The board": buying, merging, moving and selling by drag, eggs, boxes, offers, production,
 // autosave and persistence, driven through the host's typed lines on a logged-in game.
-using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Xunit;
+using static Game;
 
 public class BoardTests
 {
@@ -11,11 +11,7 @@ public class BoardTests
     static ColumnPositionItem Slot(int i) => Board.viewList[i].cpi;
     static int[] Ids => Enumerable.Range(0, 12).Select(i => Slot(i).animal_id).ToArray();
     static long Coin => long.Parse(CurrencySystem.Instance().getCurStageCurrencyValue());
-    static bool Tip(string s) => Singleton<UI_Tips>.Instance.lst.Any(t => t != null && t.txt.text.Contains(s));
     static string Price => AnimalVarManager.Instance().getCurSelectAnimal().curBuyGameCoin;
-
-    /// The drag line: slot i is ViewColumnPosition#(i+1), #0 being the board's drag copy.
-    static void Drag(Game g, int from, int to) => g.Do("drag ViewColumnPosition#" + (from + 1) + " ViewColumnPosition#" + (to + 1));
 
     /// Animals put on the first empty slots (the reward path, ColumnSystem.addAnimalOfID).
     static void Put(params int[] ids)
@@ -23,33 +19,16 @@ public class BoardTests
         foreach (var id in ids) ColumnManager.Instance().getCurColumnSystem().addAnimalOfID(id);
     }
 
-    /// Until every queued request went out and was answered.
-    static void Settle(Game g)
-    {
-        var net = Singleton<NetManager>.Instance.netManagertLogic;
-        g.Until(() => net.needSend.Count == 0 && net.curSendProtocol == null);
-        g.Frames(2);
-    }
-
-    /// What the server stand-in keeps (its data file): as it is, or once the queued requests are through.
-    static JsonNode Db(Game g) => JsonNode.Parse(File.ReadAllText(Path.Combine(g.DataDir, "server.json")));
-    static JsonNode User(Game g, bool settle = true)
-    {
-        if (settle) Settle(g);
-        return Db(g)["Users"].AsObject().First().Value;
-    }
-
     static int[] SavedBoard(JsonNode user) =>
         JsonNode.Parse((string)user["ColumnJson"])["datas"].AsArray().Select(d => (int)d["animal_id"]).ToArray();
 
-    static int DayCount(Game g, CountType ct) => (int?)User(g)["Day"]["DataMap"][((int)ct).ToString()] ?? 0;
+    static int DayCount(Game g, CountType ct) => (int?)g.User()["Day"]["DataMap"][((int)ct).ToString()] ?? 0;
 
     /// A guest on the main board, the guide skipped with its close button (so it locks no drag area),
     /// the new player's level-1 animal sold (+50) so that the board starts empty.
     static Game Board0()
     {
-        var g = Game.LoggedIn();
-        while (GuideLogic.IsGuide()) g.Do("UI_Guide.btn_close_all_Guide");
+        var g = Game.LoggedIn().SkipGuide();
         g.Do("drag ViewColumnPosition#1 UI_ColumnBuyBtn");
         return g;
     }
@@ -68,21 +47,21 @@ public class BoardTests
         Assert.InRange(Coin, coin - 100, coin - 95); // the new animal may have produced once since
         Assert.Equal("107", Price); // 100 x buy_coin_formula 107%
         Assert.Equal("107", UIManager.Instance.uiColumnFunction.view_buyBtn.txt_buyCurrencyValue.text);
-        var u = User(g);
+        var u = g.User();
         Assert.Equal((coin - 100).ToString(), (string)u["Coin"]); // 301 carries the new total
         Assert.Equal(1, SavedBoard(u)[0]); // 201
         Assert.Contains("\"animal_id\":1,\"curBuyGameCoin\":\"107\",\"buyCount\":1", (string)u["ShopJson"]); // 101
 
         CurrencySystem.Instance().setValueOfType(CurrencyType.Coin, "50");
         g.Do("UI_ColumnBuyBtn.btnBuyLogic");
-        Assert.True(Tip("金币不足"));
+        Assert.Contains(Tips(), t => t.Contains("金币不足"));
         Assert.Equal(-1, Slot(1).animal_id);
         Assert.Equal(50, Coin);
 
         Put(1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1);
         CurrencySystem.Instance().setValueOfType(CurrencyType.Coin, "8000");
         g.Do("UI_ColumnBuyBtn.btnBuyLogic");
-        Assert.True(Tip("栏位满了"));
+        Assert.Contains(Tips(), t => t.Contains("栏位满了"));
         Assert.InRange(Coin, 8000, 8005); // not charged; the bought animal may have produced once
     }
 
@@ -91,9 +70,9 @@ public class BoardTests
     {
         using var g = Board0();
         Put(3, 3);
-        Drag(g, 1, 0); // new max 4: animal 4 unlocked
+        g.Drag(1, 0); // new max 4: animal 4 unlocked
         Put(5, 5);
-        Drag(g, 2, 1); // new max 6: animal 4 is two levels under, so sold for diamonds
+        g.Drag(2, 1); // new max 6: animal 4 is two levels under, so sold for diamonds
         g.Do("UI_ColumnNewAni.btnClose");
         g.Do("UI_ColumnFunction.btnBottomFun3");
         var shop = UIManager.Instance.uiShop;
@@ -101,11 +80,11 @@ public class BoardTests
         Assert.Equal("100", ShopItem(1).txt_price.text);
         var coin = Coin;
         g.Do("UIShopItem#0.btn_buyLogic");
-        Assert.True(Tip("购买成功"));
+        Assert.Contains(Tips(), t => t.Contains("购买成功"));
         Assert.Equal(1, Slot(2).animal_id);
         Assert.Equal("107", ShopItem(1).txt_price.text); // 32002 refreshed the row
         Assert.Equal(Coin.ToString(), shop.txt_currencyValue.text); // 21001 refreshed the balance
-        Assert.Equal((coin - 100).ToString(), (string)User(g)["Coin"]);
+        Assert.Equal((coin - 100).ToString(), (string)g.User()["Coin"]);
 
         Assert.Equal(ShopItemShowType.ST_CAN_BUY_DIAMOND, ShopItem(4).showType);
         Assert.Equal("40", ShopItem(4).txt_price.text);
@@ -113,7 +92,7 @@ public class BoardTests
         g.Frames(3);
         Assert.Equal(4, Slot(3).animal_id);
         Assert.Equal(60, CurrencySystem.Instance().getDiamondValue());
-        Assert.Equal(60, (int)User(g)["Diamond"]); // 800
+        Assert.Equal(60, (int)g.User()["Diamond"]); // 800
 
         // the newest level is shown but not sold yet
         Assert.Equal(ShopItemShowType.ST_CAN_NOT_BUY_OF_LV, ShopItem(6).showType);
@@ -131,7 +110,7 @@ public class BoardTests
         Assert.True(Board.ui_getCoinReward.gameObject.activeSelf);
         Assert.Equal("100", Board.ui_getCoinReward.getValue.text);
         g.Do("UI_ColumnCoinReward.btn_OK");
-        Assert.Equal("130", (string)User(g)["Coin"]);
+        Assert.Equal("130", (string)g.User()["Coin"]);
 
         CurrencySystem.Instance().setValueOfType(CurrencyType.Coin, "30");
         g.Do("UI_ColumnFunction.btnBottomFun3");
@@ -139,7 +118,7 @@ public class BoardTests
         Assert.True(Board.ui_get_currency.gameObject.activeSelf);
         Assert.Contains("100", Board.ui_get_currency.txt_currencyValue.text);
         g.Do("UI_ColumnGetCurrency.btn_ADGetCurrency"); // the same ad again within ad_cooldown
-        Assert.True(Tip("广告冷却"));
+        Assert.Contains(Tips(), t => t.Contains("广告冷却"));
         g.Seconds(10);
         g.Do("UI_ColumnGetCurrency.btn_ADGetCurrency");
         g.Until(() => Coin == 130);
@@ -151,7 +130,7 @@ public class BoardTests
     {
         using var g = Board0();
         Put(1, 1);
-        Drag(g, 1, 0);
+        g.Drag(1, 0);
         Assert.Equal(new[] { 2, -1 }, Ids.Take(2));
         Assert.Equal(2, Singleton<GameTempData>.Instance.getCurStageMaxLv());
         var ani = Board.ui_new_ani;
@@ -159,12 +138,12 @@ public class BoardTests
         Assert.Equal("2", ani.txt_lv.text);
         g.Seconds(2);
         Assert.Equal("5.26%", ani.txt_cur_progress.text); // the unlock animation ran on to the bar: 2/38
-        var u = User(g);
+        var u = g.User();
         Assert.Equal(1, (int)u["Day"]["TaskProgress"][((int)TaskSubType.TST_COMBO_ANIMAL).ToString()]); // 601 once
         Assert.Equal(2, SavedBoard(u)[0]);
         Assert.Equal(2, (int)u["MaxLv"]);
 
-        Drag(g, 0, 0); // dropped back on its own slot: nothing
+        g.Drag(0, 0); // dropped back on its own slot: nothing
         Assert.Equal(new[] { 2, -1 }, Ids.Take(2));
     }
 
@@ -173,15 +152,15 @@ public class BoardTests
     {
         using var g = Board0();
         Put(1, 2);
-        Drag(g, 0, 5);
+        g.Drag(0, 5);
         Assert.Equal(new[] { -1, 2, -1, -1, -1, 1 }, Ids.Take(6));
-        Drag(g, 1, 5);
+        g.Drag(1, 5);
         Assert.Equal(new[] { -1, 1, -1, -1, -1, 2 }, Ids.Take(6));
-        Assert.Equal(Ids, SavedBoard(User(g)));
+        Assert.Equal(Ids, SavedBoard(g.User()));
 
         Singleton<GameLogic>.Instance.addEggLogic(GzEventParam.GetParam(3), true);
         Assert.True(Slot(3).hasEgg());
-        Drag(g, 5, 3);
+        g.Drag(5, 3);
         Assert.Equal(2, Slot(5).animal_id);
         Assert.True(Slot(3).hasEgg());
     }
@@ -194,7 +173,7 @@ public class BoardTests
         var coin = Coin;
         g.Do("drag ViewColumnPosition#2 UI_ColumnBuyBtn");
         Assert.Equal(-1, Slot(1).animal_id);
-        var u = User(g);
+        var u = g.User();
         Assert.Equal(coin + 200, long.Parse((string)u["Coin"])); // tb_z_animal_constant sell of level 3
         Assert.Equal(new[] { 3, -1 }, SavedBoard(u).Take(2));
 
@@ -214,7 +193,7 @@ public class BoardTests
         g.Do("drag ViewColumnPosition#2 UI_ColumnBuyBtn"); // held inside guideLockMoveArea: no sale
         Assert.Equal(new[] { 1, 1 }, Ids.Take(2));
         Assert.InRange(Coin - coin, 0, 10);
-        Drag(g, 1, 0);
+        g.Drag(1, 0);
         Assert.Equal(2, Slot(0).animal_id);
         Assert.Equal(Guide_Step.S_3_NEW_ANIMAL, UIManager.Instance.uiGuide.curGuideStep);
         Assert.Equal(Board.defaultMoveArea, Board.moveArea);
@@ -227,7 +206,7 @@ public class BoardTests
         Put(37, 37);
         int pet = Singleton<GameTempData>.Instance.getLvUpPetID(false); // from the 202 of the login
         Assert.InRange(pet, 38, 46);
-        Drag(g, 1, 0);
+        g.Drag(1, 0);
         var wheel = UIManager.Instance.uiComboTopTurntable;
         Assert.True(wheel.isShow());
         g.Do("UI_ComboTopTurntable.btn_start_ani");
@@ -236,7 +215,7 @@ public class BoardTests
         g.Seconds(6);
         Assert.False(wheel.isShow());
         Assert.Equal(new[] { pet, -1 }, Ids.Take(2));
-        Assert.Equal(pet, SavedBoard(User(g))[0]);
+        Assert.Equal(pet, SavedBoard(g.User())[0]);
     }
 
     [Fact]
@@ -245,14 +224,14 @@ public class BoardTests
         using var g = Board0();
         GzTest.TEST_FORCE_COMBO_DOUBLE_UP_LV = true; // the developer switch standing for a lucky roll
         Put(8, 8);
-        Drag(g, 1, 0);
+        g.Drag(1, 0);
         Assert.True(Board.ui_doubleLv.gameObject.activeSelf); // 32300
         g.Do("UI_ColumnDoubleLv.btn_Close");
         Assert.False(Board.ui_doubleLv.gameObject.activeSelf);
         Assert.Equal(9, Slot(0).animal_id);
 
         Put(9);
-        Drag(g, 1, 0);
+        g.Drag(1, 0);
         Assert.Equal(10, Slot(0).animal_id);
         g.Do("UI_ColumnDoubleLv.btn_AD_Get");
         g.Until(() => Slot(0).animal_id == 11);
@@ -266,7 +245,7 @@ public class BoardTests
         using var g = Board0();
         GzTest.TEST_FORCE_COMBO_SAVE_OLD = true;
         Put(9, 9);
-        Drag(g, 1, 0);
+        g.Drag(1, 0);
         Assert.True(Board.ui_saveOld.gameObject.activeSelf); // 32301
         Assert.Equal("9", Board.ui_saveOld.txt_lv.text);
         g.Do("UI_ColumnSaveOld.btn_ADGet");
@@ -274,15 +253,15 @@ public class BoardTests
         Assert.Equal(10, Slot(0).animal_id);
         Assert.Equal(1, DayCount(g, CountType.CT_SAVE_OLD));
 
-        Drag(g, 1, 2); // move it away, then merge two more
+        g.Drag(1, 2); // move it away, then merge two more
         Put(9);
-        Drag(g, 1, 2);
+        g.Drag(1, 2);
         g.Do("UI_ColumnSaveOld.btn_DefaultGet");
         Assert.Equal(new[] { 10, 9, 10 }, Ids.Take(3));
         Assert.False(Board.ui_saveOld.gameObject.activeSelf);
 
         Put(10);
-        Drag(g, 3, 2);
+        g.Drag(3, 2);
         g.Do("UI_ColumnSaveOld.btnClose");
         Assert.Equal(new[] { 10, 9, 11, -1 }, Ids.Take(4));
     }
@@ -293,10 +272,10 @@ public class BoardTests
         using var g = Board0();
         GzTest.TEST_FORCE_COMBO_CREATE_EGG = true; // the developer switch standing for the 70% roll
         Put(11, 11);
-        Drag(g, 1, 0);
+        g.Drag(1, 0);
         Assert.False(Slot(1).hasEgg()); // no egg under level 13
         Put(13, 13);
-        Drag(g, 2, 1);
+        g.Drag(2, 1);
         Assert.True(Slot(2).hasEgg());
         Assert.Equal(1, DayCount(g, CountType.CT_EGG_COUNT));
         g.Do("EggEffectAni#2.btnClick");
@@ -309,7 +288,7 @@ public class BoardTests
         Assert.True(Board.ui_new_ani.gameObject.activeSelf);
 
         Put(14);
-        Drag(g, 3, 1);
+        g.Drag(3, 1);
         Assert.True(Slot(3).hasEgg());
         g.Do("EggEffectAni#3.btnClick");
         g.Do("UI_ColumnEggGet.btnClose");
@@ -322,10 +301,10 @@ public class BoardTests
     {
         using var g = Board0();
         Put(6, 6);
-        Drag(g, 1, 0); // max 7 = coin_level: the box timer starts
+        g.Drag(1, 0); // max 7 = coin_level: the box timer starts
         g.Until(() => Slot(1).hasBox(), 12);
         Assert.Equal(1, DayCount(g, CountType.CT_BOX_COUNT));
-        Drag(g, 0, 1); // a box is no drop target
+        g.Drag(0, 1); // a box is no drop target
         Assert.Equal(7, Slot(0).animal_id);
 
         g.Do("ViewColumnPosition#2.clickBoxLogic"); // the ad, then the reward popup
@@ -344,13 +323,13 @@ public class BoardTests
     {
         using var g = Board0();
         Put(1, 1);
-        Drag(g, 1, 0);
+        g.Drag(1, 0);
         g.Do("UI_ColumnNewAni.btnClose");
         Assert.False(Board.ui_new_ani.gameObject.activeSelf);
         Put(1, 1);
-        Drag(g, 2, 1); // level 2 again: no showcase
+        g.Drag(2, 1); // level 2 again: no showcase
         Assert.False(Board.ui_new_ani.gameObject.activeSelf);
-        Drag(g, 1, 0);
+        g.Drag(1, 0);
         Assert.True(Board.ui_new_ani.gameObject.activeSelf);
         g.Do("UI_ColumnNewAni.btn_Share");
         Assert.False(Board.ui_new_ani.gameObject.activeSelf);
@@ -368,9 +347,9 @@ public class BoardTests
         g.Seconds(5.1f);
         Assert.Equal(coin + 20, Coin);
         Assert.Equal("+20", Board.viewList[0].txt_AddCurrency.text);
-        Assert.Equal(coin.ToString(), (string)User(g)["Coin"]); // production alone sends nothing
-        g.Until(() => (string)User(g, false)["Coin"] != coin.ToString(), 16); // coin_update 15 s: 301
-        Assert.InRange(Coin - long.Parse((string)User(g)["Coin"]), 0, 20);
+        Assert.Equal(coin.ToString(), (string)g.User()["Coin"]); // production alone sends nothing
+        g.Until(() => (string)g.User(false)["Coin"] != coin.ToString(), 16); // coin_update 15 s: 301
+        Assert.InRange(Coin - long.Parse((string)g.User()["Coin"]), 0, 20);
     }
 
     [Fact]
@@ -378,7 +357,7 @@ public class BoardTests
     {
         using var g = Board0();
         Put(9, 9);
-        Drag(g, 1, 0); // level 10 opens the match
+        g.Drag(1, 0); // level 10 opens the match
         g.Do("UI_ColumnNewAni.btnClose");
         g.Do("UI_ColumnFunction.btnMidFun1");
         g.Do("UI_Match.btnInMatch");
@@ -386,11 +365,11 @@ public class BoardTests
         Assert.All(Ids, id => Assert.Equal(-1, id)); // the board swapped to the match's (45000)
         g.Do("UI_ColumnBuyBtn.btnBuyLogic");
         Assert.Equal(1, Slot(0).animal_id);
-        Settle(g);
-        var match = Db(g)["Matches"].AsObject().First().Value.AsObject().First().Value;
+        g.Settle();
+        var match = ServerFile(g.DataDir)["Matches"].AsObject().First().Value.AsObject().First().Value;
         Assert.Equal(CurrencySystem.Instance().getCurrencyValueOfProtocol(CurrencyType.Match), (string)match["CoinStr"]); // 1102
         Assert.Contains("\"animal_id\":1,\"p_index\":0", (string)match["PetListJson"]);
-        Assert.Equal(-1, SavedBoard(User(g))[1]); // the default board is left as it was
+        Assert.Equal(-1, SavedBoard(g.User())[1]); // the default board is left as it was
 
         g.Do("UI_ColumnFunction.btnMidFun1"); // back
         Assert.True(StageTempSystem.Instance().isDefaultStage());
@@ -406,10 +385,10 @@ public class BoardTests
         {
             dir = g.DataDir;
             Put(3, 3);
-            Drag(g, 1, 0);
+            g.Drag(1, 0);
             g.Do("UI_ColumnBuyBtn.btnBuyLogic");
             board = Ids;
-            coin = (string)User(g)["Coin"];
+            coin = (string)g.User()["Coin"];
         }
         using (var g = new Game(dir)) // the saved token logs in by itself
         {

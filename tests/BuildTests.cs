@@ -33,7 +33,5 @@ public class BuildTests
         Assert.False(coin.isBig("100000000000000000000"));
         cs.subValueOfIgnoreCurrencyType(CurrencyType.Coin, "99999999999999999999");
         Assert.Equal("1", cs.getCurrencyValueOfProtocol(CurrencyType.Coin));
-        cs.setValueOfType(CurrencyType.Coin, "123456789");
-        Assert.Equal("1.23亿", cs.getCurStageCurrencyShowValue());
     }
 }

@@ -3,42 +3,26 @@
 // the public methods its buttons call.
 using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class CashTests
 {
     static UIManager UI => UIManager.Instance;
-
-    static string LastTip()
-    {
-        var l = Singleton<UI_Tips>.Instance.lst;
-        return l.Count == 0 ? null : l[l.Count - 1].txt.text;
-    }
-
-    /// The player's record as the server stand-in keeps it.
-    static JsonNode ServerUser(Game g) =>
-        JsonNode.Parse(File.ReadAllText(Path.Combine(g.DataDir, "server.json")))["Users"][Singleton<GameServerData>.Instance.gsLoginData.userId];
 
     /// A fresh game logged in as a guest and done loading; first `friends` players join through the
     /// player's invite link (their installs send 1901 with the player's id).
     static Game Ready(int friends = 0)
     {
         var g = new Game();
-        using (var http = new HttpClient())
+        if (friends > 0)
         {
-            JsonNode Post(string path, JsonNode who = null)
+            var me = (string)g.Post("user/guestLogin/" + SystemInfo.deviceUniqueIdentifier)["userId"];
+            for (int i = 0; i < friends; i++)
             {
-                var rq = new HttpRequestMessage(HttpMethod.Post, g.Server.BaseUrl + "/hamsterandroid/" + path);
-                if (who != null) { rq.Headers.Add("userId", (string)who["userId"]); rq.Headers.Add("usertoken", (string)who["token"]); }
-                return JsonNode.Parse(http.Send(rq).Content.ReadAsStringAsync().Result)["data"];
-            }
-            if (friends > 0)
-            {
-                var me = (string)Post("user/guestLogin/" + SystemInfo.deviceUniqueIdentifier)["userId"];
-                for (int i = 0; i < friends; i++) Post("invitation/addinvitation/" + me, Post("user/guestLogin/friend" + i));
+                var friend = g.Post("user/guestLogin/friend" + i);
+                g.Post("invitation/addinvitation/" + me, (string)friend["userId"], (string)friend["token"]);
             }
         }
         g.Until(() => UI.uiLogin.isShow() && Game.ExamineDone());
@@ -63,7 +47,7 @@ public class CashTests
         g.Do("UI_OpenRed.btn_openRed");
         g.Until(() => cs.getCurrencyValueOfInt(CurrencyType.RedPacket) == 100);
         Assert.Equal("恭喜获得1元红包", LastTip());
-        g.Until(() => (int)ServerUser(g)["RedPacket"] == 100);
+        g.Until(() => (int)g.User(false)["RedPacket"] == 100);
         g.Do("UI_OpenRed.btn_closeOfTipsLogic");
         Assert.False(UI.uiOpenRed.isShow());
 
@@ -86,7 +70,7 @@ public class CashTests
         g.Until(() => ui.txt_quickPickupConstant.text.Contains("00ff00"));   // the condition redrawn met
         Assert.True(GameSignManager.Instance.signFlag);
         Assert.False(RedDotVatSystem.GetInstance().getItemOfRedDotKey(7).isShowRedDot());
-        Assert.Equal(1, (int)ServerUser(g)["SignCount"]);
+        Assert.Equal(1, (int)g.User()["SignCount"]);
         g.Do("UI_PickUpCash.btn_ad_sign");                       // signed already: no ad, no request
         g.Seconds(2);
         Assert.Equal(1, GameSignManager.Instance.curSignCount);
@@ -102,7 +86,7 @@ public class CashTests
         Assert.Equal(70, cs.getCurrencyValueOfInt(CurrencyType.RedPacket));
         Assert.Equal("¥0.7元", ui.curRedValue.text);
         Assert.Equal("0.7元", UI.uiTop.txt_selfRedPacket.text);
-        Assert.Equal(70, (int)ServerUser(g)["RedPacket"]);
+        Assert.Equal(70, (int)g.User()["RedPacket"]);
         Assert.False(ui.quickCashList[0].gameObject.activeSelf);  // a first-time tier is gone once taken
 
         var log = ui.ui_log;
@@ -153,7 +137,7 @@ public class CashTests
         g.Do("UI_Share_Red.btn_type0");
         g.Do("UI_Share_Red.btn_ADLuckDraw");
         g.Until(() => ui.ui_reward.gameObject.activeSelf);
-        int minutes = (int)ServerUser(g)["Bonus"] / 12;          // 172.8元 a day is 12 fen a minute
+        int minutes = (int)g.User()["Bonus"] / 12;          // 172.8元 a day is 12 fen a minute
         Assert.Equal(minutes / 10 - 1, ui.selectIndex);          // table 101: sector n pays n*10 minutes
         Assert.Equal("限时分红鼠", ui.ui_reward.txt_aniName.text);
         Assert.InRange(mine.getLastTime(), minutes * 60 - 5, minutes * 60);
@@ -184,7 +168,7 @@ public class CashTests
         g2.Do("UI_PickUpCash.btn_pickUpCash");
         g2.Until(() => LastTip() == "提现成功");
         Assert.Equal(minutes * 12 - 100, mine.self_share_red_value);
-        Assert.Equal(minutes * 12 - 100, (int)ServerUser(g2)["Bonus"]);
+        Assert.Equal(minutes * 12 - 100, (int)g2.User()["Bonus"]);
     }
 
     /// D8: the invitation log lists the friends who joined, ten a page.
@@ -258,7 +242,7 @@ public class CashTests
         Assert.False(ui.pop_panel.activeSelf);
         Assert.Equal("2", ui.today_donation.text);
         Assert.Equal("1", ui.total_danation.text);
-        Assert.Equal(2, (int)ServerUser(g)["Donations"][0]["Num"]);
+        Assert.Equal(2, (int)g.User()["Donations"][0]["Num"]);
         g.Until(() => Singleton<GameThousandFundData>.Instance.userDonationSys.size() == 1);
         g.Do("UI_ThousandFunds.btn_my_donation");
         Assert.Equal("2张", ui.userDanation.list[0].page_num.text);
@@ -287,12 +271,12 @@ public class CashTests
         Assert.Equal("手机碎片X5", ui.reward_text.text);
         Assert.Equal("5/100", ui.exchange_phone_num.text);
         Assert.True(ui.sign_item_select_list[0].activeSelf && !ui.sign_item_select_list[1].activeSelf);
-        Assert.Equal(5, (int)ServerUser(g)["PhonePieces"]);
+        Assert.Equal(5, (int)g.User()["PhonePieces"]);
         g.Do("UI_WinPhone.btn_close_reward_panel");
         g.Do("UI_WinPhone.btn_sign");                            // signed today: no ad, no request
         g.Seconds(2);
         Assert.False(ui.reward_panel.activeSelf);
-        Assert.Equal(1, (int)ServerUser(g)["PhoneSignCount"]);
+        Assert.Equal(1, (int)g.User()["PhoneSignCount"]);
     }
 
     /// D12, D13: beating a big stage's boss earns a draw; the wheel (after an ad) stops on the server's
@@ -317,7 +301,7 @@ public class CashTests
         int index = data.winPhoneTurntableData.index;
         Assert.Equal(index - 1, ui.curTurntabelIndex);
         Assert.Equal(WinPhoneTurntableDicSystem.Instance.getItemOfKey(index).desc, ui.reward_text.text);
-        var u = ServerUser(g);
+        var u = g.User();
         Assert.Equal((int)u["RedPieces"] + "/100", ui.exchange_red_package_num.text);
         Assert.Equal((int)u["PhonePieces"] + "/100", ui.exchange_phone_num.text);
         Assert.Equal("剩余次数：0次", ui.turntable_num_text.text);

@@ -6,7 +6,9 @@ using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
 using System.Reflection;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
 
@@ -90,6 +92,65 @@ public sealed class Game : IDisposable
         var sw = Stopwatch.StartNew();
         while (UnityEngine.Networking.HostMap.InFlight > 0 && sw.ElapsedMilliseconds < 5000) System.Threading.Thread.Sleep(1);
         Boot.Dispose();
+    }
+
+    // ---------------------------------------------------------------- what the tests read and do alike
+
+    public static string UserId => Singleton<GameServerData>.Instance.gsLoginData.userId;
+    public static string Coin => CurrencySystem.Instance().getCurrencyValueOfProtocol(CurrencyType.Coin);
+    public static int Diamonds => CurrencySystem.Instance().getDiamondValue();
+    /// The tips on screen, the newest last.
+    public static string[] Tips() => Singleton<UI_Tips>.Instance.lst.Where(t => t != null).Select(t => t.txt.text).ToArray();
+    public static string LastTip() => Tips().LastOrDefault();
+
+    /// How often the game logged the text.
+    public int LogCount(string text) { lock (Log) return Log.ToString().Split(text).Length - 1; }
+    public bool Logged(string text) => LogCount(text) > 0;
+
+    /// Every request the game queued has gone out and its reply was handled.
+    public static bool Settled()
+    {
+        var net = Singleton<NetManager>.Instance.netManagertLogic;
+        return net.needSend.Count == 0 && net.curSendProtocol == null && net.handleList.Count == 0;
+    }
+    public void Settle() => Until(Settled);
+
+    /// The server stand-in's kept data (its file in the data dir, written after each request).
+    public static JsonNode ServerFile(string dir) => JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "server.json")));
+    /// The player's record on the server, once the queued requests are through (settle: false, as it is now).
+    public JsonNode User(bool settle = true)
+    {
+        if (settle) Settle();
+        return ServerFile(DataDir)["Users"][UserId];
+    }
+
+    /// A request to the server stand-in from another phone, or one it keeps from another day: the reply's data.
+    public JsonNode Post(string path, string userId = null, string token = null)
+    {
+        var rq = new HttpRequestMessage(HttpMethod.Post, Server.BaseUrl + "/hamsterandroid/" + path);
+        if (userId != null) rq.Headers.Add("userId", userId);
+        if (token != null) rq.Headers.Add("usertoken", token);
+        return JsonNode.Parse(http.Send(rq).Content.ReadAsStringAsync().Result)["data"];
+    }
+    static readonly HttpClient http = new HttpClient();
+
+    /// The newbie guide skipped with its close button.
+    public Game SkipGuide()
+    {
+        for (int i = 0; i < 6 && UIManager.Instance.uiGuide != null; i++) Do("UI_Guide.btn_close_all_Guide");
+        return this;
+    }
+
+    /// The host's drag line: slot i is ViewColumnPosition#(i+1), #0 being the board's drag copy.
+    public void Drag(int from, int to) => Do("drag ViewColumnPosition#" + (from + 1) + " ViewColumnPosition#" + (to + 1));
+
+    /// Hears the events of a key as a listener of the game does, keeping the value each carried.
+    public sealed class Heard : GzEventInterface
+    {
+        public readonly List<object> Values = new List<object>();
+        public int count => Values.Count;
+        public Heard(int key) => new GzEventSystem().addEvent(key, this);
+        public void gzEventListener(int key, GzEventParam eventParam = null) => Values.Add(eventParam?.objParam);
     }
 
     /// The game keeps its state in statics: each test starts from them as a fresh process would. Their

@@ -1,67 +1,38 @@
 // Issue "Menus": the screens opened from the main board and their jobs (research, speed-up, turntable,
 // tasks, ranks, match, score shop, handbook, lucky box, settings, diamond popup, click sound).
 using System;
-using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class MenuTests
 {
     const string CF = "UI_ColumnFunction.", RB = "UI_ColumnRightButtons.", Back = "UI_Sub_Back_Btn.btn_BackUI";
 
     /// Logged in as a guest, the newbie guide skipped: the normal main board.
-    static Game Board() => SkipGuide(Game.LoggedIn());
-    static Game SkipGuide(Game g)
-    {
-        for (int i = 0; i < 6 && UI.uiGuide != null; i++) g.Do("UI_Guide.btn_close_all_Guide");
-        return g;
-    }
+    static Game Board() => Game.LoggedIn().SkipGuide();
 
     /// A second start of the phone, after the server kept what `before` sent (another day, another phone).
     static Game Again(Game g, params string[] before)
     {
         string id = UserId, dir = g.DataDir;
-        foreach (var path in before) Post(g, path, id);
+        foreach (var path in before) g.Post(path, id);
         g.Dispose();
         var again = new Game(dir);
         again.UntilLoaded();
-        return SkipGuide(again);
+        return again.SkipGuide();
     }
 
     static void Tap(Game g, params string[] lines) { foreach (var l in lines) g.Do(l); }
     static UIManager UI => UIManager.Instance;
     static ABS_UI Top => UI.getLastUI();
-    static string UserId => Singleton<GameServerData>.Instance.gsLoginData.userId;
-    static int Diamonds => CurrencySystem.Instance().getDiamondValue();
     static int Score => CurrencySystem.Instance().getCurrencyValueOfInt(CurrencyType.Score);
-    static string Coin => CurrencySystem.Instance().getCurrencyValueOfProtocol(CurrencyType.Coin);
-    static string Tip() => Singleton<UI_Tips>.Instance.lst.LastOrDefault()?.txt.text;
     static TurnVarData Turn => Singleton<TurnVarData>.Instance;
     static BattleResearchVarData Research => Singleton<BattleResearchVarData>.Instance;
     static GameTaskVarItem Task(int id) => GameTaskVarManager.Instance().getTaskDaySystem().getItemOfKey(id);
     static string Yesterday => "matchactivity/updateusermatchactivity?matchId=" + DateTime.Now.AddDays(-1).ToString("yyyyMMdd") + "&progress=301";
     static void ReachLevel10() { for (int lv = 2; lv <= 10; lv++) Singleton<GameLogic>.Instance.newLvLogic(lv - 1, lv, lv); }
-
-    /// What the server stand-in keeps for this user (its data file, written after each request),
-    /// once every request that the game queued has been answered.
-    static JsonNode Kept(Game g)
-    {
-        var net = Singleton<NetManager>.Instance.netManagertLogic;
-        g.Until(() => net.needSend.Count == 0 && net.curSendProtocol == null && net.handleList.Count == 0);
-        return JsonNode.Parse(File.ReadAllText(Path.Combine(g.DataDir, "server.json")))["Users"][UserId];
-    }
-
-    /// A request to the server stand-in from another phone, or one the server kept from another day.
-    static void Post(Game g, string path, string userId = null)
-    {
-        using var http = new HttpClient();
-        var req = new HttpRequestMessage(HttpMethod.Post, g.Server.BaseUrl + "/hamsterandroid/" + path);
-        if (userId != null) req.Headers.Add("userId", userId);
-        http.Send(req);
-    }
 
     /// The server's picks (turntable rows) in this order.
     sealed class Picks : System.Random
@@ -133,10 +104,10 @@ public class MenuTests
         Assert.True(row.gameObject.activeSelf && !UI.uiResearchShop.uiItemList[4].gameObject.activeSelf);
         for (int lv = 1; lv <= 4; lv++) g.Do("UI_ResearchShopItem#0.btn_buyLogic");   // 10+20+30+40 diamonds
         Assert.Equal((4, 0, "攻击训练 Lv.4"), (Research.getLv(BuffType.BT_ATTACK), Diamonds, row.title_text.text));
-        var kept = Kept(g);
+        var kept = g.User();
         Assert.Equal((4, 0), ((int)kept["Research"][0], (int)kept["Diamond"]));
         g.Do("UI_ResearchShopItem#1.btn_buyLogic");   // short of diamonds
-        Assert.Equal((Singleton<GameWord>.Instance.DIAMOND_NO_ENOUGH, 0), (Tip(), Research.getLv(BuffType.BT_BLOOD)));
+        Assert.Equal((Singleton<GameWord>.Instance.DIAMOND_NO_ENOUGH, 0), (LastTip(), Research.getLv(BuffType.BT_BLOOD)));
         // level 5 opens after stage 1-3: the row says so and a tap does nothing
         Assert.True(row.btn_gray.activeSelf && !row.btn_up.activeSelf);
         Assert.Equal("通关1-3后解锁", row.txt_btn_gray.text);
@@ -154,8 +125,8 @@ public class MenuTests
         Assert.True(row.btn_ad.activeSelf && !row.btn_up.activeSelf);
         g.Do("UI_ResearchShopItem#4.btn_adLogic");
         g.Until(() => Research.getLv(BuffType.BT_LUCK_COMBO) == 1);
-        var kept = Kept(g);
-        Assert.Equal(("幸运合体 提升至lv.1级", "幸运合体 Lv.1", 100), (Tip(), row.title_text.text, Diamonds));
+        var kept = g.User();
+        Assert.Equal(("幸运合体 提升至lv.1级", "幸运合体 Lv.1", 100), (LastTip(), row.title_text.text, Diamonds));
         Assert.Equal((1, 100), ((int)kept["Research"][4], (int)kept["Diamond"]));
         UI.uiResearchShop.adReward(AD_Param.GetADParam(AD_ShowType.AD_T_QUICK, 4));   // another kind of reward
         Assert.Equal(1, Research.getLv(BuffType.BT_LUCK_COMBO));
@@ -173,10 +144,10 @@ public class MenuTests
             g.Seconds(10);   // the ad's cooldown
             Assert.Equal(n + "/5", UI.uiResearchShop.lookVideoNumTx.text);
         }
-        var kept = Kept(g);
+        var kept = g.User();
         Assert.Equal((5, 100, 5), (kept["Research"].AsArray().Sum(x => (int)x), (int)kept["Diamond"], (int)kept["Day"]["DataMap"][(int)CountType.CT_AD_UP_RESEARCH + ""]));
         g.Do("UI_ResearchShop.lookVideo");
-        Assert.Equal(("已超当日最大次数", 5), (Tip(), Research.varLv.Sum()));
+        Assert.Equal(("已超当日最大次数", 5), (LastTip(), Research.varLv.Sum()));
     }
 
     [Fact]
@@ -194,10 +165,10 @@ public class MenuTests
         g.Do("UI_Quick.btn_diamondGet");   // 100 diamonds: one hour more, level 2
         Assert.True(Diamonds == 0 && quick.quickLv == 2 && quick.surplusQuickTime > 7100);
         g.Do("UI_Quick.btn_diamondGet");   // no diamonds left
-        Assert.Equal(("钻石不足", 2), (Tip(), quick.quickLv));
+        Assert.Equal(("钻石不足", 2), (LastTip(), quick.quickLv));
         g.Do("UI_Quick.btn_adGetLogic");
         g.Until(() => quick.quickLv == 3);
-        var kept = Kept(g);
+        var kept = g.User();
         Assert.Equal((3, 0), ((int)kept["QuickMultiple"], (int)kept["Diamond"]));
         Assert.InRange((long)kept["QuickExpireMs"] - (long)kept["LastActiveMs"], 3 * 3600_000L - 60_000, 3 * 3600_000L);
     }
@@ -224,13 +195,13 @@ public class MenuTests
         var board = ColumnManager.Instance().getDefaultStageColumnSystem();
         Assert.True(wheel.turnReward.reward_ani_node.activeSelf);
         Assert.Equal(2, Enumerable.Range(0, 12).Count(i => board.getColumnItemOfIndex(i).hasAnimal()));   // the first animal and the prize
-        var kept = Kept(g);
+        var kept = g.User();
         Assert.Equal((2, 110, paid), ((int)kept["TurnCount"], (int)kept["Diamond"], (string)kept["Coin"]));
         Spin(g);
         Spin(g);
         Assert.Equal(0, Turn.default_turn_count);
         Tap(g, "UI_TurnReward.btn_okLogic", "UI_Turntable.btnGoLogic");   // no spins left: the tip and the offer of more
-        Assert.Equal("转盘次数已用完", Tip());
+        Assert.Equal("转盘次数已用完", LastTip());
         Assert.True(wheel.ui_add_count_msg.activeSelf);
     }
 
@@ -244,9 +215,9 @@ public class MenuTests
         Assert.Equal("1次", UI.uiTurntable.txt_turn_count.text);
         Spin(g);
         Assert.Equal((100, "0次"), (Score, UI.uiTurntable.txt_turn_count.text));
-        Assert.Equal(100, (int)Kept(g)["Score"]);
+        Assert.Equal(100, (int)g.User()["Score"]);
         Tap(g, "UI_TurnReward.btn_okLogic", "UI_Turntable.btnGoLogic");   // none left: a tip, no offer of more
-        Assert.Equal("转盘次数已用完", Tip());
+        Assert.Equal("转盘次数已用完", LastTip());
         Assert.False(UI.uiTurntable.ui_add_count_msg.activeSelf);
     }
 
@@ -266,10 +237,10 @@ public class MenuTests
             Assert.False(wheel.ui_add_count_msg.activeSelf);
             g.Seconds(10);   // the ad's cooldown
         }
-        var kept = Kept(g);
+        var kept = g.User();
         Assert.Equal(("30次", 30, 5), (wheel.txt_turn_count.text, (int)kept["TurnCount"], (int)kept["Day"]["DataMap"][(int)CountType.CT_AD_ADD_TURN + ""]));
         g.Do("UI_Turntable.btn_addLogic");   // all five used today
-        Assert.Equal("广告增加转盘次数已用完,请明日再试", Tip());
+        Assert.Equal("广告增加转盘次数已用完,请明日再试", LastTip());
         Assert.False(wheel.ui_add_count_msg.activeSelf);
     }
 
@@ -289,7 +260,7 @@ public class MenuTests
         g.Until(() => Turn.cur_turn_buff_count == 2);
         Spin(g);
         Assert.Equal(("20", 130, 1), (UI.uiTurntable.turnReward.txt_reward_currency_value.text, Diamonds, Turn.cur_turn_buff_count));
-        Assert.Equal(130, (int)Kept(g)["Diamond"]);
+        Assert.Equal(130, (int)g.User()["Diamond"]);
         Spin(g);
         g.Do("UI_TurnReward.btn_shareLogic");
         Assert.True(Top is UI_Share_Friend && !UI.uiTurntable.turnReward.gameObject.activeSelf);
@@ -308,7 +279,7 @@ public class MenuTests
         g.Do("UI_Task.btn_closeReward");
         Assert.False(task.ui_reward_node.activeSelf);
         g.Do("UI_TaskItem#8.btn_click");   // claimed already: nothing more
-        var kept = Kept(g);
+        var kept = g.User();
         Assert.Equal((110, 110, 15, 9), (Diamonds, (int)kept["Diamond"], (int)kept["Day"]["Active"], (int)kept["Day"]["TasksReceived"][0]));
         Assert.Equal("转动转盘", task.ui_taskItemList[0].txt_task_title.text);
         g.Do("UI_TaskItem#0.btn_click");
@@ -325,7 +296,7 @@ public class MenuTests
         Assert.True(Task(3).isComplete() && Task(7).isComplete());   // a research level, diamonds spent
         g.Do("UI_ResearchShopItem#0.btn_buyLogic");   // both full: not reported again
         Assert.Equal(1, Task(3).task_cur_progress);
-        var progress = Kept(g)["Day"]["TaskProgress"];
+        var progress = g.User()["Day"]["TaskProgress"];
         Assert.Equal((1, 1, 1), ((int)progress["9"], (int)progress["3"], (int)progress["7"]));
     }
 
@@ -335,7 +306,7 @@ public class MenuTests
         using var g = Board();
         Tap(g, RB + "btnLogic_TaskLogic", "UI_Task.btn_GetActiveReward0");   // no activity yet
         var task = UI.uiTask;
-        Assert.Equal("活跃度不足,完成任务获得活跃度", Tip());
+        Assert.Equal("活跃度不足,完成任务获得活跃度", LastTip());
         Assert.False(task.ui_doubleGetActiveReward.activeSelf);
         Tap(g, "UI_TaskItem#0.btn_click", "UI_TaskItem#2.btn_click", "UI_ResearchShopItem#0.btn_buyLogic", Back);   // login +10, research -10
         Tap(g, "UI_TaskItem#0.btn_click", "UI_TaskItem#0.btn_click");   // research +10, diamonds spent (coins)
@@ -350,7 +321,7 @@ public class MenuTests
         Tap(g, "UI_Task.btn_GetActiveReward1", "UI_Task.btn_doubleGetActiveReward");
         g.Until(() => Diamonds == 160);
         Assert.True(task.img_GetOver[1].activeSelf);
-        var kept = Kept(g);
+        var kept = g.User();
         Assert.Equal((60, 160), ((int)kept["Day"]["ActiveClaimed"], (int)kept["Diamond"]));
     }
 
@@ -359,9 +330,9 @@ public class MenuTests
     {
         using var g = new Game();
         g.Until(() => UI.uiLogin.isShow() && Game.ExamineDone());
-        for (int i = 1; i <= 6; i++) Post(g, "user/guestLogin/other" + i);   // six players before us
-        Post(g, "rank/matchRank/302", "100001");   // today's match: 3-2 and 1-5
-        Post(g, "rank/matchRank/105", "100002");
+        for (int i = 1; i <= 6; i++) g.Post("user/guestLogin/other" + i);   // six players before us
+        g.Post("rank/matchRank/302", "100001");   // today's match: 3-2 and 1-5
+        g.Post("rank/matchRank/105", "100002");
         g.Do("UI_Login.btnLogic_LoginTourist");
         g.UntilLoaded();
         g.Do(RB + "btnLogic_showDefaultRank");
@@ -387,7 +358,7 @@ public class MenuTests
         using var g = Board();
         var board = UI.uiColumnFunction;
         Tap(g, CF + "btnMidFun1", "UI_Match.btnInMatch");   // the top animal is below level 10
-        Assert.Equal(Singleton<GameWord>.Instance.TXT_IN_MATCH_ERROR_OF_NO_LV, Tip());
+        Assert.Equal(Singleton<GameWord>.Instance.TXT_IN_MATCH_ERROR_OF_NO_LV, LastTip());
         Assert.True(StageTempSystem.Instance().isDefaultStage());
         ReachLevel10();
         g.Do("UI_Match.btnInMatch");
@@ -422,7 +393,7 @@ public class MenuTests
         g.Until(() => Diamonds == 200);
         Assert.Equal(500, Score);
         Assert.False(panel.gameObject.activeSelf || UI.uiMatch.img_red.activeSelf);
-        var kept = Kept(g);
+        var kept = g.User();
         Assert.Equal((200, 500), ((int)kept["Diamond"], (int)kept["Score"]));
         g.Do("UI_Match.btn_GetReward");   // claimed already
         Assert.True(panel.go_close.activeSelf && !panel.go_adGet.activeSelf);
@@ -440,8 +411,8 @@ public class MenuTests
         Tap(g, "UI_ScoreShop.btn_GetCoin", "UI_ScoreShop.btn_GetDiamond");
         Assert.Equal((paid, 200, "0"), (Coin, Diamonds, shop.txt_self_score_value.text));
         g.Do("UI_ScoreShop.btn_GetCoin");   // no score left
-        Assert.Equal((Singleton<GameWord>.Instance.SCORE_NO_ENOUGH, paid), (Tip(), Coin));
-        var kept = Kept(g);
+        Assert.Equal((Singleton<GameWord>.Instance.SCORE_NO_ENOUGH, paid), (LastTip(), Coin));
+        var kept = g.User();
         Assert.Equal((0, 200, paid), ((int)kept["Score"], (int)kept["Diamond"], (string)kept["Coin"]));
     }
 
@@ -500,7 +471,7 @@ public class MenuTests
         g.Do("UI_OpenBoxReward.btn_NoGet");   // not taken: kept for later
         Assert.Single(UI.uiList);
         g.Seconds(31);   // saved with the box count every 30 s
-        Kept(g);
+        g.Settle();
         using var again = Again(g);
         Assert.Equal(2, Singleton<GameBoxData>.Instance.getCanGetValue());
         again.Do(RB + "btnLogic_OpenBox");

@@ -7,14 +7,13 @@ using System.Linq;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class StartTests
 {
     static GS_LoginData Login => Singleton<GameServerData>.Instance.gsLoginData;
     static UIManager UI => UIManager.Instance;
     static bool OnLoginScreen() => UI.uiLogin.isShow() && Game.ExamineDone();
-    static string[] Tips() => Singleton<UI_Tips>.Instance.lst.Select(t => t.txt.text).ToArray();
-    static JsonNode ServerFile(string dir) => JsonNode.Parse(File.ReadAllText(Path.Combine(dir, "server.json")));
     static void EditServerFile(string dir, Action<JsonNode> edit)
     {
         var j = ServerFile(dir);
@@ -156,7 +155,7 @@ public class StartTests
         using var g = Game.LoggedIn();
         string id = Login.userId;
         Assert.Equal(LoginType.MOBILE_HISTORY_LOGIN, Login.loginType);
-        Assert.Equal(SystemInfo.deviceUniqueIdentifier, (string)ServerFile(g.DataDir)["Users"][id]["DeviceId"]);
+        Assert.Equal(SystemInfo.deviceUniqueIdentifier, (string)g.User()["DeviceId"]);
         g.Do("UI_Setting.btn_logout");
         g.Do("UI_Login.btnLogic_LoginTourist");
         g.UntilLoaded();
@@ -179,7 +178,7 @@ public class StartTests
         Assert.Equal(LoginType.LT_WX, Login.loginType);
         Assert.Equal("wx_" + SystemInfo.deviceUniqueIdentifier, Login.GetWxCode());
         Assert.True(Login.isBindingWX());
-        Assert.Equal((string)ServerFile(g.DataDir)["Users"][Login.userId]["Token"], Login.token);
+        Assert.Equal((string)g.User()["Token"], Login.token);
     }
 
     [Fact]
@@ -195,7 +194,7 @@ public class StartTests
         g.UntilLoaded();
         Assert.Equal(LoginType.LT_MOBILE, Login.loginType);
         Assert.Equal("phone_" + SystemInfo.deviceUniqueIdentifier, Singleton<GameTempData>.Instance.token);
-        Assert.Equal((string)ServerFile(g.DataDir)["Users"][Login.userId]["Token"], Login.token);
+        Assert.Equal((string)g.User()["Token"], Login.token);
     }
 
     [Fact]
@@ -232,7 +231,7 @@ public class StartTests
     public void A11_LoginSuccessStoresAndSavesTheAccountAndStartsTheGuide()
     {
         using var g = Game.LoggedIn();
-        var user = ServerFile(g.DataDir)["Users"][Login.userId];
+        var user = g.User();
         Assert.Equal((string)user["Token"], Login.token);
         var saved = GS_LoginData.Parse(GzSave.LoadDataOfJson(GameConstant.GetUserJsonSaveKey()));
         Assert.Equal(Login.userId, saved.userId);
@@ -274,8 +273,7 @@ public class StartTests
     {
         using var g = new Game();
         g.Until(OnLoginScreen);
-        var seen = new Recorder();
-        new GzEventSystem().addEvent((int)GameEventKey.LOADING_UI_CHANGE_TXT, seen);   // each state as it is set
+        var seen = new Heard((int)GameEventKey.LOADING_UI_CHANGE_TXT);   // each state as it is set
         var bar = new List<int>();
         g.Do("UI_Login.btnLogic_LoginTourist");
         g.Until(() =>
@@ -284,18 +282,12 @@ public class StartTests
             return !UnityEngine.Object.FindObjectOfType<LoadingLogic>().enabled;
         });
         g.Seconds(2);   // the bar creeps on to the last target
-        var states = seen.Texts.Where(t => Enum.IsDefined(typeof(LoadSta), t)).Select(t => Enum.Parse<LoadSta>(t)).ToList();
+        var states = seen.Values.OfType<string>().Where(t => Enum.IsDefined(typeof(LoadSta), t)).Select(t => Enum.Parse<LoadSta>(t)).ToList();
         Assert.Equal(Enumerable.Range((int)LoadSta.LS_BEGIN, (int)LoadSta.LS_HIDE_LOADING).Select(i => (LoadSta)i), states);
         Assert.True(bar.Zip(bar.Skip(1), (a, b) => a <= b).All(x => x));
         Assert.Equal("100%", UI.uiLoading.txt_progress_value.text);
         Assert.False(UI.uiLoading.mainNode.activeSelf);
         Assert.Equal("13 / 13", UnityEngine.Object.FindObjectOfType<LoadingLogic>().getWaitProtocolListShortMsg());
-    }
-
-    sealed class Recorder : GzEventInterface
-    {
-        public readonly List<string> Texts = new List<string>();
-        public void gzEventListener(int key, GzEventParam eventParam = null) => Texts.Add(eventParam.getParamOfString());
     }
 
     [Fact]

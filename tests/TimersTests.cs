@@ -2,20 +2,13 @@
 // guide, day counters, head images, screen adaptation, request retry, local save, pause and quit.
 using System;
 using System.IO;
-using System.Linq;
-using System.Text.Json.Nodes;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class TimersTests
 {
     static UI_OffLine OffLine => UIManager.Instance.uiOffLine;
-    static string Coin => CurrencySystem.Instance().getCurrencyValueOfProtocol(CurrencyType.Coin);
-    static int Diamonds => CurrencySystem.Instance().getCurrencyValueOfInt(CurrencyType.Diamonds);
-
-    /// The player's data as the server stand-in keeps it (its file is written after each request).
-    static JsonNode ServerUser(Game g) =>
-        JsonNode.Parse(File.ReadAllText(Path.Combine(g.DataDir, "server.json")))["Users"][Singleton<GameServerData>.Instance.gsLoginData.userId];
 
     /// A second start of a phone whose player was last seen `away` ago (the first start logs in as a guest).
     static Game StartAfter(TimeSpan away, Action<Game> firstSession = null)
@@ -35,7 +28,6 @@ public class TimersTests
     }
 
     static NetManagerSubLogic Net => Singleton<NetManager>.Instance.netManagertLogic;
-    static bool Settled() => Net.needSend.Count == 0 && Net.curSendProtocol == null && Net.handleList.Count == 0;
 
     /// The phone goes to the background and comes back `away` later (both clocks moved on by that much).
     static void Resume(Game g, TimeSpan away)
@@ -62,8 +54,8 @@ public class TimersTests
         Assert.True(OffLine.uiReward.gameObject.activeSelf);
         g.Do("UI_OffLineGetReward.btn_close");
         Assert.False(OffLine.isShow());
-        g.Until(Settled);
-        Assert.Equal(Coin, (string)ServerUser(g)["Coin"]);
+        g.Settle();
+        Assert.Equal(Coin, (string)g.User()["Coin"]);
 
         // resume after 2 h: 1305; diamonds double it (5 diamonds, 302 on the server)
         Resume(g, TimeSpan.FromHours(2));
@@ -73,8 +65,7 @@ public class TimersTests
         g.Do("UI_OffLine.btn_DiamondGet");
         Assert.Equal(StringMath.Add(coin, "43200"), Coin);
         Assert.Equal(95, Diamonds);
-        g.Until(Settled);
-        Assert.Equal(95, (int)ServerUser(g)["Diamond"]);
+        Assert.Equal(95, (int)g.User()["Diamond"]);
         g.Do("UI_OffLineGetReward.btn_close");
 
         // resume after 1 h: the ad pays three times
@@ -118,8 +109,7 @@ public class TimersTests
         g.Do("UI_Login.btnLogic_LoginTourist");
         g.UntilLoaded();
         g.Seconds(61);
-        g.Until(Settled);
-        Assert.Equal(1, (int)ServerUser(g)["Day"]["TaskProgress"][((int)TaskSubType.TST_ONLINE).ToString()]);
+        Assert.Equal(1, (int)g.User()["Day"]["TaskProgress"][((int)TaskSubType.TST_ONLINE).ToString()]);
         Assert.Contains("\"onlineTimeSecond\":60", File.ReadAllText(Path.Combine(g.DataDir, "applog.log")));
     }
 
@@ -141,15 +131,6 @@ public class TimersTests
 
     /// Server time (ms since 1970-01-01 08:00, as TimeTools counts it).
     static long Ms(DateTime t) => (t - new DateTime(1970, 1, 1, 8, 0, 0)).Ticks / TimeSpan.TicksPerMillisecond;
-
-    /// Counts the events of a key as a listener of the game hears them.
-    sealed class Heard : GzEventInterface
-    {
-        public int count;
-        readonly GzEventSystem events = new GzEventSystem();
-        public Heard(int key) => events.addEvent(key, this);
-        public void gzEventListener(int key, GzEventParam eventParam = null) => count++;
-    }
 
     [Fact]
     public void AnnouncementsOfRecentWithdrawalsScrollByAndAreAskedForAgainWhenDue()
@@ -195,7 +176,7 @@ public class TimersTests
         Assert.Equal(notice, dialog.txt.text);
         g.Do("UI_PublicDialog.btnLogic");
         Assert.False(dialog.isShow());
-        // later replies (the server told this player already) and a reply that is no JSON at all open nothing
+        // later replies (the server told this player already), key 10's test request's among them, open nothing
         g.Do("UI_ColumnBuyBtn.btnBuyLogic");
         Net.testSend();
         g.Until(Settled);
@@ -221,17 +202,6 @@ public class TimersTests
         Assert.True(fund.gameObject.activeSelf);
     }
 
-    /// Drags the animal of one slot onto another, as the pointer does (press, move the copy, release).
-    static void Drag(Game g, int from, int to)
-    {
-        var board = ViewColumnSystem.Instance();
-        var a = board.getViewColumnItemOfPosition(from);
-        board.setClick(a.selfDragItem);
-        board.dragMoveItem.transform.localPosition = board.getViewColumnItemOfPosition(to).transform.localPosition;
-        board.dragUp(a.selfDragItem);
-        g.Frames(3);
-    }
-
     [Fact]
     public void GuideOnFirstLoginWalksBuyMergeNewAnimalBuyBuyFightThenStartsTheBattle()
     {
@@ -242,9 +212,9 @@ public class TimersTests
         Assert.False(OffLine.isShow());
         g.Do("UI_ColumnBuyBtn.btnBuyLogic");
         Assert.Equal(Guide_Step.S_2_COMBO, guide.curGuideStep);
-        Drag(g, 0, 5);   // onto an empty slot: a move, not the merge the guide waits for
+        g.Drag(0, 0);   // dropped back on its own slot: not the merge the guide waits for
         Assert.Equal(Guide_Step.S_2_COMBO, guide.curGuideStep);
-        Drag(g, 5, 1);
+        g.Drag(0, 1);
         Assert.Equal(Guide_Step.S_3_NEW_ANIMAL, guide.curGuideStep);
         Assert.Equal(2, ColumnManager.Instance().getCurColumnSystem().getColumnItemOfIndex(1).getAnimalLv());
         g.Do("UI_ColumnNewAni.btnClose");
@@ -267,16 +237,14 @@ public class TimersTests
         using (var g = Game.LoggedIn())
         {
             dir = g.DataDir;
-            g.Until(Settled);
-            var map = ServerUser(g)["Day"]["DataMap"];
+            var map = g.User()["Day"]["DataMap"];
             Assert.Equal(3, (int)map["6"]);   // first login of the day: three lucky boxes
             Assert.Equal(1, (int)map["3"]);
             g.Do("GameCountData.addCount 2");
             g.Do("GameCountData.addCount 2");
             g.Do("GameCountData.subCount 6 1");
             SendProtocolLogic.SendProtocol_SetUserCurDayData(42, 5);   // a key this client has no counter for
-            g.Until(Settled);
-            map = ServerUser(g)["Day"]["DataMap"];
+            map = g.User()["Day"]["DataMap"];
             Assert.Equal(2, (int)map["2"]);
             Assert.Equal(2, (int)map["6"]);
         }
@@ -381,7 +349,7 @@ public class TimersTests
         g.Server.Start(port);   // the server is back before the retry goes out
         g.Until(Settled);
         Assert.Equal(1, errors.count);
-        Assert.Equal(1, (int)ServerUser(g)["Day"]["DataMap"]["2"]);
+        Assert.Equal(1, (int)g.User()["Day"]["DataMap"]["2"]);
 
         // the server stays away: the first try and three resends fail, then the request is dropped
         g.Server.Stop();
@@ -390,8 +358,7 @@ public class TimersTests
         Assert.Equal(5, errors.count);
         g.Server.Start(port);
         g.Do("GameCountData.addCount 2");
-        g.Until(Settled);
-        Assert.Equal(3, (int)ServerUser(g)["Day"]["DataMap"]["2"]);
+        Assert.Equal(3, (int)g.User()["Day"]["DataMap"]["2"]);
         Assert.Equal(5, errors.count);
     }
 
@@ -404,7 +371,7 @@ public class TimersTests
             dir = g.DataDir;
             userId = Singleton<GameServerData>.Instance.gsLoginData.userId;
             Assert.Contains(userId, GzSave.LoadDataOfJson(GameConstant.GetUserJsonSaveKey()));
-            g.Do("SaveFile.runSave true");
+            g.Do("SaveFile.runSave true");   // also the test of the SaveFile inspector switches (runSave, runLoad)
             Assert.Equal(Convert.FromBase64String("abcd"), File.ReadAllBytes(Path.Combine(dir, "temp.txt")));
         }
         using (var g = new Game(dir))
