@@ -81,17 +81,6 @@ public sealed class GameBoot : IDisposable
     public static List<MonoBehaviour> Live(Type t) =>
         EngineLoop.Behaviours.Where(b => t.IsInstanceOfType(b)).OrderBy(b => b.order).ToList();
 
-    /// The one instance of a game class that is no component (a static Instance, Instance() or GetInstance() of its type).
-    static object Shared(Type t)
-    {
-        const BindingFlags st = BindingFlags.Public | BindingFlags.Static;
-        if (typeof(Component).IsAssignableFrom(t)) return null;
-        var p = t.GetProperty("Instance", st);
-        if (p != null && p.PropertyType == t) return p.GetValue(null);
-        var m = t.GetMethods(st).FirstOrDefault(x => (x.Name == "Instance" || x.Name == "GetInstance") && x.GetParameters().Length == 0 && x.ReturnType == t);
-        return m?.Invoke(null, null);
-    }
-
     /// Runs one typed line: `Type.method args`, `Type#index.method args`, `Type.field value`,
     /// `Type.field.member value`, `screen`, `drag A B`, `focus false|true` (the app goes to the background
     /// or comes back). Returns what to print.
@@ -126,7 +115,7 @@ public sealed class GameBoot : IDisposable
             if (index >= live.Count) return "no " + typePart + "#" + index + " (" + live.Count + " live)";
             obj = live[index];
         }
-        else obj = (object)live.FirstOrDefault(b => b.isActiveAndEnabled) ?? live.FirstOrDefault() ?? Shared(type);
+        else obj = live.FirstOrDefault(b => b.isActiveAndEnabled) ?? live.FirstOrDefault();
         if (obj == null && (path.Length > 2 || type.GetMember(member, BindingFlags.Public | BindingFlags.Instance).Length > 0)) obj = Create(type);
         // `Type.field.member`: a member of an object that the component holds (as the inspector shows it)
         for (int i = 1; i < path.Length - 1 && obj != null; i++)
@@ -182,13 +171,17 @@ public sealed class GameBoot : IDisposable
         typeof(StringMathTools), typeof(AutoLookAD), typeof(AD_Button),
     };
 
-    /// A component that is not live yet: a singleton through its Instance (the first access creates it,
-    /// as the game's own code does), one of OwnObjects on its own new object, as the scene or a copy of its
-    /// prefab holds it (its string and list fields empty, not null), logging what it holds.
+    /// The instance a line reaches when no component is live: the one instance of a singleton or of a game
+    /// class that is no component, through its static Instance, Instance() or GetInstance() (the first
+    /// access creates it, as the game's own code does); else one of OwnObjects on its own new object, as the
+    /// scene or a copy of its prefab holds it (its string and list fields empty, not null), logging what it holds.
     static object Create(Type type)
     {
-        var instance = type.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy);
-        if (typeof(MonoBehaviour).IsAssignableFrom(type) && instance != null && instance.PropertyType == type) return instance.GetValue(null);
+        const BindingFlags st = BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+        var p = type.GetProperty("Instance", st);
+        if (p != null && p.PropertyType == type) return p.GetValue(null);
+        var m = type.GetMethods(st).FirstOrDefault(x => (x.Name == "Instance" || x.Name == "GetInstance") && x.GetParameters().Length == 0 && x.ReturnType == type);
+        if (m != null) return m.Invoke(null, null);
         if (!OwnObjects.Contains(type)) return null;
         var c = EngineLoop.SceneObject(type.Name, type).GetComponent(type);
         foreach (var f in type.GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.GetValue(c) == null))

@@ -52,9 +52,15 @@ public sealed class Game : IDisposable
     /// One frame; a request on its way is waited for first, as the phone would wait for the network.
     public void Frame()
     {
+        WaitForNetwork();
+        Boot.Step(Dt);
+    }
+
+    /// Waits (real time, at most 5 s) until no request is on its way.
+    static void WaitForNetwork()
+    {
         var sw = Stopwatch.StartNew();
         while (UnityEngine.Networking.HostMap.InFlight > 0 && sw.ElapsedMilliseconds < 5000) System.Threading.Thread.Sleep(1);
-        Boot.Step(Dt);
     }
 
     public void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
@@ -89,8 +95,7 @@ public sealed class Game : IDisposable
     /// Stops the game once its requests are answered, so that no late reply lands in the next game.
     public void Dispose()
     {
-        var sw = Stopwatch.StartNew();
-        while (UnityEngine.Networking.HostMap.InFlight > 0 && sw.ElapsedMilliseconds < 5000) System.Threading.Thread.Sleep(1);
+        WaitForNetwork();
         Boot.Dispose();
     }
 

@@ -57,19 +57,22 @@ namespace GameServer
 
         static int Seconds(long ms) => (int)Math.Clamp(ms / 1000, 0, int.MaxValue);
 
+        /// <summary>The user that an index (device, WeChat code, phone) knows by key; a new one, entered there
+        /// by `enter`, when it knows none.</summary>
+        UserData UserOf(System.Collections.Generic.Dictionary<string, string> index, string key, Action<UserData> enter)
+        {
+            if (index.TryGetValue(key, out string id) && data.Users.TryGetValue(id, out var known)) return known;
+            var nu = NewUser();
+            enter(nu);
+            return nu;
+        }
+
         // 3 user/guestLogin/<deviceUniqueIdentifier>
         JsonNode GuestLogin(Req r)
         {
             string device = Arg(r, 0);
             if (string.IsNullOrEmpty(device)) return Env(null, 1, "设备号为空");
-            if (!data.Devices.TryGetValue(device, out string id) || !data.Users.ContainsKey(id))
-            {
-                var nu = NewUser();
-                nu.DeviceId = device;
-                data.Devices[device] = nu.Id;
-                id = nu.Id;
-            }
-            return LoginReply(data.Users[id]);
+            return LoginReply(UserOf(data.Devices, device, nu => { nu.DeviceId = device; data.Devices[device] = nu.Id; }));
         }
 
         // 2 user/wxLogin/<code>: the same code is the same WeChat account.
@@ -77,13 +80,7 @@ namespace GameServer
         {
             string code = Arg(r, 0);
             if (string.IsNullOrEmpty(code)) return Env(null, 1, "微信授权码为空");
-            if (!data.WeChats.TryGetValue(code, out string id) || !data.Users.ContainsKey(id))
-            {
-                var nu = NewUser();
-                BindWeChat(nu, code);
-                id = nu.Id;
-            }
-            return LoginReply(data.Users[id]);
+            return LoginReply(UserOf(data.WeChats, code, nu => BindWeChat(nu, code)));
         }
 
         // 8 user/register?operatorvalue=..&opToken=..&token=.. (raw SDK values): the phone is known by its token.
@@ -93,14 +90,7 @@ namespace GameServer
             foreach (var name in new[] { "token", "opToken", "operatorvalue" })
                 if (key == null && r.Query.TryGetValue(name, out string v) && v.Length > 0 && v != "null") key = v;
             if (key == null) return Env(null, 1, "手机号验证失败");
-            if (!data.Phones.TryGetValue(key, out string id) || !data.Users.ContainsKey(id))
-            {
-                var nu = NewUser();
-                nu.PhoneKey = key;
-                data.Phones[key] = nu.Id;
-                id = nu.Id;
-            }
-            return LoginReply(data.Users[id]);
+            return LoginReply(UserOf(data.Phones, key, nu => { nu.PhoneKey = key; data.Phones[key] = nu.Id; }));
         }
 
         // 7 user/tokenLogin (headers userId, usertoken): an unknown token is a failed login.

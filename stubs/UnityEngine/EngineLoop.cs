@@ -423,7 +423,9 @@ namespace UnityEngine
     /// file (Resources/scene.txt, one `Type.field count` or `Type.field name name...` a line) gives them;
     /// `Type.field.localPosition x y` places a field's object where the scene's layout has it. The scene
     /// file also wires a field to what a field of the scene's one Other holds (`Type.field =
-    /// Other.field`) and gives the RawImages of a field a picture of a size (`Type.field.texture WxH`).
+    /// Other.field`), gives the RawImages of a field a picture of a size (`Type.field.texture WxH`), sets
+    /// an enum field on the object of that name (`Type.field@object VALUE`) and puts a field's object at a
+    /// path under its owner (`Type.field parent/name`).
     static class SceneFill
     {
         const int MaxDepth = 12;
