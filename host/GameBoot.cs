@@ -117,13 +117,15 @@ public sealed class GameBoot : IDisposable
         }
         else obj = live.FirstOrDefault(b => b.isActiveAndEnabled) ?? live.FirstOrDefault();
         if (obj == null && (path.Length > 2 || type.GetMember(member, BindingFlags.Public | BindingFlags.Instance).Length > 0)) obj = Create(type);
-        // `Type.field.member`: a member of an object that the component holds (as the inspector shows it)
+        // `Type.field.member`: a member of an object that the component holds (as the inspector shows it), or of
+        // one of its properties (`Type.transform.localScale`)
         for (int i = 1; i < path.Length - 1 && obj != null; i++)
         {
             var holder = obj.GetType().GetField(path[i], BindingFlags.Public | BindingFlags.Instance);
-            if (holder == null) return "unknown member: " + typePart + "." + path[i];
-            obj = holder.GetValue(obj);
-            type = obj?.GetType() ?? holder.FieldType;
+            var held = holder == null ? obj.GetType().GetProperty(path[i], BindingFlags.Public | BindingFlags.Instance) : null;
+            if (holder == null && held == null) return "unknown member: " + typePart + "." + path[i];
+            obj = holder != null ? holder.GetValue(obj) : held.GetValue(obj);
+            type = obj?.GetType() ?? holder?.FieldType ?? held.PropertyType;
         }
 
         const BindingFlags all = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
@@ -163,12 +165,13 @@ public sealed class GameBoot : IDisposable
     }
 
     /// Components that nothing in the code makes: the developers' test components (inspector switches),
-    /// which the scene holds on objects of their own, and those that only prefabs hold (AutoLookAD, AD_Button).
+    /// which the scene holds on objects of their own, and those that only the scene or prefabs hold (AutoLookAD,
+    /// AD_Button, the tablet scale SYRODOR_IPAD_Scale, AutoScale).
     public static readonly Type[] OwnObjects =
     {
         typeof(TestProtocol), typeof(TestRankProtocol), typeof(TestAD), typeof(TestAnimal), typeof(TestShopVar), typeof(TestJson),
         typeof(TestTime), typeof(TestMatchTime), typeof(TestDestroy), typeof(TestGzSound), typeof(Test_GzEvent), typeof(TesgGzLogic),
-        typeof(StringMathTools), typeof(AutoLookAD), typeof(AD_Button),
+        typeof(StringMathTools), typeof(AutoLookAD), typeof(AD_Button), typeof(SYRODOR_IPAD_Scale), typeof(AutoScale),
     };
 
     /// The instance a line reaches when no component is live: the one instance of a singleton or of a game

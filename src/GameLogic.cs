@@ -261,6 +261,7 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
     {
         item.prepareComboEffect();
         item.cpi.upLvLogic(true, -1);
+        GameLogic.UpdateProtocolOfAnimalColumnData();
     }
 
     public static void ComboSaveOld(ViewColumnPosition item, int animalID)
@@ -269,6 +270,7 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
         // fires.
         item.cpi.setAnimalID(animalID);
         GzEventManager.Instance().triggerEvent(21000, null);
+        GameLogic.UpdateProtocolOfAnimalColumnData();
     }
 
     /// <summary>

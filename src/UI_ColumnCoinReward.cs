@@ -42,6 +42,7 @@ public class UI_ColumnCoinReward : MonoBehaviour {
 	public void addCoinOfColumnBox() {
 		ViewColumnPosition columnItem = ViewColumnSystem.Instance().getViewColumnItemOfPosition(param);
 		columnItem.cpi.clearBox();
+		GameLogic.UpdateProtocolOfAnimalColumnData();
 		columnItem.hideBoxNode();
 		ViewColumnSystem.Instance().playBoxEffectLogic(param, addCoinValue);
 	}

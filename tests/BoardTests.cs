@@ -219,6 +219,18 @@ public class BoardTests
     }
 
     [Fact]
+    public void TheServersLotteryPetIsAlwaysOneTheWheelHolds()
+    {
+        using var g = Board0();
+        for (int i = 0; i < 60; i++)
+        {
+            Singleton<GameTempData>.Instance.getLvUpPetID(true); // 202
+            g.Settle();
+            Assert.InRange(Singleton<GameTempData>.Instance.getLvUpPetID(false), 38, 46);
+        }
+    }
+
+    [Fact]
     public void LuckyMergeOfferAddsALevelForAnAdOrCloses()
     {
         using var g = Board0();
@@ -316,6 +328,49 @@ public class BoardTests
         Assert.False(Slot(1).hasBox());
         g.Until(() => Coin >= coin + 19200);
         Assert.InRange(Coin - coin - 19200, 0, 320);
+    }
+
+    [Fact]
+    public void AdRewardsOnTheBoardReachTheServerAndAClaimedBoxStaysGone()
+    {
+        string dir;
+        using (var g = Board0())
+        {
+            dir = g.DataDir;
+            GzTest.TEST_FORCE_COMBO_DOUBLE_UP_LV = true;
+            Put(8, 8);
+            g.Drag(1, 0);
+            g.Do("UI_ColumnDoubleLv.btn_AD_Get");
+            g.Until(() => Slot(0).animal_id == 10);
+            Assert.Equal(10, SavedBoard(g.User())[0]);                  // lucky merge
+            GzTest.TEST_FORCE_COMBO_DOUBLE_UP_LV = false;
+            GzTest.TEST_FORCE_COMBO_SAVE_OLD = true;
+            Put(9, 9);
+            g.Drag(2, 1);
+            g.Do("UI_ColumnSaveOld.btn_ADGet");
+            g.Until(() => Slot(2).animal_id == 9);
+            Assert.Equal(new[] { 10, 10, 9 }, SavedBoard(g.User()).Take(3)); // keep-original
+            GzTest.TEST_FORCE_COMBO_SAVE_OLD = false;
+            GzTest.TEST_FORCE_COMBO_CREATE_EGG = true;
+            Put(13, 13);
+            g.Drag(4, 3);
+            g.Do("EggEffectAni#4.btnClick");
+            g.Do("UI_ColumnEggGet.btn_ADGet");
+            g.Until(() => Slot(4).animal_id == 10);
+            Assert.Equal(10, SavedBoard(g.User())[4]);                  // egg hatched
+            Singleton<GameLogic>.Instance.addBoxLogic(true);
+            Assert.True(Slot(5).hasBox());
+            g.Do("ViewColumnPosition#6.clickBoxLogic");
+            g.Until(() => Board.ui_getCoinReward.gameObject.activeSelf);
+            g.Do("UI_ColumnCoinReward.btn_OK");
+            Assert.DoesNotContain("\"isColumnBox\":true", (string)g.User()["ColumnJson"]);
+        }
+        using (var g = new Game(dir))
+        {
+            g.UntilLoaded();
+            g.Frames(3);
+            Assert.False(Slot(5).hasBox());
+        }
     }
 
     [Fact]

@@ -117,6 +117,18 @@ public class MenuTests
     }
 
     [Fact]
+    public void AnAdPaysForItsOwnRewardOnly_ResearchBoughtAfterItIsCharged()
+    {
+        using var g = Board();
+        g.Until(() => AndroidGameManager.canShowVideo(false));
+        g.Do("UI_Quick.btn_adGetLogic");   // a speed-up by ad (1601)
+        g.Until(() => Singleton<GameADCount>.Instance.allADCount == 1);
+        Tap(g, CF + "btnBottomFun2", "UI_ResearchShop.changeTableType", "UI_ResearchShopItem#0.btn_buyLogic", "UI_ResearchShopItem#0.btn_buyLogic");
+        Assert.Equal((2, 70), (Research.getLv(BuffType.BT_ATTACK), Diamonds));
+        Assert.Equal(70, (int)g.User()["Diamond"]);
+    }
+
+    [Fact]
     public void CoinResearchLevelsUpByAnAdForFree()
     {
         using var g = Board();

@@ -147,22 +147,21 @@ public class TimersTests
         g.Until(() => ui.bg.activeSelf);
         Assert.Equal("恭喜小明成功提现", ui.txt_content.text);
         Assert.Equal(2, AnnounceSystem.Instance.size());
-        g.Until(() => ui.txt_content.text == "恭喜小红成功提现", 30);
-        g.Until(() => !ui.bg.activeSelf, 30);
-        Assert.False(ui.isShow);
+        g.Seconds(2);   // scrolling at the prefab's speed (7 s an item here): still on screen
+        Assert.Equal(("恭喜小明成功提现", true), (ui.txt_content.text, ui.bg.activeSelf));
+        g.Until(() => ui.txt_content.text == "恭喜小红成功提现", 8);
         Assert.Equal(1, lists.count);
 
         // the newest was made more than 300 s ago by the phone's clock: the next 10-second check asks again
-        g.Seconds(11);
-        Assert.Equal(2, lists.count);
+        g.Until(() => lists.count == 2, 11);
 
-        // once they are older than 300 s on the server too, the list comes back empty and the asking stops
+        // once they are older than 300 s on the server too, the list comes back empty, the asking stops and
+        // the bar hides once the item on it has gone by
         g.Server.Clock = () => DateTime.Now;
         g.Seconds(11);
-        Assert.Equal(2, lists.count);
-        Assert.Equal(0, AnnounceSystem.Instance.size());
-        Assert.Equal(-1L, AnnounceSystem.Instance.server_next_get_time);
-        Assert.False(ui.bg.activeSelf);
+        Assert.Equal((2, 0, -1L), (lists.count, AnnounceSystem.Instance.size(), AnnounceSystem.Instance.server_next_get_time));
+        g.Until(() => !ui.bg.activeSelf, 8);
+        Assert.False(ui.isShow);
     }
 
     [Fact]
@@ -320,15 +319,13 @@ public class TimersTests
             var map = SingletonMono<ViewBattleManager>.Instance.uiMap;
             Assert.Equal(1.777f / (2340 / 1080f), map.transform.parent.parent.GetComponent<UGUI_Anchor>().world_scale, 4);
             Assert.Equal(1 / (1.777f / (2340 / 1080f)), map.transform.localScale.y, 4);
-            var panel = new GameObject("panel").AddComponent<SYRODOR_IPAD_Scale>();   // not a tablet: left as it is
-            g.Frames(2);
-            Assert.Equal(Vector3.one, panel.transform.localScale);
+            g.Do("SYRODOR_IPAD_Scale.isIpad");   // the scene's tablet scale, made as the scene holds it; not a tablet: left as it is
+            Assert.Equal("SYRODOR_IPAD_Scale.transform.localScale = (1.0, 1.0, 1.0)", g.Do("SYRODOR_IPAD_Scale.transform.localScale"));
         }
         using (var g = new Game(beforeStart: () => { Screen.width = 1536; Screen.height = 2048; }))   // a tablet's 3:4
         {
-            var panel = new GameObject("panel").AddComponent<SYRODOR_IPAD_Scale>();
-            g.Frames(2);
-            Assert.Equal(new Vector3(0.8f, 0.8f, 1), panel.transform.localScale);
+            g.Do("SYRODOR_IPAD_Scale.isIpad");
+            Assert.Equal("SYRODOR_IPAD_Scale.transform.localScale = (0.8, 0.8, 1.0)", g.Do("SYRODOR_IPAD_Scale.transform.localScale"));
         }
     }
 

@@ -179,8 +179,9 @@ public class ToolsTests
     public void TestGzSoundPlaysTheBackgroundMusic()
     {
         using var g = Game.LoggedIn();
+        g.Do("TestGzSound.test_initData 1");   // registers the music's key (8)
         g.Do("TestGzSound.test_playBack 1");
-        Assert.True(g.Logged("(audio) play 'back'"));
+        Assert.True(g.Logged("(audio) play once 'back'"));   // not the start-up music's "(audio) play 'back' (loop)"
     }
 
     [Fact]

@@ -175,7 +175,7 @@ namespace GameServer
         public List<Order> Orders = new List<Order>();
 
         public string AdTransId;
-        public long AdMs;          // the last ad watched (1401/0): a research level right after it is its reward (501)
+        public int AdReward;       // an ad watched (1401/0) whose reward has not come: 2 before its own coins, 1 after; a 501 then is that reward
         public string NoticeSeen;     // the broadcast (Settings.Notice) this user was last shown
     }
 

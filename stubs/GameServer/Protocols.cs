@@ -91,6 +91,10 @@ namespace GameServer
             var u = Auth(r);
             if (u == null) return Env(null, -8, "token无效,请重新登录");
             JsonNode env = handler(r, u);
+            // An ad (1401/0) pays for the one reward request after it; its id (1406), its task (601) and its own
+            // coins (the first 301, or 1102 in a match) come between.
+            if (path == "usercoin/updateusercoin" || path == "matchactivity/updateusermatchactivity") u.AdReward = u.AdReward == 2 ? 1 : 0;
+            else if (path != "ad/updateAdTransId" && path != "usertask/updateusertask" && !(path == "ad/addCount" && ArgInt(r, 0) == 0)) u.AdReward = 0;
             u.LastActiveMs = NowMs;
             string notice = data.Settings.Notice;
             if (!string.IsNullOrEmpty(notice) && u.NoticeSeen != notice && (string)env["msg"] == "")
@@ -174,12 +178,9 @@ namespace GameServer
             try { return JsonNode.Parse(s) is JsonObject; } catch (Exception) { return false; }
         }
 
-        // 202: the next special animal of a level-37 merge: a row of level 38 in the animal table.
-        int NextPet()
-        {
-            var pets = tables.Rows("tb_z_animal_constant").Where(row => Tables.Int(row, 3) == 38).Select(row => Tables.Int(row, 1)).ToList();
-            return pets.Count == 0 ? 39 : pets[Random.Next(pets.Count)];  // 39: the client's own default (GameTempData)
-        }
+        // 202: the next special animal of a level-37 merge: one of the ids 38-46 that the client's lottery
+        // wheel holds (UI_ComboTopTurntable).
+        int NextPet() => Random.Next(38, 47);
 
         // 800 usershop/buypet/<animalId>: the animal's diamond price (table column 7).
         JsonNode BuyPet(Req r, UserData u)
@@ -295,10 +296,9 @@ namespace GameServer
             int max = levels.Count == 0 ? int.MaxValue : levels.Max(x => Tables.Int(x, 0));
             if (u.Research[i] >= max) return Env(null, 1, "已满级");
             var level = levels.FirstOrDefault(x => Tables.Int(x, 0) == u.Research[i] + 1);
-            int cost = level == null || NowMs - u.AdMs < 30000 ? 0 : Tables.Int(level, 1);
+            int cost = level == null || u.AdReward > 0 ? 0 : Tables.Int(level, 1);
             if (u.Diamond < cost) return Env(null, 1, "钻石不足");
             u.Diamond -= cost;
-            u.AdMs = 0;
             u.Research[i]++;
             return Env(null);
         }
@@ -681,7 +681,7 @@ namespace GameServer
                 u.TurnCount += data.Settings.TurnsPerAd;
             }
             else u.Day.AdCount++;
-            if (type == 0) u.AdMs = NowMs;
+            if (type == 0) u.AdReward = 2;
             u.Day.AdTypes.TryGetValue(key, out int n);
             u.Day.AdTypes[key] = n + 1;
             return Env(new JsonObject { ["adCount"] = u.Day.AdCount, ["type"] = type, ["typeCount"] = n + 1 });

@@ -424,8 +424,8 @@ namespace UnityEngine
     /// `Type.field.localPosition x y` places a field's object where the scene's layout has it. The scene
     /// file also wires a field to what a field of the scene's one Other holds (`Type.field =
     /// Other.field`), gives the RawImages of a field a picture of a size (`Type.field.texture WxH`), sets
-    /// an enum field on the object of that name (`Type.field@object VALUE`) and puts a field's object at a
-    /// path under its owner (`Type.field parent/name`).
+    /// an enum field on the object of that name (`Type.field@object VALUE`), gives a number field the prefab's
+    /// value (`Type.field = VALUE`) and puts a field's object at a path under its owner (`Type.field parent/name`).
     static class SceneFill
     {
         const int MaxDepth = 12;
@@ -476,6 +476,8 @@ namespace UnityEngine
                     var cur = f.GetValue(c);
                     if (ft.IsEnum && ContentOf(t, f.Name + "@" + c.gameObject.name) is { Length: 1 } value)
                         f.SetValue(c, Enum.Parse(ft, value[0]));
+                    else if (ft.IsPrimitive && ContentOf(t, f.Name) is { Length: 2 } set && set[0] == "=")
+                        f.SetValue(c, Convert.ChangeType(set[1], ft, System.Globalization.CultureInfo.InvariantCulture));
                     else if (ft.IsArray && IsSceneType(ft.GetElementType()))
                     {
                         var arr = cur as Array;
