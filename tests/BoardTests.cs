@@ -337,6 +337,7 @@ public class BoardTests
         using (var g = Board0())
         {
             dir = g.DataDir;
+            Singleton<ColumnBoxLogic>.Instance.saveTime = System.DateTime.MaxValue.Ticks; // the box timer held off: one box, put below
             GzTest.TEST_FORCE_COMBO_DOUBLE_UP_LV = true;
             Put(8, 8);
             g.Drag(1, 0);
