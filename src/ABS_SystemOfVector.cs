@@ -56,9 +56,8 @@ public abstract class ABS_SystemOfVector  : ABS_SystemOfGroup{
         if (data is ABS_OrderByItem) {
             bool isAdd = false;
             for (int i = 0; i < datas.Count; i++) {
-                // Every stored item is cast here, so this path expects the list to hold only
-                // orderable items.
-                if (((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex()) {
+                // Only stored orderable items are compared; other stored items are passed over.
+                if (datas[i] is ABS_OrderByItem && ((ABS_OrderByItem)datas[i]).getIndex() > ((ABS_OrderByItem)data).getIndex()) {
                     datas.Insert(i, data);
                     isAdd = true;
                     break;
@@ -120,14 +119,14 @@ public abstract class ABS_SystemOfVector  : ABS_SystemOfGroup{
     }
 
     /// <summary>
-    /// The returned item is found by getItemOfKey. The loop then removes one element with that key,
+    /// The returned item is found by getItemOfKey. The loop then removes that same item,
     /// scanning from the end. If no key matches, nothing changes and the method returns null.
     /// </summary>
     protected ABS_SystemItemData removeOfKeyLogic(string key) {
 		ABS_SystemItemData itemData = getItemOfKey(key);
 
 		for (int i = datas.Count - 1; i >= 0; i--) {
-			if (datas[i].getKey().Equals(key)) {
+			if (object.ReferenceEquals(datas[i], itemData)) {
 				datas.RemoveAt(i);
                 break;
 			}
@@ -165,6 +164,7 @@ public abstract class ABS_SystemOfVector  : ABS_SystemOfGroup{
             string k = item.getKey();
             if (k == null) {
                 UnityEngine.Debug.LogError(item.getMessage()+":key = null");
+                continue;
             }
             if (k.Equals(key)) {
                 return datas[i];
