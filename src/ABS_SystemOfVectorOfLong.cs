@@ -76,7 +76,7 @@ public abstract class ABS_SystemOfVectorOfLong : ABS_SystemOfGroupOfLong
             bool hasAdd = false;
             for (int i = 0; i < datas.Count; i++)
             {
-                if (((ABS_OrderByItem)(object)(datas[i])).getIndex() > ((ABS_OrderByItem)(object)(data)).getIndex())
+                if (datas[i] is ABS_OrderByItem && ((ABS_OrderByItem)(object)(datas[i])).getIndex() > ((ABS_OrderByItem)(object)(data)).getIndex())
                 {
                     datas.Insert(i, data);
                     hasAdd = true;
@@ -144,6 +144,7 @@ public abstract class ABS_SystemOfVectorOfLong : ABS_SystemOfGroupOfLong
         {
             if (datas[i].getKey() == key)
             {
+                t = datas[i];
                 datas.RemoveAt(i);
                 break;
             }
