@@ -167,7 +167,7 @@ public abstract class ABS_SystemOfVectorOfLongT<T> : ABS_BaseSystemOfGroup
     protected T removeOfKeyLogic(long key)
     {
         T t = getItemOfKey(key);
-        for (int i = datas.Count - 1; i >= 0; i--)
+        for (int i = 0; i < datas.Count; i++)
         {
             if (((ABS_SystemItemDataOfLong)(object)datas[i]).getKey() == key)
             {
