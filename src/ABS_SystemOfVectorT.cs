@@ -137,7 +137,7 @@ public abstract class ABS_SystemOfVectorT<T> : ABS_BaseSystemOfGroup
     protected T removeOfKeyLogic(string key)
     {
         T t = getItemOfKey(key);
-        for (int i = datas.Count - 1; i >= 0; i--)
+        for (int i = 0; i < datas.Count; i++)
         {
             if (((ABS_SystemItemData)(object)datas[i]).getKey() == key)
             {
