@@ -118,7 +118,7 @@ public class ABS_UIManager : MonoBehaviour
         }
         else
         {
-            Tips.ShowTips("关闭UI时不正常 last " + lastUI.GetType() + ": close ui" + ui.GetType(), 0);
+            Tips.ShowTips("关闭UI时不正常 last " + lastUI?.GetType() + ": close ui" + ui.GetType(), 0);
             for (int i = 0; i < uiList.Count; i++)
             {
                 Debug.LogError("第" + i + "个UI是" + uiList[i].GetType());
