@@ -16,7 +16,7 @@ public class AD_Button : MonoBehaviour
 			if (btn == null)
 				btn = noAdGo.AddComponent<Button>();
 			Button btnClick = GetComponent<Button>();
-			if (btn.onClick == null)
+			if (btn.onClick.GetPersistentEventCount() == 0)
 				btn.onClick = btnClick.onClick;
 		}
 		else

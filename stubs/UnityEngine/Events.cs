@@ -18,6 +18,9 @@ namespace UnityEngine.Events
             if (call != null) calls.Add(call);
         }
 
+        /// Listeners set in a scene or prefab are persistent; here every listener is added by code, so there are none.
+        public int GetPersistentEventCount() => 0;
+
 
 
         /// Calls every listener; one added or removed by a listener takes effect from the next Invoke.
