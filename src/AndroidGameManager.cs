@@ -81,10 +81,10 @@ public class AndroidGameManager : Singleton<AndroidGameManager>
     public static bool showVideo(bool isNeedPd)
     {
         Debug.LogError("调用播放奖励视频1111111111111");
-        ShowToponVideo(isNeedPd);
+        bool isShown = ShowToponVideo(isNeedPd);
         Debug.LogError("调用播放奖励视频22222222");
 
-        return true;
+        return isShown;
     }
 
     // 展示信息流广告
@@ -546,7 +546,10 @@ public class ATCallbackListener : ATRewardedVideoListener
     {
         Debug.LogError("ToPonVideo=Developer onRewardedVideoAdPlayClosed------isReward:" + isReward + unitId);
         //视频完成的奖励逻辑
-        AndroidGameManager.VideoComplete();
+        if (isReward)
+        {
+            AndroidGameManager.VideoComplete();
+        }
         //直接进行重新加载逻辑
         //最后加载视频
         if (unitId == AndroidGameManager.GetToponADRewardId(true))
