@@ -360,8 +360,9 @@ public class AniEvent : MonoBehaviour
         // A missing clip plays nothing and schedules no callback.
         if (!has)
         {
-            Debug.LogError("动画控制器中不存在" + name + "的动作,请检查 role" + viewRoleAni.viewBattleRole.getRoleID());
-            UI_Tips.ShowDebugTips("动画控制器中不存在" + name + "的动作,请检查 role" + viewRoleAni.viewBattleRole.getRoleID());
+            string roleId = (viewRoleAni != null && viewRoleAni.viewBattleRole != null) ? viewRoleAni.viewBattleRole.getRoleID().ToString() : "";
+            Debug.LogError("动画控制器中不存在" + name + "的动作,请检查 role" + roleId);
+            UI_Tips.ShowDebugTips("动画控制器中不存在" + name + "的动作,请检查 role" + roleId);
         }
     }
 
@@ -391,7 +392,7 @@ public class AniEvent : MonoBehaviour
         }
         else if (curAniType == AniType.showInBattleEffect)
         {
-            ani.Play((int)aniName[0]);
+            ani.Play(aniName);
             // The in-battle effect hides its object once it is done.
             gameObject.SetActive(false);
         }

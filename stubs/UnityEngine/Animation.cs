@@ -17,7 +17,6 @@ namespace UnityEngine
         public float speed { get; set; } = 1f;
 
         public void Play(string stateName) => Play(stateName, -1, 0f);
-        public void Play(int stateNameHash) => Play("#" + stateNameHash, -1, 0f);
         public void Play(string stateName, int layer, float normalizedTime)
         {
             state = stateName;
