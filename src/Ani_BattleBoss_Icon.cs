@@ -92,6 +92,10 @@ public class Ani_BattleBoss_Icon : MonoBehaviour
 
 
 
+        if (sq != null)
+        {
+            sq.Kill(false);
+        }
         sq = GzDoTween.GetSequence();
         playAni2();
     }
@@ -171,7 +175,7 @@ public class Ani_BattleBoss_Icon : MonoBehaviour
 
         }
         sq2 = GzDoTween.GetSequence();
-        targetGO.transform.localScale = Vector3.one;
+        target2GO.transform.localScale = Vector3.one;
 
         sq2.Append(
         target2GO.GetComponent<Image>().DOColor(startC, 0.01f) 
