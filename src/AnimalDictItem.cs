@@ -41,6 +41,7 @@ public class AnimalDictItem : ABS_SystemItemDataOfLong
 
         temp_produce_coin_count = produce_coin_count;
         temp_produce_coin_sec = produce_coin_sec;
+        buff_produce_lv = -1;
     }
 
     
