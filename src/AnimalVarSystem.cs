@@ -164,6 +164,7 @@ public class AnimalVarSystem : ABS_SystemOfVectorOfLongT<AnimalVarItem>, ABS_Sys
         {
             AnimalVarItem new_avi = avs.getItemOfIndex(i);
             AnimalVarItem old_avi = getItemOfKey(new_avi.getKey());
+            if (old_avi == null) continue;
             old_avi.buyCount = new_avi.buyCount;
             old_avi.curBuyGameCoin = new_avi.curBuyGameCoin;
 
