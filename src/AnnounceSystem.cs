@@ -77,7 +77,7 @@ public class AnnounceSystem : ABS_SystemOfVectorOfLongT<AnnounceItem>
         for (int i = 0; i < this.size(); i++)
         {
             AnnounceItem itemOfIndex = this.getItemOfIndex(i);
-            num = UnityEngine.Mathf.Abs((int)(itemOfIndex.createtime - this.server_now_time));
+            num = Math.Abs(itemOfIndex.createtime - this.server_now_time);
             if (num2 == -1L || num2 > num)
             {
                 num2 = num;
