@@ -42,6 +42,10 @@ public class  BattleParam
     /// </summary>
     int isCritRate;
     /// <summary>
+    /// 暴击倍数
+    /// </summary>
+    int critMultiple = 2;
+    /// <summary>
     /// 是否释放技能
     /// </summary>
     public bool useSkill;
@@ -133,6 +137,7 @@ public class  BattleParam
         skill_damage = _skill_damage;
         useSkillRate = _useSkillRate;
         isCritRate = _isCritRate;
+        critMultiple = critValue;
         sementsCount = _sementsCount;
     }
     /// <summary>
@@ -190,7 +195,7 @@ public class  BattleParam
         // 600 with the boost as well.
         if (isCrit)
         {
-            attackValue = StringMath.Multiply(attackValue, critValue);
+            attackValue = StringMath.Multiply(attackValue, critMultiple.ToString());
         }
         if (hasBuffStrengthen)
         {
