@@ -8,6 +8,7 @@
  */
 using UnityEngine;
 using System.IO;
+using System.Collections;
 
 public class CameraUtil : MonoBehaviour
 {
@@ -80,12 +81,18 @@ public class CameraUtil : MonoBehaviour
                 screenCapture();
                 break;
             case 1:
-                ReadPixels();
+                StartCoroutine(readPixelsAtEndOfFrame());
                 break;
             case 2:
                 readPixelsWithCamera(curCamera);
                 break;
         }
+    }
+
+    private IEnumerator readPixelsAtEndOfFrame()
+    {
+        yield return new WaitForEndOfFrame();
+        ReadPixels();
     }
 
     static public void screenCapture()
@@ -100,13 +107,14 @@ public class CameraUtil : MonoBehaviour
     static public void ReadPixels()
     {
         // Copies at full screen size from whatever render target is active at call time; the
-        // texture is not destroyed here.
+        // texture is destroyed once written.
         Texture2D readTexture = new Texture2D(Screen.width, Screen.height);
         readTexture.ReadPixels(new Rect(0, 0, readTexture.width, readTexture.height), 0, 0);
         readTexture.Apply();
         File.WriteAllBytes(
             getSavePath() + "/ScreenShot_Readpixels.png", readTexture.EncodeToPNG()
         );
+        GameObject.Destroy(readTexture);
     }
 
     static public Texture2D ReadPixelsOfTexture2D()
@@ -152,6 +160,7 @@ public class CameraUtil : MonoBehaviour
             finalFileName = getSavePath() + fileName + ".png";
         }
         File.WriteAllBytes(finalFileName, result.EncodeToPNG());
+        GameObject.Destroy(result);
     }
 
     static public Texture2D readPixelsWithCameraToTexture2D(Camera camera, int imgWidth = 0, int imgHeight = 0)
@@ -222,6 +231,7 @@ public class CameraUtil : MonoBehaviour
         bool ret = SaveRenderTextureToPNG(temp, contents, pngName);
         Debug.Log("5");
         RenderTexture.ReleaseTemporary(temp);
+        GameObject.Destroy(material);
         Debug.Log("6");
         return ret;
     }
