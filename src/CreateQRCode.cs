@@ -17,6 +17,7 @@ public class CreateQRCode : SingletonMono<CreateQRCode>
     public RawImage uitexture;
     public const int imgWidth = 256;
     public Texture texture;
+    private Texture2D drawnTexture;
 
     // Use this for initialization
     void Start()
@@ -48,6 +49,10 @@ public class CreateQRCode : SingletonMono<CreateQRCode>
         if((texture != null) && !reCreate)
         {
             return;
+        }
+        if (texture != null)
+        {
+            Destroy(texture);
         }
         Texture2D texture2D = new Texture2D(width, height);
         texture2D.SetPixels32(GeneQRCode(str,width,height));
@@ -108,6 +113,11 @@ public class CreateQRCode : SingletonMono<CreateQRCode>
     public void DrawQRCode(string formatStr)
     {
         Texture2D texture = ShowQRCode(formatStr,imgWidth,imgWidth);
+        if (drawnTexture != null)
+        {
+            Destroy(drawnTexture);
+        }
+        drawnTexture = texture;
         QRCode.texture = texture;
     }
     /// <summary>
