@@ -187,7 +187,7 @@ public class CurrencySystem : ABS_SystemOfVectorOfLongT<ABS_CurrencyItem>
     public bool hasCurrencyOfString(string value, CurrencyType ct)
     {
         // Passes the requested value first and the held value second to StringMath.isBigger.
-        return StringMath.isBigger(value, getItemOfKey((int)ct).getValueOfString());
+        return !StringMath.isBigger(value, getItemOfKey((int)ct).getValueOfString());
     }
     public int getCurrencyValueOfInt(CurrencyType ct)
     {
