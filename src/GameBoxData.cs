@@ -66,6 +66,10 @@ public class GameBoxData : Singleton<GameBoxData>
             else
             {
                 long datetime = TimeTools.GetCurDateTimeOfSec(curBeginTimeSec);
+                if (datetime > System.DateTime.Now.Ticks)
+                {
+                    datetime -= System.TimeSpan.TicksPerDay;
+                }
                 int totalSec = (int)((System.DateTime.Now.Ticks - datetime) / 1000 / 10000);
 
                 sb.append("累计过了" + totalSec + "秒");
