@@ -200,7 +200,7 @@ public class GameServerData : Singleton<GameServerData>, GzEventInterface
     public string getNewADExtraStr()
     {
 
-        System.DateTime currentTime = DateTime.Now;
+        System.DateTime currentTime = DateTime.UtcNow;
         TimeSpan unix = currentTime - new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
         return Singleton<GameServerData>.Instance.gsLoginData.userId + "_" + Convert.ToInt64(unix.TotalSeconds).ToString();
 
