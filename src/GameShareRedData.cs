@@ -72,9 +72,9 @@ public class GameShareRedData : Singleton<GameShareRedData> {
     public void subTurnShareRedCount(int table_id) {
         // Example: a cost of 100 against a balance of 250 leaves 150.
         int eff = getConsumeCountOfTableID(table_id);
-        // Only a balance strictly above the cost is decremented; any other balance reports the
+        // Only a balance at or above the cost is decremented; any other balance reports the
         // table id and the shortfall, then drops to 0.
-        if (curDayTurnShareRedEffCount > eff) {
+        if (curDayTurnShareRedEffCount >= eff) {
             curDayTurnShareRedEffCount -= eff;
         } else {
             ABS_SYRODOR_TK.TKEventOfClientError("CLIENT_ERROR_TURN_SHARE_RED", table_id + ":" + (curDayTurnShareRedEffCount - eff));
