@@ -39,6 +39,7 @@ public class GameTaskVarItem : ABS_SystemItemDataOfLong
         if (getDictItem()==null)
         {
             Debug.LogError("第" + task_id + "个任务不存在");
+            return "任务ID" + task_id + "进度" + task_cur_progress + "状态" + getTaskStaName();
         }
         return "任务ID"+task_id+"进度"+ task_cur_progress +"/"+getDictItem().progressMaxValue+"状态"+getTaskStaName()+ "任务名" +getDictItem().task_name+" : 任务子类型"+getDictItem().task_sub_type;
     }
