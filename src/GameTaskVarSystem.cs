@@ -43,7 +43,7 @@ public class GameTaskVarSystem : ABS_SystemOfVectorOfLongT<GameTaskVarItem>, ABS
                 
                 // addProgress only adds while below the maximum, so it reports no change for a
                 // task already full.
-                isChange = item.addProgress();
+                isChange = item.addProgress() || isChange;
                 sb.append("是否改变" + isChange.ToString());
                 sb.append("触发了 现在进度为"+item.task_cur_progress+" : "+item.getDictItem().progressMaxValue);
 
@@ -277,6 +277,7 @@ public class GameTaskVarSystem : ABS_SystemOfVectorOfLongT<GameTaskVarItem>, ABS
         // Order inside each group follows the sub type order; states other than the three task
         // codes are dropped.
         for (int i=0;i<temp.Count;i++) {
+            if (temp[i] == null) continue;
             switch (temp[i].task_sta) {
                 case GameTaskConstant.TS_COMPLETE: tempCan.Add(temp[i]); break;
                 case GameTaskConstant.TS_GET_OVER: tempOver.Add(temp[i]); break;
