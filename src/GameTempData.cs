@@ -190,8 +190,8 @@ public class GameTempData : Singleton<GameTempData>
         }
         else if ( newLv == GameConstant.MAX_LV_OF_DEFAULT_38 )
         {
-            StageTempSystem.Instance().isDefaultStage();
-            ViewColumnSystem.Instance().showNewLv(newAnimalID);
+            if (StageTempSystem.Instance().isDefaultStage())
+                ViewColumnSystem.Instance().showNewLv(newAnimalID);
             re.append("已经有过38级了 只显示新动物UI ");
             re.setFAIL();
         }
