@@ -173,7 +173,10 @@ public class GameTempItem : ABS_SystemItemDataOfLong
                 {
                     temp.setUnlock();
                 }
-                temp.setLock();
+                else
+                {
+                    temp.setLock();
+                }
             }
         }
     }
