@@ -66,7 +66,7 @@ public class GzDoTween : MonoBehaviour
     {
         // The false argument kills the sequence without first jumping it to its end, so its
         // completion callbacks do not run.
-        DG.Tweening.DOTween.Kill(sq, false);
+        sq.Kill(false);
     }
 
 }
