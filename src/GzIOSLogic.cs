@@ -43,7 +43,7 @@ public class GzIOSLogic
 		Debug.LogError ("获得设备ID");
         try
         {
-            string str = "";
+            string str = SystemInfo.deviceUniqueIdentifier;
 			Debug.LogError (str);
 			return str;
 		} catch (System.Exception) {
