@@ -196,6 +196,7 @@ public class GzNodeOfUGUIInstantiate : GzNodeOfUGUIInterface, GzEventInterface
                 initError(funIndex);
                 break;
             case FT_LOAD_IMG:
+                initLoadImg(funIndex);
                 break;
             case FT_IOS_LOGIC:
                 initIOSLogic(funIndex);
