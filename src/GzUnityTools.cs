@@ -138,17 +138,19 @@ public class GzUnityTools
         // timeout. Any exception is logged and reported as no connection.
         try
         {
-            System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping();
-            System.Net.NetworkInformation.PingReply reply = pingSender.Send("www.baidu.com", 3000);
-            if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
+            using (System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping())
             {
-                Debug.Log("网络连接信号正常");
-                return true;
-            }
-            else
-            {
-                Debug.Log("网络连接无信号");
-                return false;
+                System.Net.NetworkInformation.PingReply reply = pingSender.Send("www.baidu.com", 3000);
+                if (reply.Status == System.Net.NetworkInformation.IPStatus.Success)
+                {
+                    Debug.Log("网络连接信号正常");
+                    return true;
+                }
+                else
+                {
+                    Debug.Log("网络连接无信号");
+                    return false;
+                }
             }
         }
         catch (Exception e)
@@ -247,7 +249,7 @@ public class GzUnityTools
     }
     /// <summary>
     /// Each pass calls string.Replace, which swaps every non-overlapping occurrence at once. The
-    /// loop runs again only when the occurrence found before the replacement was past index 0. For
+    /// loop runs again whenever an occurrence was found before the replacement. For
     /// example, "xaab" with "ab"→"b" becomes "xab", then "xb", then stops when nothing is found.
     /// </summary>
     public static string RelepseAll(string str, string oldStr, string newStr)
@@ -262,7 +264,7 @@ public class GzUnityTools
                 break;
             }
             ret = ret.Replace(oldStr, newStr);
-        } while (index > 0);
+        } while (index >= 0);
         return ret;
     }
 
