@@ -138,6 +138,7 @@ public class HZ_Logic : Singleton<HZ_Logic>
             string data = webRequest.downloadHandler.text;
             sbRec.append("接收成功内容" + data);
         }
+        webRequest.Dispose();
 
     }
 
@@ -252,7 +253,7 @@ public class HZ_Logic : Singleton<HZ_Logic>
 
     public void testMD5_DemoLogic()
     {
-        UnityEngine.Debug.LogError(getSignature(test_accountID, test_key, test_time));
+        UnityEngine.Debug.LogError(getSignature(test_accountID, test_time, test_key));
     }
 
     public void testSendDemoLogic()

@@ -67,6 +67,9 @@ namespace UnityEngine.Networking
         /// No answer came (could not resolve, connect, or timed out).
         public bool isNetworkError => operation != null && operation.isDone && error != null && responseCode == 0;
         public string error { get; private set; }
+
+        /// Frees the request and its download handler, whose text can no longer be read.
+        public void Dispose() => downloadHandler = null;
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
