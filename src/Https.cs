@@ -103,6 +103,7 @@ public class Https : SingletonMono<Https> {
                 handle.addHandle(param);
             }
         }
+        webRequest.Dispose();
     }
 
     public void GetHandTexture(string path,bool isSelfHead = true) {
@@ -134,6 +135,7 @@ public class Https : SingletonMono<Https> {
                 
             }
         }
+        www.Dispose();
     }
 
      void SaveTexture()//读取本地.png文件

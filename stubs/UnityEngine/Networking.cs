@@ -119,6 +119,9 @@ namespace UnityEngine
         public byte[] bytes => data;
         public string text => Encoding.UTF8.GetString(data);
 
+        /// Frees the downloaded bytes; a texture read before stays.
+        public void Dispose() => data = Array.Empty<byte>();
+
         /// A new texture decoded from the downloaded bytes (PNG or JPG).
         public Texture2D texture
         {
