@@ -456,7 +456,7 @@ public class LightEffect:MonoBehaviour
 				//设置灯光
 				race_lamp_type = 0;
 				race_lamp_index = 0;
-				turn_start_interval_time = 0;
+				race_lamp_time = 0;
 				break;
 			case 3:
 				cur_turn_interval_time = turn_interval_time;
@@ -550,7 +550,7 @@ public class LightEffect:MonoBehaviour
 			case 2:
 				int race_lamp_effect_count = 1;
 				race_lamp_index = 0;
-				turn_start_interval_time = 0;
+				race_lamp_time = 0;
 				if (effect_count == race_lamp_effect_count)
 				{
 					race_lamp_type = 1;
