@@ -11,6 +11,8 @@ public class LightEffectAni:MonoBehaviour {
 
     public float hideTime = 0.5f;
 
+    private Coroutine hideCoroutine;
+
     public bool test_play = false;
     public bool test_stop = false;
 
@@ -43,7 +45,10 @@ public class LightEffectAni:MonoBehaviour {
 
         ani.gameObject.SetActive(true);
         ani.Play("animation");
-        StartCoroutine(hideAni());
+        if (hideCoroutine != null) {
+            StopCoroutine(hideCoroutine);
+        }
+        hideCoroutine = StartCoroutine(hideAni());
     }
 
 
