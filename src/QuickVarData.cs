@@ -97,6 +97,7 @@ public class QuickVarData : Singleton<QuickVarData>
             else
             {
                 sb.append("加速已经到期");
+                surplusQuickTime = 0;
             }
         }
 
