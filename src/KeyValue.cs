@@ -105,7 +105,7 @@ public class KeyValue : ABS_SystemItemData
     }
     public float getValueOfFloat()
     {
-        return float.Parse(value);
+        return float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
     }
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public class ReadText : SingletonMono<ReadText>
@@ -124,7 +125,7 @@ public class ReadText : SingletonMono<ReadText>
 	/// <summary>
 	/// Clears BattleDictRoleSystem first, so calling it again replaces the entries instead of
 	/// adding to them. Columns 2 and 13 are not read. Blood and damage values stay strings, and
-	/// float.Parse uses the current culture.
+	/// float.Parse uses the invariant culture.
 	/// </summary>
 	public void ReadBattleRoleDict()
 	{
@@ -146,8 +147,8 @@ public class ReadText : SingletonMono<ReadText>
 			battleRoleItem.use_skill_rate = int.Parse(record[9]);
 			battleRoleItem.multiple = int.Parse(record[10]);
 			battleRoleItem.attack_move_type = (AttackMoveType)int.Parse(record[11]);
-			battleRoleItem.delayDamageTime = float.Parse(record[12]);
-			battleRoleItem.audio_delay_time = float.Parse(record[14]);
+			battleRoleItem.delayDamageTime = float.Parse(record[12], CultureInfo.InvariantCulture);
+			battleRoleItem.audio_delay_time = float.Parse(record[14], CultureInfo.InvariantCulture);
 			BattleDictRoleSystem.getInstance().putData(battleRoleItem);
 		}
 	}
