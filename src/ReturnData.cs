@@ -267,11 +267,13 @@ public class ReturnData : ReturnDataConstant
 
 	public ReturnData getCopy()
 	{
-		return new ReturnData
+		ReturnData returnData = new ReturnData
 		{
 			_isSuccess = this._isSuccess,
 			error_code = this.error_code,
 			obj = this.obj
 		};
+		returnData.apendReturnDataMessage(this);
+		return returnData;
 	}
 }
