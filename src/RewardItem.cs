@@ -98,7 +98,10 @@ public class RewardItem
     {
         RewardItem ri = new RewardItem();
         ri.rewardType = rewardType;
+        ri.currencyType = currencyType;
         ri.rewardValue = rewardValue;
+        ri.canDouble = canDouble;
+        ri.finalRewardValue = finalRewardValue;
         return ri;
     }
 
