@@ -195,6 +195,7 @@ public class ABS_SYRODOR_TK{
     public static bool LOG_TK = false;
    //初始化talkingdata
    public static void init(string key,bool logOpen = true) {
+        LOG_TK = logOpen;
         if (!SYRODOR_Drive.isTestDevice()) {
             LOG_TK = false;
         }
@@ -384,8 +385,7 @@ public class ABS_SYRODOR_TK{
     }
 
     public static void TKE_ErrorStack(string str) {
-        GzUnityTools.GetShortErrorStack(str);
-        TKEvent("CLIENT_ERROR_STACK_TRACE");
+        TKEventOfValue("CLIENT_ERROR_STACK_TRACE", GzUnityTools.GetShortErrorStack(str));
     }
 
     /// <summary>
