@@ -88,7 +88,7 @@ public class ShopManager
                         SendProtocolLogic.SendProtocol_BuyPetOfDiamond(canBuyAnimalOfID.animal_id);
                         columnItemOfIndex.setAnimalID(animal_id);
                         returnData.setSuccess();
-                        curStageCurrencyType = CurrencySystem.Instance().getCurStageCurrencyType();
+                        curStageCurrencyType = CurrencyType.Diamonds;
                     }
                     else
                     {
