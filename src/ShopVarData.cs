@@ -67,14 +67,14 @@ public class ShopVarData : ABS_SystemOfVectorOfLongT<ShopVarItem>
         Debug.LogError("买最优的");
         ShopVarItem shopVarItem = this.getAllDataOfOrderBy()[0];
         // Raises the price by 17%, truncating: 100 becomes 117.
-        shopVarItem.value = ((long)((float)long.Parse(shopVarItem.value) * 1.17f)).ToString();
+        shopVarItem.value = (System.Numerics.BigInteger.Parse(shopVarItem.value) * 117 / 100).ToString();
     }
 
     public void buy(int index)
     {
         Debug.LogError("买第" + index + "个");
         ShopVarItem itemOfIndex = this.getItemOfIndex(index);
-        itemOfIndex.value = ((long)((float)long.Parse(itemOfIndex.value) * 1.17f)).ToString();
+        itemOfIndex.value = (System.Numerics.BigInteger.Parse(itemOfIndex.value) * 117 / 100).ToString();
     }
 
     /// <summary>
