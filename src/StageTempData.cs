@@ -206,7 +206,7 @@ public class StageTempData : ABS_SystemItemDataOfLong
 
     public bool isBig(int _stage_id, int _stage_sub_id)
     {
-        return curStageID > _stage_id;
+        return curStageID > _stage_id || (curStageID == _stage_id && curStageSubID > _stage_sub_id);
     }
 
 
