@@ -15,7 +15,7 @@ public class TimeTools
     /// </summary>
     /// <returns></returns>
     public static long C_JAVA_TIME(){
-        return DateTime.Parse("1970-01-01 08:00:00").Ticks / 10000 +getTimeDiff();
+        return (new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks + TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Ticks) / 10000 +getTimeDiff();
     }
 
     /// <summary>
@@ -23,7 +23,7 @@ public class TimeTools
     /// </summary>
     /// <returns></returns>
     public static long C_C_TIME(){
-        return DateTime.Parse("1970-01-01 08:00:00").Ticks + getTimeDiff();
+        return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks + TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Ticks + getTimeDiff();
     }
     /// <summary>
     /// 获取服务器时间,单位: 毫秒

@@ -129,8 +129,8 @@ public class TimersTests
         return g;
     }
 
-    /// Server time (ms since 1970-01-01 08:00, as TimeTools counts it).
-    static long Ms(DateTime t) => (t - new DateTime(1970, 1, 1, 8, 0, 0)).Ticks / TimeSpan.TicksPerMillisecond;
+    /// Server time (unix ms).
+    static long Ms(DateTime t) => (t.ToUniversalTime() - DateTime.UnixEpoch).Ticks / TimeSpan.TicksPerMillisecond;
 
     [Fact]
     public void AnnouncementsOfRecentWithdrawalsScrollByAndAreAskedForAgainWhenDue()

@@ -484,7 +484,7 @@ namespace GameServer
         JsonNode Match()
         {
             DateTime day = (data.Settings.DailyMatch ? Now : Now.AddDays(-1)).Date;
-            long start = (day - Epoch).Ticks / TimeSpan.TicksPerSecond;
+            long start = (day.ToUniversalTime() - Epoch).Ticks / TimeSpan.TicksPerSecond;
             return Env(new JsonObject { ["matchid"] = MatchIdOf(day), ["startdate"] = start, ["enddate"] = start + 86400 });
         }
 

@@ -202,12 +202,12 @@ namespace GameServer
         static JsonObject Env(JsonNode data, int code = 0, string msg = "") =>
             new JsonObject { ["msgFlag"] = false, ["code"] = code, ["msg"] = msg, ["data"] = data };
 
-        // ---- time: "server time" as the client counts it (TimeTools: ms since 1970-01-01 08:00, local clock)
+        // ---- time: "server time" is unix time (ms since 1970-01-01 00:00 UTC); dates are the local clock's
 
-        static readonly DateTime Epoch = new DateTime(1970, 1, 1, 8, 0, 0);
+        static readonly DateTime Epoch = DateTime.UnixEpoch;
         DateTime Now => Clock();
-        long NowMs => (Now - Epoch).Ticks / TimeSpan.TicksPerMillisecond;
-        static DateTime FromMs(long ms) => Epoch.AddTicks(ms * TimeSpan.TicksPerMillisecond);
+        long NowMs => (Now.ToUniversalTime() - Epoch).Ticks / TimeSpan.TicksPerMillisecond;
+        static DateTime FromMs(long ms) => Epoch.AddTicks(ms * TimeSpan.TicksPerMillisecond).ToLocalTime();
         string Today => Now.ToString("yyyy-MM-dd");
         string Yesterday => Now.AddDays(-1).ToString("yyyy-MM-dd");
         static string Stamp(DateTime t) => t.ToString("yyyy-MM-dd HH:mm:ss");
