@@ -46,6 +46,11 @@ public class UI_Announce : ABS_UI, GzEventInterface
 		eventSystem.addEvent(48000, this);
 		eventSystem.addEvent(48001, this);
 	}
+	public override void onDestroyLogic()
+	{
+		base.onDestroyLogic();
+		eventSystem.onDestroy();
+	}
 	public void setText(string txt)
 	{
 		txt_content.text = txt;
