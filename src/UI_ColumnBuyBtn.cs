@@ -27,6 +27,10 @@ public class UI_ColumnBuyBtn : MonoBehaviour, GzEventInterface {
 	void Update() {
 	}
 
+	void OnDestroy() {
+		eventSystem.onDestroy();
+	}
+
 	public void init() {
 		adEventSta = new GzAdEventSta(this.GetType().Name);
 		eventSystem.addEvent(23000, this);
