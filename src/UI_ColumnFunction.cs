@@ -221,6 +221,7 @@ public class UI_ColumnFunction : ABS_UI, GzEventInterface {
 
 			//首先杀死此控件，所作动画
 			add_pop_text.transform.DOKill();
+			add_pop_text.DOKill();
 
 			//变幻成动画初始化的位置
 			add_pop_text.transform.localPosition = defalut_add_pop_text_pos;
