@@ -39,7 +39,7 @@ public class UI_ColumnSaveOld : MonoBehaviour {
 
     public void btn_DefaultGet() {
         adRewardLogic();
-        GameLogic.ComboSaveOld(viewItem, animalID);
+        AndroidGameManager.closeBannerAd();
     }
 
     public void btn_ADGet() {
