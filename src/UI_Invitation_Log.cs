@@ -43,7 +43,7 @@ public class UI_Invitation_Log : ABS_UI
 		btn_frontPage.SetActive(curPage>0);
 		btn_endPage.SetActive(curPage<maxPage-1);
 
-		txt_curPage.text = (curPage+1).ToString() +"/"+maxPage;
+		txt_curPage.text = (curPage+1).ToString() +"/"+Mathf.Max(maxPage,1);
 
 		if(maxPage > 0)
 		{

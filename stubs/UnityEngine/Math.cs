@@ -119,6 +119,7 @@ namespace UnityEngine
         public static float Pow(float f, float p) => (float)Math.Pow(f, p);
         public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
+        public static int Max(int a, int b) => a > b ? a : b;
         public static float Repeat(float t, float length) => t - (float)Math.Floor(t / length) * length;
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Cos(float f) => (float)Math.Cos(f);
