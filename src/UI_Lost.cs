@@ -49,7 +49,7 @@ public class UI_Lost : ABS_UI, GzEventInterface
         switch (key)
         {
             case 40300:
-                showBattleAniOfNew(eventParam.getParamOfString());
+                showBattleAniOfNew(eventParam != null ? eventParam.getParamOfString() : "");
                 break;
 
 
