@@ -103,8 +103,8 @@ public class UI_Privacy : ABS_UI
         else 
         {
             btn_cancel.SetActive(false);
-            btn_ok_first.SetActive(true);
-            btn_ok_close.SetActive(false);
+            btn_ok_first.SetActive(false);
+            btn_ok_close.SetActive(true);
         }
 
         openUI();
