@@ -122,6 +122,10 @@ public class UI_Rank : ABS_UI
         {
             maxPage++;
         }
+        if (maxPage < 1)
+        {
+            maxPage = 1;
+        }
     }
 
     public void refreshSelf()
