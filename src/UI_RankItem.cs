@@ -93,7 +93,7 @@ public class UI_RankItem : MonoBehaviour
         {
             AnimalDictItem item = AnimalDictSystem.Instance().getAnimalItemOfID(rci.getValueOfAnimalID());
             playlv.text = "";
-            animal_name.text = item.ani_name;
+            animal_name.text = item != null ? item.ani_name : "";
             animal_name.gameObject.SetActive(true);
             img_reward_node.SetActive(false);
         }
