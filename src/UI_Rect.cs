@@ -67,7 +67,7 @@ public class UI_Rect : Singleton<UI_Rect>
         screen_width = Screen.width;
         default_width_height_scaling = (default_screen_height ) * 1.0f / (default_screen_width);
         cur_width_height_scaling = (screen_height) * 1.0f / (screen_width);
-        if ((cur_width_height_scaling - 0.1f < default_width_height_scaling) && (cur_width_height_scaling + 0.1f > default_width_height_scaling))
+        if (cur_width_height_scaling - 0.1f < default_width_height_scaling)
         {
             this.isBigScreen = false;
         } else

@@ -326,6 +326,7 @@ public class TimersTests
         {
             g.Do("SYRODOR_IPAD_Scale.isIpad");
             Assert.Equal("SYRODOR_IPAD_Scale.transform.localScale = (0.8, 0.8, 1.0)", g.Do("SYRODOR_IPAD_Scale.transform.localScale"));
+            Assert.False(Singleton<UI_Rect>.Instance.liuhai_node.activeSelf);   // wider than 9:16: no notch bars either
         }
     }
 
