@@ -59,6 +59,7 @@ public class UI_ResearchShopItem : MonoBehaviour
             
             btn_gray.SetActive(true);
             btn_up.SetActive(false);
+            btn_ad.SetActive(false);
             txt_btn_gray.text = "已满级";
         }
         else
