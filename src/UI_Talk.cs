@@ -100,6 +100,7 @@ public class UI_Talk : ABS_UI,GzEventInterface {
 	public void startDoTime()
 	{
 		Debug.LogError ("开始dotime");
+		CancelInvoke ("doTime");
 		InvokeRepeating ("doTime", ViewBattleAniManager.getTimeOfLogicOfAction (maxTime), ViewBattleAniManager.getTimeOfLogicOfAction (maxTime));
 	}
 
