@@ -166,8 +166,8 @@ public class UI_ThousandFunds :ABS_UI,GzEventInterface
 			return;
 		}
 
-		int num = int.Parse(donation_num_input.text);
-		if (num > userNum)
+		int num;
+		if (!int.TryParse(donation_num_input.text, out num) || num > userNum)
 		{
 			donation_num_input.text = userNum.ToString();
 		}
