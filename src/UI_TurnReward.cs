@@ -122,12 +122,14 @@ public class UI_TurnReward : MonoBehaviour
                     Debug.LogError(msg);
                     Debug.LogError(TurnDictManager.Instance.getBaseMessage());
                 }
-                img_reward_currency_big_icon.GetComponent<RectTransform>().sizeDelta = img_reward_currency_big_icon.sprite.bounds.size;
+                if (img_reward_currency_big_icon.sprite != null)
+                    img_reward_currency_big_icon.GetComponent<RectTransform>().sizeDelta = img_reward_currency_big_icon.sprite.bounds.size;
 
                 img_reward_currency_icon.sprite = UtilOfPrefab.GetCurrencySprite(ri.currencyType);
                 img_reward_currency_icon.GetComponent<RectTransform>().sizeDelta = img_reward_currency_icon.sprite.textureRect.size;
 
-                img_reward_currency_big_icon.GetComponent<RectTransform>().sizeDelta = img_reward_currency_big_icon.sprite.textureRect.size;
+                if (img_reward_currency_big_icon.sprite != null)
+                    img_reward_currency_big_icon.GetComponent<RectTransform>().sizeDelta = img_reward_currency_big_icon.sprite.textureRect.size;
 
                 txt_reward_currency_value.text = ri.getRewardOfShowAndCoinName();
 
