@@ -146,11 +146,11 @@ public class UI_Turntable : ABS_UI, LightEffectListenerEvent, GzEventInterface, 
         StartCoroutine(aniPlayRun(startTime + midTime + stopTime));
         mySequence.Append(turnGO.transform.DOLocalRotate(new Vector3(0f, 0f, -360f * startCount), startTime, RotateMode.LocalAxisAdd).SetEase(Ease.InCubic));
         mySequence.Join(DOTween.To(() => tempAniStartSpeed, x => { tempAniMidSpeed = x; aniEvent.ani.speed = tempAniMidSpeed; }, tempAniMidSpeed, startTime));
-        mySequence.Append(turnGO.transform.DOLocalRotate(new Vector3(0f, 0f, -360f * midCount), midTime, RotateMode.Fast).SetEase(Ease.Linear));
+        mySequence.Append(turnGO.transform.DOLocalRotate(new Vector3(0f, 0f, -360f * midCount), midTime, RotateMode.LocalAxisAdd).SetEase(Ease.Linear));
 
         mySequence.AppendCallback(() => { lightEffect.stopTurn(light_stop_turn_wait_time); });
         mySequence.Append(DOTween.To(() => tempAniStopSpeed, x => { tempAniStopSpeed = x; aniEvent.ani.speed = tempAniStopSpeed; }, aniStopSpeed, stopTime - diff_time_of_ani_run_to_stop));
-        mySequence.Join(turnGO.transform.DOLocalRotate(new Vector3(0f, 0f, -360f * stopTime + final_angle), stopTime, RotateMode.LocalAxisAdd).SetEase(Ease.OutCubic));
+        mySequence.Join(turnGO.transform.DOLocalRotate(new Vector3(0f, 0f, -360f * stopCount + final_angle), stopTime, RotateMode.LocalAxisAdd).SetEase(Ease.OutCubic));
         mySequence.AppendCallback(() => { aniEvent.speed = 1f; showSelect(); lightEffect.setLightSta(LightSta.LS_END); });
 
         Singleton<GzSoundResManager>.Instance.playAudioOfDefault(3);
