@@ -107,6 +107,7 @@ public class UtilOfPrefab
         {
 
             Debug.LogError("t2d = " + role_ani_id);
+            return null;
         }
 
         return Sprite.Create(t2d, new Rect(0, 0, t2d.width, t2d.height), new Vector2(0, 0));
