@@ -53,7 +53,7 @@ public class ViewBattleJumpBlood : MonoBehaviour {
 			//主坐标为自己队伍的位置
 			rawPos = targetRole.getViewTeam().rolePosition[1].parent.localPosition;
 			//局部坐标
-			((RectTransform)pop_damage_root_canvas.transform.GetComponent<RectTransform>()).localPosition= new Vector3(0,targetPosY-15,0);
+			((RectTransform)pop_damage_root_canvas.transform.GetComponent<RectTransform>()).localPosition= new Vector3(targetPosX*index,targetPosY-15,0);
 		}
 		//如果是己方
 		else
@@ -63,7 +63,7 @@ public class ViewBattleJumpBlood : MonoBehaviour {
 
 			rawPos = targetRole.getViewTeam().rolePosition[targetRole.index].localPosition;
 			//局部坐标
-			((RectTransform)pop_damage_root_canvas.transform.GetComponent<RectTransform>()).localPosition= new Vector3(0,targetPosY-15,0);
+			((RectTransform)pop_damage_root_canvas.transform.GetComponent<RectTransform>()).localPosition= new Vector3(targetPosX*index,targetPosY-15,0);
 		}
 
         ((RectTransform)pop_damage_root_canvas.transform.parent.GetComponent<RectTransform>()).localPosition = rawPos;
@@ -76,7 +76,7 @@ public class ViewBattleJumpBlood : MonoBehaviour {
 		sequence.Append (pop_damage_root_canvas.transform.DOLocalMoveY ( targetPosY  , popTextTime/2));
 		sequence.Insert (popTextTime *3/4,pop_damage_root_canvas.DOFade (0, popTextTime/4));
 
-		sequence.Insert (0,pop_damage_root_canvas.transform.DOLocalMoveX ( targetPosX  , popTextTime));
+		sequence.Insert (0,pop_damage_root_canvas.transform.DOLocalMoveX ( targetPosX*(index+1)  , popTextTime));
     }
     /// <summary>
     /// 初始化动画
