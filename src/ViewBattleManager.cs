@@ -230,6 +230,8 @@ public class ViewBattleManager : SingletonMono<ViewBattleManager>, GzEventInterf
             Debug.LogError(Singleton<BattleRoundData>.Instance.curActionTeam + ":" + Singleton<BattleRoundData>.Instance.curActionIndex);
             sb.append("角色为空" + Singleton<BattleRoundData>.Instance.getMessage());
             Debug.LogError(sb.getMessage());
+            checkBattleOver();
+            return;
         }
         viewBattleRole.setTopOrder();
         sb.append(viewBattleRole.getShorBattleMessage() + "进行开始行动");
