@@ -122,6 +122,7 @@ public class ViewBattleOfTeam : MonoBehaviour, GzEventInterface
             {
                 Debug.LogError("vbr == null");
                 Debug.LogError("br.roleid = " + br.role_id);
+                return;
             }
             vbr.teamID = br.teamID;
             vbr.index = index;
@@ -338,10 +339,10 @@ public class ViewBattleOfTeam : MonoBehaviour, GzEventInterface
     /// </summary>
     public void playMoveAni()
     {
-        // Acts on every slot with a role id; being alive is not checked here.
+        // Acts only on slots whose role is alive.
         for (int i = 0; i < rolePositionList.Count; i++)
         {
-            if (rolePositionList[i].hasRole())
+            if (rolePositionList[i].isLive())
             {
                 rolePositionList[i].getViewBattleRole().roleAni.aniEvent.playMoveOfNextSta();
             }
@@ -354,7 +355,7 @@ public class ViewBattleOfTeam : MonoBehaviour, GzEventInterface
     {
         for (int i = 0; i < rolePositionList.Count; i++)
         {
-            if (rolePositionList[i].hasRole())
+            if (rolePositionList[i].isLive())
             {
                 rolePositionList[i].getViewBattleRole().roleAni.aniEvent.playStand();
             }
