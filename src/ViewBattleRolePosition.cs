@@ -13,7 +13,7 @@ public class ViewBattleRolePosition
 {
     public TeamType teamID;
     public int position;
-    public int role_id;
+    public int role_id = -1;
     public ViewBattleOfRole viewBattleRole;
 
     public ViewBattleRolePosition(int _position, TeamType _teamID)
@@ -22,7 +22,7 @@ public class ViewBattleRolePosition
         teamID = _teamID;
     }
     /// <summary>
-    /// Only role_id is compared; it keeps the int default 0 until setViewRole first runs.
+    /// Only role_id is compared; it starts at -1 until setViewRole first runs.
     /// </summary>
     public bool hasRole()
     {
