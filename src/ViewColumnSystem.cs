@@ -155,7 +155,7 @@ public class ViewColumnSystem : MonoBehaviour, UGUI_DragInterface ,GzEventInterf
 
         if (dragItem == null)
         {
-            Debug.LogError("抬起事件" + dragItem == null);
+            Debug.LogError("抬起事件" + (dragItem == null));
             return;
         }
         if (dragClickItem == null)
