@@ -71,16 +71,16 @@ public class AnnounceSystem : ABS_SystemOfVectorOfLongT<AnnounceItem>
     public void check()
     {
         StringBuffer stringBuffer = new StringBuffer();
-        long num = -1L;
+        long gap = -1L;
         this.index = 0;
-        long num2 = -1L;
+        long nearestGap = -1L;
         for (int i = 0; i < this.size(); i++)
         {
             AnnounceItem itemOfIndex = this.getItemOfIndex(i);
-            num = Math.Abs(itemOfIndex.createtime - this.server_now_time);
-            if (num2 == -1L || num2 > num)
+            gap = Math.Abs(itemOfIndex.createtime - this.server_now_time);
+            if (nearestGap == -1L || nearestGap > gap)
             {
-                num2 = num;
+                nearestGap = gap;
                 this.index = i;
             }
         }
@@ -92,8 +92,8 @@ public class AnnounceSystem : ABS_SystemOfVectorOfLongT<AnnounceItem>
         this.server_create_time_OfClient = TimeTools.getTimeOfClientTime(this.server_create_time);
         // Random jitter of 0 to 59 seconds in ticks, so the next fetch lands 300 to 359 seconds
         // after the converted creation time.
-        long num = (long)GzUnityTools.r.Next(60) * 1000L * 10000L;
-        this.server_next_get_time = this.server_create_time_OfClient + this.speac_time + num;
+        long jitter = GzUnityTools.r.Next(60) * 1000L * 10000L;
+        this.server_next_get_time = this.server_create_time_OfClient + this.speac_time + jitter;
     }
 
     public bool isEnd()
@@ -116,20 +116,11 @@ public class AnnounceSystem : ABS_SystemOfVectorOfLongT<AnnounceItem>
         if (this.server_next_get_time > 0L)
         {
             // Integer division turns the tick gap into whole seconds before the float cast and
-            // truncates toward zero, so num becomes 0 once less than a second remains.
-            float num = (float)((DateTime.Now.Ticks - this.server_next_get_time) / 1000L / 10000L);
+            // truncates toward zero, so secondsPastDue becomes 0 once less than a second remains.
+            float secondsPastDue = (float)((DateTime.Now.Ticks - this.server_next_get_time) / 1000L / 10000L);
             StringBuffer stringBuffer = new StringBuffer();
-            stringBuffer.append(string.Concat(new object[]
-            {
-                "当前时间",
-                DateTime.Now.ToLongTimeString(),
-                "  到期时间 ",
-                TimeTools.getFullDateTime(this.server_next_get_time),
-                "差",
-                num,
-                "秒"
-            }));
-            if (num >= 0f)
+            stringBuffer.append("当前时间" + DateTime.Now.ToLongTimeString() + "  到期时间 " + TimeTools.getFullDateTime(this.server_next_get_time) + "差" + secondsPastDue + "秒");
+            if (secondsPastDue >= 0f)
             {
                 stringBuffer.append("请求新的公告");
                 // Disarming before the send makes later polls skip until setServerTime runs again.
@@ -138,7 +129,7 @@ public class AnnounceSystem : ABS_SystemOfVectorOfLongT<AnnounceItem>
             }
             else
             {
-                stringBuffer.append("时间未到,不请求" + num);
+                stringBuffer.append("时间未到,不请求" + secondsPastDue);
             }
         }
     }
