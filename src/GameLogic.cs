@@ -161,11 +161,11 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
         StringBuffer stringBuffer = new StringBuffer();
         stringBuffer.append("合成 效果 : ");
         int animalID = viewTarget.getAnimalID();
-        bool flag = false;
-        int num = 0;
+        bool isSpecialCombo = false;
+        int specialCombo = 0;
         if (animalID > Singleton<GameTempData>.Instance.getCurStageMaxLvOf37() - GameLogic.COMBO_LOGIC_LV_DIFF)
         {
-            flag = false;
+            isSpecialCombo = false;
             stringBuffer.append("等级 大于 最高等级-" + GameLogic.COMBO_LOGIC_LV_DIFF + ", 不触发逻辑" + Singleton<GameTempData>.Instance.getCurStageMaxLv(StageModeType.SMT_NULL) + " : " + animalID);
         }
         else if (animalID <= 5)
@@ -176,13 +176,13 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
         {
             // Research values are out of 10000 and each gets a base of 500, so a research value of
             // 300 gives 800/10000, an 8% chance.
-            int curLvPropertyValue = Singleton<BattleResearchVarData>.Instance.getCurLvPropertyValue(BuffType.BT_LUCK_COMBO);
-            int curLvPropertyValue2 = Singleton<BattleResearchVarData>.Instance.getCurLvPropertyValue(BuffType.BT_RETAIN_ROLE);
-            curLvPropertyValue += 500;
-            curLvPropertyValue2 += 500;
-            stringBuffer.append("幸运合成" + curLvPropertyValue);
-            stringBuffer.append("保留原来" + curLvPropertyValue2);
-            if (curLvPropertyValue > 0)
+            int luckyComboRate = Singleton<BattleResearchVarData>.Instance.getCurLvPropertyValue(BuffType.BT_LUCK_COMBO);
+            int saveOldRate = Singleton<BattleResearchVarData>.Instance.getCurLvPropertyValue(BuffType.BT_RETAIN_ROLE);
+            luckyComboRate += 500;
+            saveOldRate += 500;
+            stringBuffer.append("幸运合成" + luckyComboRate);
+            stringBuffer.append("保留原来" + saveOldRate);
+            if (luckyComboRate > 0)
             {
                 if (Singleton<GameCountData>.Instance.isMax(CountType.CT_DOUBLE_LV, 6))
                 {
@@ -191,15 +191,15 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
                 else
                 {
                     stringBuffer.append("可以参与幸运合成");
-                    if (GzUnityTools.isRandomBool(curLvPropertyValue, 10000, true))
+                    if (GzUnityTools.isRandomBool(luckyComboRate, 10000, true))
                     {
-                        flag = true;
-                        num = 0;
+                        isSpecialCombo = true;
+                        specialCombo = 0;
                         stringBuffer.append("满足随机条件");
                     }
                 }
             }
-            if (!flag && curLvPropertyValue2 > 0)
+            if (!isSpecialCombo && saveOldRate > 0)
             {
                 if (Singleton<GameCountData>.Instance.isMax(CountType.CT_SAVE_OLD, 6))
                 {
@@ -208,10 +208,10 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
                 else
                 {
                     stringBuffer.append("可以参数保留原来");
-                    if (GzUnityTools.isRandomBool(curLvPropertyValue2, 10000, true))
+                    if (GzUnityTools.isRandomBool(saveOldRate, 10000, true))
                     {
-                        flag = true;
-                        num = 1;
+                        isSpecialCombo = true;
+                        specialCombo = 1;
                         stringBuffer.append("满足随机条件");
                     }
                 }
@@ -219,20 +219,20 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
         }
         if (GzTest.TEST_FORCE_COMBO_DOUBLE_UP_LV)
         {
-            flag = true;
-            num = 0;
+            isSpecialCombo = true;
+            specialCombo = 0;
         }
         else if (GzTest.TEST_FORCE_COMBO_SAVE_OLD)
         {
-            flag = true;
-            num = 1;
+            isSpecialCombo = true;
+            specialCombo = 1;
         }
-        if (flag)
+        if (isSpecialCombo)
         {
             stringBuffer.append("准备执行合成特殊逻辑");
-            // num 0 (lucky merge) sends only the target with 32300; num 1 (keep-original) sends
-            // the target and then the clicked slot with 32301.
-            if (num == 0)
+            // specialCombo 0 (lucky merge) sends only the target with 32300; specialCombo 1
+            // (keep-original) sends the target and then the clicked slot with 32301.
+            if (specialCombo == 0)
             {
                 GzEventManager.Instance().triggerEvent(32300, GzEventParam.GetParam(viewTarget, null));
             }
@@ -246,9 +246,8 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
         }
         else if (GzUnityTools.isRandomBool(70, 100, false) || GzTest.TEST_FORCE_COMBO_CREATE_EGG)
         {
-            GzEventParam gzEventParam = null;
             // The egg goes on the clicked slot's index, not the first empty slot.
-            gzEventParam = GzEventParam.GetParam(viewClick.position_index, null);
+            GzEventParam gzEventParam = GzEventParam.GetParam(viewClick.position_index, null);
             Singleton<GameLogic>.Instance.addEggLogic(gzEventParam, false);
         }
         if (GuideLogic.IsGuide())
@@ -299,13 +298,7 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
                     ViewColumnPosition viewColumnItemOfPosition = ViewColumnSystem.Instance().getViewColumnItemOfPosition(columnItemOfKey.getPositionIndex());
                     stringBuffer.append("有能生成的位置");
                     columnItemOfKey.setColumnType(2);
-                    UI_Tips.ShowDebugOfClient(string.Concat(new object[]
-                    {
-                        "显示宝箱",
-                        Singleton<GameCountData>.Instance.getCount(CountType.CT_BOX_COUNT, 0),
-                        " / ",
-                        GameConfig.GetMaxCreateBoxCount()
-                    }));
+                    UI_Tips.ShowDebugOfClient("显示宝箱" + Singleton<GameCountData>.Instance.getCount(CountType.CT_BOX_COUNT, 0) + " / " + GameConfig.GetMaxCreateBoxCount());
                     Singleton<GameCountData>.Instance.addCount(CountType.CT_BOX_COUNT);
                     viewColumnItemOfPosition.refresh(null);
                     viewColumnItemOfPosition.showBoxNode();
@@ -366,13 +359,7 @@ public class GameLogic : Singleton<GameLogic>, GzEventInterface
                             ViewColumnPosition viewColumnItemOfPosition = ViewColumnSystem.Instance().getViewColumnItemOfPosition(columnItemOfKey.getPositionIndex());
                             stringBuffer.append("有能生成的位置");
                             columnItemOfKey.setColumnType(1);
-                            UI_Tips.ShowDebugOfClient(string.Concat(new object[]
-                            {
-                                "显示蛋",
-                                Singleton<GameCountData>.Instance.getCount(CountType.CT_EGG_COUNT, 0),
-                                " / ",
-                                5
-                            }));
+                            UI_Tips.ShowDebugOfClient("显示蛋" + Singleton<GameCountData>.Instance.getCount(CountType.CT_EGG_COUNT, 0) + " / " + 5);
                             // Counted only after a slot was found, so blocked attempts do not use
                             // up the limit of 5.
                             Singleton<GameCountData>.Instance.addCount(CountType.CT_EGG_COUNT);
