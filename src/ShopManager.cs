@@ -74,13 +74,7 @@ public class ShopManager
                     returnData.append("该动物需用钻石买");
                     if (CurrencySystem.Instance().hasDiamond(canBuyAnimalOfID.getCurBuyDiamondCurrency()))
                     {
-                        returnData.append(string.Concat(new object[]
-                        {
-                            "钻石够",
-                            CurrencySystem.Instance().getDiamondValue(),
-                            ":",
-                            canBuyAnimalOfID.getCurBuyDiamondCurrency()
-                        }));
+                        returnData.append("钻石够" + CurrencySystem.Instance().getDiamondValue() + ":" + canBuyAnimalOfID.getCurBuyDiamondCurrency());
                         // Diamond purchases are reported to the server right away with their own
                         // protocol, while coin purchases reach it later through
                         // SendProtocol_SetShopData.

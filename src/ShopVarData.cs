@@ -17,42 +17,24 @@ public class ShopVarData : ABS_SystemOfVectorOfLongT<ShopVarItem>
     public void checkOrder()
     {
         ShopVarItem itemOfIndex = this.getItemOfIndex(0);
-        string text = itemOfIndex.value;
+        string bestValue = itemOfIndex.value;
         StringBuffer stringBuffer = new StringBuffer();
         stringBuffer.append("计算最优项");
         stringBuffer.append("共有" + this.size() + "个值");
-        stringBuffer.append("以最大等级的值 为基数" + text);
+        stringBuffer.append("以最大等级的值 为基数" + bestValue);
         itemOfIndex.setMultip(1f);
-        stringBuffer.append(string.Concat(new object[]
-        {
-            "第",
-            0,
-            "个的值是",
-            text,
-            "相当于最大值的100%"
-        }));
+        stringBuffer.append("第" + 0 + "个的值是" + bestValue + "相当于最大值的100%");
         this.bestItem = itemOfIndex;
         for (int i = 1; i < this.size(); i++)
         {
-            ShopVarItem itemOfIndex2 = this.getItemOfIndex(i);
-            string text2 = StringMath.Multiply(itemOfIndex2.value, itemOfIndex2.default_mutip_value.ToString());
-            stringBuffer.append(string.Concat(new object[]
+            ShopVarItem item = this.getItemOfIndex(i);
+            string weightedValue = StringMath.Multiply(item.value, item.default_mutip_value.ToString());
+            stringBuffer.append("第" + i + "个的值是" + item.value + "应该乘以" + item.default_mutip_value + "值为" + weightedValue + "进行比较");
+            if (StringMath.isBigger(bestValue, weightedValue))
             {
-                "第",
-                i,
-                "个的值是",
-                itemOfIndex2.value,
-                "应该乘以",
-                itemOfIndex2.default_mutip_value,
-                "值为",
-                text2,
-                "进行比较"
-            }));
-            if (StringMath.isBigger(text, text2))
-            {
-                text = text2;
-                this.bestItem = itemOfIndex2;
-                stringBuffer.append("新的为最优" + itemOfIndex2.lv);
+                bestValue = weightedValue;
+                this.bestItem = item;
+                stringBuffer.append("新的为最优" + item.lv);
             }
         }
     }

@@ -26,13 +26,7 @@ public class ShopVarItem : ABS_SystemItemDataOfLong, ABS_OrderByItem
 
     public string getMessage()
     {
-        return string.Concat(new object[]
-        {
-            "lv ",
-            this.lv,
-            " : ",
-            this.value
-        });
+        return "lv " + this.lv + " : " + this.value;
     }
 
     /// <summary>

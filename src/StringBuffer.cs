@@ -402,14 +402,14 @@ public class StringBuffer
 	public static List<string> getStringLst(string str)
 	{
 		List<string> list = new List<string>();
-		int num = 0;
-		int num2 = 40;
-		while (str.Length > num + num2)
+		int start = 0;
+		int pieceLength = 40;
+		while (str.Length > start + pieceLength)
 		{
-			list.Add(str.Substring(num, num2));
-			num += num2;
+			list.Add(str.Substring(start, pieceLength));
+			start += pieceLength;
 		}
-		list.Add(str.Substring(num, str.Length - num));
+		list.Add(str.Substring(start, str.Length - start));
 		return list;
 	}
 
@@ -430,14 +430,7 @@ public class StringBuffer
 
 	public void appendOfColor(string content, string color, bool changeLine = false)
 	{
-		string value = string.Concat(new string[]
-		{
-			"<color=#",
-			color,
-			">",
-			content,
-			"</color>"
-		});
+		string value = "<color=#" + color + ">" + content + "</color>";
 		if (changeLine)
 		{
 			this.append(value);
@@ -468,23 +461,23 @@ public class StringBuffer
 
 	public static void LogLongString(string longStr)
 	{
-		int num = longStr.Length;
-		int num2 = 5000;
-		int num3 = num / num2;
-		if (num % num2 != 0)
+		int length = longStr.Length;
+		int pieceLength = 5000;
+		int pieceCount = length / pieceLength;
+		if (length % pieceLength != 0)
 		{
-			num3++;
+			pieceCount++;
 		}
-		for (int i = 0; i < num3; i++)
+		for (int i = 0; i < pieceCount; i++)
 		{
 			string message;
-			if (i == num3 - 1)
+			if (i == pieceCount - 1)
 			{
-				message = longStr.Substring(i * num2, num - i * num2);
+				message = longStr.Substring(i * pieceLength, length - i * pieceLength);
 			}
 			else
 			{
-				message = longStr.Substring(i * num2, num2);
+				message = longStr.Substring(i * pieceLength, pieceLength);
 			}
 			Debug.Log(message);
 		}

@@ -57,7 +57,7 @@ public class ViewBattleCoroutine : MonoBehaviour
 	IEnumerator startMove(ViewBattleOfTeam self,ViewBattleOfTeam enemy)
 	{
 		yield return new WaitForSeconds(ViewBattleAniManager.getTimeOfLogicOfStage(0.2f));
-		GzEventManager.Instance ().triggerEvent (40201, (GzEventParam)null);
+		GzEventManager.Instance ().triggerEvent (40201, null);
 		self.playMoveAni ();
 		enemy.playMoveAni ();
 
@@ -155,7 +155,7 @@ public class ViewBattleCoroutine : MonoBehaviour
 	IEnumerator waitTimeOfNextRoleAction()
 	{
 		yield return new WaitForSeconds(ViewBattleAniManager.getTimeOfLogicOfAction(0.25f));
-		GzEventManager.Instance ().triggerEvent (40002, (GzEventParam)null);
+		GzEventManager.Instance ().triggerEvent (40002, null);
 	}
 
 }
