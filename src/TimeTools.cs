@@ -11,19 +11,26 @@ public class TimeTools
 
 
     /// <summary>
-    /// 1970-01-01 8点100000  毫秒
+    /// 1970-01-01 0点(UTC) 在本地时钟上的时刻,单位: 毫秒
     /// </summary>
     /// <returns></returns>
     public static long C_JAVA_TIME(){
-        return (new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks + TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Ticks) / 10000 +getTimeDiff();
+        return LocalEpochTicks() / 10000 +getTimeDiff();
     }
 
     /// <summary>
-    /// c的1970-01-01 8点100000
+    /// c的1970-01-01 0点(UTC) 在本地时钟上的时刻
     /// </summary>
     /// <returns></returns>
     public static long C_C_TIME(){
-        return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks + TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Ticks + getTimeDiff();
+        return LocalEpochTicks() + getTimeDiff();
+    }
+
+    /// <summary>
+    /// The unix epoch as the local clock shows it, in ticks.
+    /// </summary>
+    static long LocalEpochTicks(){
+        return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks + TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Ticks;
     }
     /// <summary>
     /// 获取服务器时间,单位: 毫秒
