@@ -189,11 +189,10 @@ public class GzUnityTools
     //获取 0-maxValue 有没有随机到value 如果到了返回true 反正false
     public static bool isRandomBool(int value, int maxValue = 100, bool showLog = false)
     {
-        // Draws sign from [0, maxValue) and counts a hit only when 0 < sign < value. With value 30
-        // and maxValue 100, 29 of the 100 equally likely draws hit, and a value of 1 or less never
-        // hits.
+        // Draws sign from [0, maxValue) and counts a hit when sign < value. With value 30 and
+        // maxValue 100, 30 of the 100 equally likely draws hit; a value of maxValue always hits.
         int sign = r.Next(0, maxValue);
-        bool flag = sign > 0 && sign < value;
+        bool flag = sign < value;
         if (showLog)
         {
             Debug.LogError("随机一个" + maxValue + "以内的值 是否在" + value + "内" + sign + " " + flag.ToString());

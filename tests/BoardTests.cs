@@ -249,7 +249,16 @@ public class BoardTests
         g.Until(() => Slot(0).animal_id == 11);
         Assert.False(Board.ui_doubleLv.gameObject.activeSelf);
         Assert.Equal(1, DayCount(g, CountType.CT_DOUBLE_LV)); // 1302
+
+        GzTest.TEST_FORCE_COMBO_DOUBLE_UP_LV = false;
+        GzUnityTools.r = new LowestDraw();              // a roll of 0 is within the 500-in-10000 lucky chance
+        Put(6, 6);
+        g.Drag(2, 1);
+        Assert.True(Board.ui_doubleLv.gameObject.activeSelf);
     }
+
+    /// Every roll draws its lowest value.
+    sealed class LowestDraw : System.Random { public override int Next(int minValue, int maxValue) => minValue; }
 
     [Fact]
     public void KeepOriginalOfferGivesTheLowerAnimalBackByAdOrFree()
